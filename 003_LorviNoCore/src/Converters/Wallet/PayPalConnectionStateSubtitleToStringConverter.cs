@@ -1,0 +1,22 @@
+using System;
+using System.Globalization;
+using MvvmCross.Converters;
+using LorviNo.Core.Resources;
+
+namespace LorviNo.Core.Converters.Wallet
+{
+    /// <summary>
+    /// Picks the PayPal subtitle text: the withdraw text when connected, the connect text
+    /// otherwise.
+    /// </summary>
+    public class PayPalConnectionStateSubtitleToStringConverter : MvxValueConverter<bool, string>
+    {
+        protected override string Convert(bool value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value)
+                return UserInterface.Wallet_PayPal_Withdraw_2;
+
+            return UserInterface.Wallet_PayPal_Connect_2;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorviNo.Core.Extensions.DotNet
+{
+  public enum ListLoadFailureReason
+  {
+    Unknown,
+    NoInternetConnection,
+    InternalServerError
+  }
+}

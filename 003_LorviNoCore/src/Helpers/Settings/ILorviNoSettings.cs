@@ -1,0 +1,7 @@
+namespace LorviNo.Core.Helpers.Settings
+{
+  public interface ILorviNoSettings
+  {
+    bool IsWorker { get; }
+  }
+}

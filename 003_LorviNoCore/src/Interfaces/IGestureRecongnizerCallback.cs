@@ -1,0 +1,14 @@
+namespace LorviNo.Core.Interfaces
+{
+  public interface IGestureRecongnizerCallback
+  {
+    void OnGesture(MoveType moveType, float offsetX, float offsetY);
+  }
+
+  public enum MoveType
+  {
+    Down,
+    Move,
+    Up
+  }
+}

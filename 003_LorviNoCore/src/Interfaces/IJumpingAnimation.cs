@@ -1,0 +1,7 @@
+namespace LorviNo.Core.Interfaces
+{
+  public interface IJumpingAnimation
+  {
+    void Animate();
+  }
+}

@@ -1,0 +1,17 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace LorviNo.Core.Messenging.Messages
+{
+    /// <summary>
+    /// Visible is the keyboard state after the change.
+    /// </summary>
+    public class KeyboardVisibilityChangedMessage : MvxMessage
+    {
+        public bool Visible { get; }
+
+        public KeyboardVisibilityChangedMessage(object sender, bool visible) : base(sender)
+        {
+            Visible = visible;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace LorviNo.Core.Messenging.Messages
+{
+    /// <summary>
+    /// Signal with no payload; only the sender is carried.
+    /// </summary>
+    public class LocationGestureHiddenMessage : MvxMessage
+    {
+        public LocationGestureHiddenMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

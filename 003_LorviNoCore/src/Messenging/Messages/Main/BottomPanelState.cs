@@ -1,0 +1,8 @@
+namespace LorviNo.Core.Messenging.Messages.Main
+{
+  public enum BottomPanelState
+  {
+    Visible,
+    Collapsed
+  }
+}

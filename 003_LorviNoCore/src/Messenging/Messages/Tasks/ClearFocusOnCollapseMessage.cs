@@ -1,0 +1,14 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace LorviNo.Core.Messenging.Messages.Tasks
+{
+	/// <summary>
+	/// Signal with no payload; only the sender is carried.
+	/// </summary>
+	public class ClearFocusOnCollapseMessage: MvxMessage
+	{
+		public ClearFocusOnCollapseMessage(object sender) : base(sender)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace LorviNo.Core.Messenging.Messages.Tasks
+{
+	/// <summary>
+	/// Signal with no payload; only the sender is carried.
+	/// </summary>
+	public class RequestGroupCompletedCheckMessage: MvxMessage
+	{
+		public RequestGroupCompletedCheckMessage(object sender) : base(sender)
+		{
+		}
+	}
+}

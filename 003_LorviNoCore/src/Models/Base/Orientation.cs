@@ -1,0 +1,9 @@
+namespace LorviNo.Core.Models.Base
+{
+  public enum Orientation
+  {
+    Portrait,
+    LandscapeLeft,
+    LandscapeRight
+  }
+}

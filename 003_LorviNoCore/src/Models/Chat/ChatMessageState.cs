@@ -1,0 +1,9 @@
+namespace LorviNo.Core.Models.Chat
+{
+  public enum ChatMessageState
+  {
+    SendingInProgress,
+    Sent,
+    NotSent
+  }
+}

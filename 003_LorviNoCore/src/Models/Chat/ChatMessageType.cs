@@ -1,0 +1,13 @@
+namespace LorviNo.Core.Models.Chat
+{
+    public enum ChatMessageType
+    {
+        Title,
+        Time,
+        System,
+        OperatorTyping,
+        AgentTyping,
+        Image,
+        Text
+    }
+}

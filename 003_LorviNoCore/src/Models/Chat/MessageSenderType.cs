@@ -1,0 +1,9 @@
+namespace LorviNo.Core.Models.Chat
+{
+  public enum MessageSenderType
+  {
+    Operator,
+    Agent,
+    System
+  }
+}

@@ -1,0 +1,9 @@
+namespace LorviNo.Core.Models.Help
+{
+  public enum HelpRate
+  {
+    Good,
+    Neutral,
+    Bad
+  }
+}

@@ -1,0 +1,7 @@
+namespace LorviNo.Core.Models.Settings
+{
+  public interface IDropdownItem
+  {
+    string Name { get; }
+  }
+}

@@ -1,0 +1,8 @@
+namespace LorviNo.Core.Models.Settings
+{
+  public enum ImeOptions
+  {
+    Next,
+    Done
+  }
+}

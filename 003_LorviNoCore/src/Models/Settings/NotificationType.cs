@@ -1,0 +1,12 @@
+namespace LorviNo.Core.Models.Settings
+{
+  public enum NotificationType
+  {
+    Common,
+    Group,
+    Push, 
+    Email, 
+    Sms,
+    Chat
+  }
+}

@@ -1,0 +1,18 @@
+using LorviNo.Core.Data.Models;
+
+namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
+{
+    /// <summary>
+    /// Serves both subprocess and view commands; Initialized does nothing here.
+    /// </summary>
+    [TaskCommandPresentationModel(CommandType.Subprocess,CommandType.View)]
+    public class TaskCommandGroupPresentationModel : TaskCommandSubprocessPresentationModel
+    {
+        /// <summary>
+        /// Leaves restoring to the caller; no saved answer is parsed.
+        /// </summary>
+        public override void Initialized()
+        {
+        }
+    }
+}

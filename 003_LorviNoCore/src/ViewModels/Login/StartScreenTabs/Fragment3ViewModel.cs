@@ -1,0 +1,12 @@
+namespace LorviNo.Core.ViewModels.Login.StartScreenTabs
+{
+    /// <summary>
+    /// Intro page with no own behaviour beyond the shared animation state.
+    /// </summary>
+    public class Fragment3ViewModel : StartScrenGuideViewModel
+    {
+        public Fragment3ViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Globalization;
+using MvvmCross.Converters;
+
+namespace LorviNo.Droid.Converters
+{
+    public class ChangePasswordIconBackgroundColorConverter : MvxValueConverter<bool, int>
+    {
+        protected override int Convert (bool value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Returns fixed resource ids for true and false.
+            return value ? 2131166131 : 2131166132;
+        }
+    }
+}

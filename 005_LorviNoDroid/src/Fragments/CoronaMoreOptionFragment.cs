@@ -1,0 +1,25 @@
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using LorviNo.Core.ViewModels.Corona;
+using LorviNo.Core.ViewModels.Main;
+
+namespace LorviNo.Droid.Fragments
+{
+    /// <summary>
+    /// The container is given as a raw integer rather than a Resource.Id name, so the fragment is
+    /// placed in whatever view carries that exact id.
+    /// </summary>
+    [MvxFragmentPresentation(
+        typeof(MainViewModel),
+        2131296424,
+        addToBackStack: true,
+        enterAnimation: Resource.Animation.right_slide_in,
+        exitAnimation: Resource.Animation.right_slide_out)]
+    public class CoronaMoreOptionFragment : BaseMvxFragment<CoronaMoreOptionsViewModel, CoronaMoreOptionsNavigationParams>
+    {
+        /// <summary>
+        /// This fragment's layout inflates into that container and is kept on the back stack.
+        /// </summary>
+        protected override int LayoutId => Resource.Layout.fragment_corona_more_options;
+
+    }
+}

@@ -1,0 +1,25 @@
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using LorviNo.Core.Models.Tasks;
+using LorviNo.Core.ViewModels.Main;
+
+namespace LorviNo.Droid.Fragments
+{
+    /// <summary>
+    /// The container is a raw integer id, not a Resource.Id name, so it must match the view id in
+    /// the host layout.
+    /// </summary>
+    [MvxFragmentPresentation(
+        typeof(MainViewModel),
+        2131296427,
+        addToBackStack: true,
+        enterAnimation: Resource.Animation.right_slide_in,
+        exitAnimation: Resource.Animation.right_slide_out)]
+    public class SelectLocationFragment : BaseMvxFragment<SelectLocationViewModel, TaskModelLight>
+    {
+
+        /// <summary>
+        /// The screen slides in from the right and is pushed onto the back stack.
+        /// </summary>
+        protected override int LayoutId => Resource.Layout.fragment_select_location;
+    }
+}
