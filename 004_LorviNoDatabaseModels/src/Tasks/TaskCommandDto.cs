@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Realms;
 using LorviNo.Database.Models.Base;
-using LorviNo.Database.Models.Dictionaries;
 
 namespace LorviNo.Database.Models.Tasks
 {

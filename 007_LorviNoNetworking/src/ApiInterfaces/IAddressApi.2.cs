@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
-using LorviNo.Mobile.Models;
 using LorviNo.Networking.Configuration.ApiAttributes;
 using LorviNo.Networking.Models;
 

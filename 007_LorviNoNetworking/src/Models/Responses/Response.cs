@@ -38,3 +38,43 @@ namespace LorviNo.Networking.Models.Responses
 		}
 	}
 }
+
+namespace LorviNo.Networking.Models.Responses
+{
+	/// <summary>
+	/// Outcome of a call: successful until an error message is added or it is set as a failure.
+	/// </summary>
+	public class Response
+	{
+		private readonly System.Collections.Generic.List<string> _errorMessages = new System.Collections.Generic.List<string>();
+		private bool _isFailure;
+		protected Exception _exception;
+
+		public bool IsSuccess => !_isFailure && _errorMessages.Count == 0;
+
+		public string ErrorMessages => string.Join(Environment.NewLine, _errorMessages);
+
+		public string FormattedErrorMessages => ErrorMessages.Trim();
+
+		[JsonIgnore]
+		public string RawErrorMessage { get; protected set; }
+
+		public Response AddErrorMessage(string errorMsg)
+		{
+			_errorMessages.Add(errorMsg ?? string.Empty);
+			return this;
+		}
+
+		public Response SetAsFailureResponse()
+		{
+			_isFailure = true;
+			return this;
+		}
+
+		public bool HasException(out Exception exception)
+		{
+			exception = _exception;
+			return exception != null;
+		}
+	}
+}

@@ -4,14 +4,10 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Refit;
-using LorviNo.Core.Dependency_Injection;
-using LorviNo.Core.Logging;
-using LorviNo.Core.Models.Services;
 using LorviNo.Networking.Configuration.ApiAttributes;
 using LorviNo.Networking.Models.Requests.Authentication;
 using LorviNo.Networking.Models.Responses;
 using LorviNo.Networking.Models.Responses.Authentication;
-using Xamarin.Essentials;
 
 // ReSharper disable UnusedTypeParameter - it is used for api generic parameters
 

@@ -1,0 +1,56 @@
+namespace LorviNo.Core.Data.Models
+{
+    /// <summary>
+    /// State of a task for the agent, as the server sends it.
+    /// </summary>
+    public enum TaskState
+    {
+        ACTIVE = 0,
+        Abandoned = 1,
+        Accepted = 2,
+        Active = 3,
+        AlreadyTook = 4,
+        ApprovalReturned = 5,
+        Available = 6,
+        AvailableSoon = 7,
+        CanResume = 8,
+        CheapestPath = 9,
+        Closed = 10,
+        ClosestPath = 11,
+        Complete = 12,
+        Completed = 13,
+        CorrectionPassedToAgent = 14,
+        Disabled = 15,
+        Done = 16,
+        Execution = 17,
+        Finished = 18,
+        Finishing = 19,
+        ForReview = 20,
+        Ignored = 21,
+        IgnoredForWorker = 22,
+        InProgress = 23,
+        InReview = 24,
+        LIMITED_REPORTING = 25,
+        New = 26,
+        NowPossible = 27,
+        Occupied = 28,
+        Outdated = 29,
+        Paused = 30,
+        Ready = 31,
+        ReadyToPerform = 32,
+        ReceiventSelected = 33,
+        Reservation = 34,
+        ReservationActive = 35,
+        ReservationAvailable = 36,
+        Sent = 37,
+        Started = 38,
+        Taken = 39,
+        ToBeCorrected = 40,
+        ToCorrect = 41,
+        Training = 42,
+        TrainingNeeded = 43,
+        TrainingPassed = 44,
+        WaitingForTraining = 45,
+        YouCanGoTitle = 46
+    }
+}
