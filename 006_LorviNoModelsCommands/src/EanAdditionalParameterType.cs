@@ -9,6 +9,7 @@ namespace LorviNo.Models.Commands
         Number = 1,
         Text = 2,        
         Checkbox = 3,
-        Photo = 4
+        Photo = 4,
+        Yes_No = Checkbox
     }
 }

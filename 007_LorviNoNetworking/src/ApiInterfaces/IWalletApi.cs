@@ -37,6 +37,7 @@ namespace LorviNo.Networking.ApiInterfaces
     /// </summary>
     public enum TransactionType : byte
     {
-        Payoff, IncreaseBalance, DecreaseBalance
+        Payoff, IncreaseBalance, DecreaseBalance, Bonus, Prize, Voucher,
+        UserPayout = Payoff, TaskExecution = IncreaseBalance, Reward = IncreaseBalance, OutgoingBalance = DecreaseBalance
     }
 }

@@ -11,7 +11,11 @@ namespace LorviNo.Networking.Models
         Province = 2,
         Gmina = 3,
         City = 35,
-        Road = 36
+        Road = 36,
+        County = 4,
+        Voivodeship = Province,
+        Commune = Gmina,
+        Street = Road
     }
 
 }

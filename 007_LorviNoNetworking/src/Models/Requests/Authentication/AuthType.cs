@@ -19,5 +19,11 @@
         /// Represents google authentication type.
         /// </summary>
         Google,
+
+        Facebook,
+
+        password = Standard,
+
+        DALRETIX_Standard = Standard,
     }
 }

@@ -6,6 +6,8 @@ namespace LorviNo.Networking.Models.Requests.Authentication
     public enum CodeType
     {
         ResendLoginPinCode,
-        ResendPhoneConfirmationPinCode
+        ResendPhoneConfirmationPinCode,
+        Phone = ResendPhoneConfirmationPinCode,
+        Register = ResendPhoneConfirmationPinCode
     }
 }

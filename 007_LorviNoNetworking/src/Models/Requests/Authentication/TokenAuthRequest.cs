@@ -56,6 +56,8 @@ namespace LorviNo.Networking.Models.Requests.Authentication
                     return "KD";
                 case AuthType.Google:
                     return "google";
+                case AuthType.Facebook:
+                    return "facebook";
                 default:
                     return "password";
             }

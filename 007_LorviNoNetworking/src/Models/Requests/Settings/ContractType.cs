@@ -6,6 +6,8 @@ namespace LorviNo.Networking.Models.Requests.Settings
     public enum ContractType
     {
         Mandate,
-        SelfEmployment
+        SelfEmployment,
+        Agreement = Mandate,
+        Company = SelfEmployment
     }
 }

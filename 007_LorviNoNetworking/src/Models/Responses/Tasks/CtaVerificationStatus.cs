@@ -10,6 +10,7 @@ namespace LorviNo.Networking.Models.Responses.Tasks
     {
         NotReady,
         Ok,
-        Error
+        Error,
+        Success = Ok
     }
 }

@@ -1,103 +1,141 @@
 namespace LorviNo.Core.Data.Models
 {
     /// <summary>
-    /// Kind of a task step. The server sends the number; the first block are the types it sends for steps.
+    /// Kind of a task step, as the server sends it. The numbers below 40 are those of OptionType,
+    /// and the step classes, their presentation models and the API models name the same kind by
+    /// different names, so each kind lists its other names as aliases of one value.
     /// </summary>
     public enum CommandType
     {
         Start = 0,
+        TaskStart = Start,
+        TaskCommandStart = Start,
+
         End = 1,
-        Boolean = 2,
-        Checkbox = 3,
-        Code = 4,
+        TaskEnd = End,
+        End_Task = End,
+        TaskSubCommandLast = End,
+
+        OpenQuestion = 2,
+        Open = OpenQuestion,
+        OpenAnswerCommand = OpenQuestion,
+        OpenedQuestion = OpenQuestion,
+
+        Boolean = 3,
+        BoolCommand = Boolean,
+        CommandBool = Boolean,
+
+        Price = 4,
+        Nummeric = Price,
+
         Count = 5,
-        Date = 6,
-        DatabaseList = 7,
-        DynamicRadio = 8,
-        Draw = 9,
-        Duplicate = 10,
-        Form = 11,
-        KnowledgeTest = 12,
-        LinkExternal = 13,
-        Nationality = 14,
-        Nps = 15,
-        Number = 16,
-        OpenQuestion = 17,
-        Photo = 18,
-        Price = 19,
-        Radio = 20,
-        Rate = 21,
-        ReadText = 22,
-        Refund = 23,
-        RTR = 24,
-        AddPrize = 25,
-        Audio = 26,
-        Subprocess = 27,
-        Summary = 28,
-        Training = 29,
-        Video = 30,
-        AnswerNationalityCommandId = 31,
-        BoolCommand = 32,
-        CheckBox = 33,
-        Choose = 34,
-        CommandBool = 35,
-        CommandCheckboxMultipleValue = 36,
-        CommandCode = 37,
-        CommandCount = 38,
-        CommandDateTime = 39,
-        CommandDrawing = 40,
-        CommandDuplicate = 41,
-        CommandDynamicRadio = 42,
-        CommandExternalLink = 43,
-        Content = 44,
-        DateTime = 45,
-        Drawing = 46,
-        DuplicatedTask = 47,
-        DynamicChoose = 48,
-        EanList = 49,
-        End_Task = 50,
-        EvaluateUs = 51,
-        ExternalLink = 52,
-        File_Audio = 53,
-        ForEachForm = 54,
-        FormGroup = 55,
-        GROUP = 56,
-        Group = 57,
-        Image = 58,
-        NPS_Rating = 59,
-        Nummeric = 60,
-        Open = 61,
-        OpenAnswerCommand = 62,
-        OpenedQuestion = 63,
-        PhotoBallot = 64,
-        PhotoCommand = 65,
-        ProductList = 66,
-        Publish = 67,
-        RadioCommand = 68,
-        RateCommand = 69,
-        Rating = 70,
-        RefundCommand = 71,
-        RefundForPurchaseCommand = 72,
-        Rtr = 73,
-        ScanEan = 74,
-        SelectableOption = 75,
-        Subprocess_ItemsList = 76,
-        TaskCommandStart = 77,
-        TaskCommandSummary = 78,
-        TaskEnd = 79,
-        TaskStart = 80,
-        TaskSubCommandForm = 81,
-        TaskSubCommandItemsList = 82,
-        TaskSubCommandLast = 83,
-        TaskSubCommandNps = 84,
-        TaskSubCommandNumber = 85,
-        TrainingChallenge = 86,
-        Training_KnowledgeTest = 87,
-        Training_ReadText = 88,
-        Training_WatchVideo = 89,
-        VideoCommand = 90,
-        View = 91,
-        VisitTime = 92,
-        Visualization = 93
+        CommandCount = Count,
+
+        Photo = 6,
+        PhotoCommand = Photo,
+
+        Checkbox = 7,
+        CheckBox = Checkbox,
+        CommandCheckboxMultipleValue = Checkbox,
+
+        Radio = 8,
+        RadioCommand = Radio,
+
+        Rate = 9,
+        RateCommand = Rate,
+        Rating = Rate,
+
+        Video = 10,
+        TaskCommandVideo = Video,
+
+        Audio = 11,
+        File_Audio = Audio,
+
+        Form = 12,
+        TaskSubCommandForm = Form,
+        ForEachForm = Form,
+
+        Nps = 13,
+        NPS_Rating = Nps,
+        TaskSubCommandNps = Nps,
+
+        Training = 14,
+        WatchVideo = Training,
+        Training_WatchVideo = Training,
+        VideoCommand = Training,
+
+        Code = 15,
+        CommandCode = Code,
+
+        ReadText = 16,
+        Training_ReadText = ReadText,
+
+        KnowledgeTest = 17,
+        Training_KnowledgeTest = KnowledgeTest,
+
+        ScanEan = 18,
+
+        Refund = 19,
+        RefundCommand = Refund,
+        RefundForPurchaseCommand = Refund,
+
+        Date = 20,
+        DateTime = Date,
+        CommandDateTime = Date,
+
+        EanList = 21,
+
+        Duplicate = 22,
+        CommandDuplicate = Duplicate,
+        DuplicatedTask = Duplicate,
+
+        AddPrize = 23,
+
+        RTR = 26,
+        Rtr = RTR,
+
+        DynamicRadio = 27,
+        CommandDynamicRadio = DynamicRadio,
+        DynamicChoose = DynamicRadio,
+
+        Number = 28,
+        TaskSubCommandNumber = Number,
+
+        Draw = 29,
+        Drawing = Draw,
+        CommandDrawing = Draw,
+
+        ProductList = 30,
+
+        Summary = 31,
+        TaskCommandSummary = Summary,
+
+        DatabaseList = 36,
+        TaskSubCommandItemsList = DatabaseList,
+        Subprocess_ItemsList = DatabaseList,
+
+        LinkExternal = 38,
+        ExternalLink = LinkExternal,
+        CommandExternalLink = LinkExternal,
+
+        Nationality = 39,
+        AnswerNationalityCommandId = Nationality,
+
+        Subprocess = 41,
+        Group = Subprocess,
+        GROUP = Subprocess,
+
+        Choose = 50,
+        Content = 51,
+        EvaluateUs = 52,
+        FormGroup = 53,
+        Image = 54,
+        PhotoBallot = 55,
+        Publish = 56,
+        SelectableOption = 57,
+        TrainingChallenge = 58,
+        View = 59,
+        Visualization = 60,
+        VisitTime = 61
     }
 }

@@ -31,6 +31,7 @@ namespace LorviNo.Core.Data.Models
         InProgress = 23,
         InReview = 24,
         LIMITED_REPORTING = 25,
+        Rejected = 47,
         New = 26,
         NowPossible = 27,
         Occupied = 28,

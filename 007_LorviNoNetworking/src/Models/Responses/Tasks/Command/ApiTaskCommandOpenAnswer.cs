@@ -33,7 +33,11 @@ namespace LorviNo.Networking.Models.Responses.Tasks.Command
         {
             None = 0,
             Name = 1,
-            Number = 2
+            Number = 2,
+            Regular = None,
+            OnlyFirstname = Name,
+            Document = 3,
+            AlphanumericUpperCase = Document
         }
     }
 }

@@ -6,6 +6,8 @@ namespace LorviNo.Networking.Models.Responses.Tasks.Command
     public enum ButtonType
     {
         Stars,
-        Faces
+        Faces,
+        Star = Stars,
+        Face = Faces
     }
 }

@@ -13,6 +13,7 @@ namespace LorviNo.Networking.Models.Responses.Tasks.Command
         Pb98,
         Vpnr,
         Lpg,
-        Undefined
+        Undefined,
+        OtherFuel = Undefined
     }
 }
