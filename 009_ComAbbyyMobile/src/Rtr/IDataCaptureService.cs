@@ -8,16 +8,8 @@ using System;
 namespace Com.Abbyy.Mobile.Rtr
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IDataCaptureService']"
-	[Register("com/abbyy/mobile/rtr/IDataCaptureService", DoNotGenerateAcw = true)]
-	public interface IDataCaptureService : IJavaObject, IJavaPeerable, IRecognitionService
+	public partial interface IDataCaptureService : IJavaObject, IJavaPeerable, IRecognitionService
 	{
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IDataCaptureService']/method[@name='getExtendedSettings' and count(parameter)=0]"
-		[Register("getExtendedSettings", "()Lcom/abbyy/mobile/rtr/IDataCaptureService$ExtendedSettings;", "GetGetExtendedSettingsHandler")]
-		new IRecognitionServiceExtendedSettings ExtendedSettings { get; }
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IDataCaptureService']/method[@name='configureDataCaptureProfile' and count(parameter)=0]"
-		[Register("configureDataCaptureProfile", "()Lcom/abbyy/mobile/rtr/IDataCaptureProfileBuilder;", "GetConfigureDataCaptureProfileHandler")]
-		IDataCaptureProfileBuilder ConfigureDataCaptureProfile();
 	}
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IDataCaptureService']"

@@ -6,7 +6,7 @@ namespace Com.Abbyy.Mobile.Rtr
 {
     // Metadata.xml XPath interface reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IRecognitionCoreAPI.ProcessingSettings']"
     [Register("com/abbyy/mobile/rtr/IRecognitionCoreAPI$ProcessingSettings", "", "Com.Abbyy.Mobile.Rtr.IRecognitionCoreAPIProcessingSettingsInvoker")]
-    public interface IRecognitionCoreAPIProcessingSettings : IJavaObject, IDisposable
+    public partial interface IRecognitionCoreAPIProcessingSettings : IJavaObject, IDisposable
     {
 
         // Metadata.xml XPath method reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IRecognitionCoreAPI.ProcessingSettings']/method[@name='getProcessingThreadsCount' and count(parameter)=0]"

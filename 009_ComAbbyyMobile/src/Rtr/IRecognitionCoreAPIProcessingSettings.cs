@@ -7,17 +7,8 @@ using System;
 namespace Com.Abbyy.Mobile.Rtr
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IRecognitionCoreAPI']/interface[@name='ProcessingSettings']"
-	[Register("com/abbyy/mobile/rtr/IRecognitionCoreAPI$ProcessingSettings", DoNotGenerateAcw = true)]
-	public interface IRecognitionCoreAPIProcessingSettings : IJavaObject, IJavaPeerable
+	public partial interface IRecognitionCoreAPIProcessingSettings : IJavaObject, IJavaPeerable
 	{
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IRecognitionCoreAPI']/interface[@name='ProcessingSettings']/method[@name='getProcessingThreadsCount' and count(parameter)=0]"
-		int ProcessingThreadsCount {
-			// The getter and setter map to two separate Java methods, so each accessor carries its
-			// own Register attribute and handler name.
-			[Register("getProcessingThreadsCount", "()I", "GetGetProcessingThreadsCountHandler")] get;
-			[Register("setProcessingThreadsCount", "(I)V", "GetSetProcessingThreadsCount_IHandler")] set;
-		}
 	}
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.abbyy.mobile.rtr']/interface[@name='IRecognitionCoreAPI']/interface[@name='ProcessingSettings']"
