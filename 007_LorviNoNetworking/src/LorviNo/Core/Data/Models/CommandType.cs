@@ -63,15 +63,18 @@ namespace LorviNo.Core.Data.Models
         WatchVideo = Training,
         Training_WatchVideo = Training,
         VideoCommand = Training,
+        Image = Training,
 
         Code = 15,
         CommandCode = Code,
 
         ReadText = 16,
         Training_ReadText = ReadText,
+        Content = ReadText,
 
         KnowledgeTest = 17,
         Training_KnowledgeTest = KnowledgeTest,
+        TrainingChallenge = KnowledgeTest,
 
         ScanEan = 18,
 
@@ -126,14 +129,11 @@ namespace LorviNo.Core.Data.Models
         GROUP = Subprocess,
 
         Choose = 50,
-        Content = 51,
         EvaluateUs = 52,
         FormGroup = 53,
-        Image = 54,
         PhotoBallot = 55,
         Publish = 56,
         SelectableOption = 57,
-        TrainingChallenge = 58,
         View = 59,
         Visualization = 60,
         VisitTime = 61
