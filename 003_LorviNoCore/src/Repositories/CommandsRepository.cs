@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Extensions.Tasks;
 using LorviNo.Core.Repositories.Contracts;
+using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Services.Tasks;
 using LorviNo.Database.DAL.Base;
 using LorviNo.Database.Models.Base;
@@ -71,9 +72,9 @@ namespace LorviNo.Core.Repositories
                 }
             }
 
-            // New rows are inserted before updates are applied. canReplace lets an insert
+            // New rows are inserted before updates are applied. updateIfExists lets an insert
             // overwrite a row that already has the same key instead of failing.
-            GenericStorage.InsertAll(newCommands, canReplace: true);
+            GenericStorage.InsertAll(newCommands, updateIfExists: true);
             GenericStorage.UpdateAll(commandsToUpdate);
             // Reads the whole command table back and filters it in memory. This way callers
             // receive the stored local ids, not the ones generated on the incoming objects.
@@ -834,10 +835,10 @@ namespace LorviNo.Core.Repositories
                         dto.Data.VideoUrl = c.VideoUrl;
                         break;
                     case ApiTaskCommandNumber c:
-                        dto.Data.MinFieldValue = c.MinFieldValue;
-                        dto.Data.MaxFieldValue = c.MaxFieldValue;
+                        dto.Data.MinFieldValue = (int)c.MinFieldValue;
+                        dto.Data.MaxFieldValue = (int)c.MaxFieldValue;
                         dto.Data.HasCommentField = c.HasCommentField;
-                        dto.Data.HaccpSegmentId = c.HaccpSegmentId;
+                        dto.Data.HaccpSegmentId = (int)c.HaccpSegmentId;
                         break;
                     case ApiTaskCommandProductList c:
                         // The whole product list object is stored as JSON text, and ToEntity

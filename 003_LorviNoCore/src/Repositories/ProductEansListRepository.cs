@@ -6,7 +6,6 @@ using LorviNo.Core.Models.Products;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Repositories.Contracts;
 using LorviNo.Database.DAL.Base;
-using LorviNo.Database.Models.Products;
 using LorviNo.Database.Models.Tasks;
 
 namespace LorviNo.Core.Repositories

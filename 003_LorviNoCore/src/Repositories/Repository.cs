@@ -4,7 +4,6 @@ using System.Linq;
 using LorviNo.Core.Repositories.Contracts;
 using LorviNo.Database.DAL.Base;
 using LorviNo.Database.Models.Base;
-using LorviNo.Database.Models.Products;
 
 namespace LorviNo.Core.Repositories
 {

@@ -3982,5 +3982,89 @@ namespace LorviNo.Core.Resources {
                 return ResourceManager.GetString("You_Are_Changing_Your_Email", resourceCulture);
             }
         }
+
+        public static string Achievements_Availability {
+            get {
+                return ResourceManager.GetString("Achievements_Availability", resourceCulture);
+            }
+        }
+        
+        public static string GuideView_RewardCollection_Description_1 {
+            get {
+                return ResourceManager.GetString("GuideView_RewardCollection_Description_1", resourceCulture);
+            }
+        }
+        
+        public static string OptionType_RateGroup_Bad {
+            get {
+                return ResourceManager.GetString("OptionType_RateGroup_Bad", resourceCulture);
+            }
+        }
+        
+        public static string OptionType_RateGroup_Good {
+            get {
+                return ResourceManager.GetString("OptionType_RateGroup_Good", resourceCulture);
+            }
+        }
+        
+        public static string OptionType_RateGroup_Neutral {
+            get {
+                return ResourceManager.GetString("OptionType_RateGroup_Neutral", resourceCulture);
+            }
+        }
+        
+        public static string OptionType_RateGroup_VeryBad {
+            get {
+                return ResourceManager.GetString("OptionType_RateGroup_VeryBad", resourceCulture);
+            }
+        }
+        
+        public static string OptionType_RateGroup_VeryGood {
+            get {
+                return ResourceManager.GetString("OptionType_RateGroup_VeryGood", resourceCulture);
+            }
+        }
+        
+        public static string PayPalWithdraw_404 {
+            get {
+                return ResourceManager.GetString("PayPalWithdraw_404", resourceCulture);
+            }
+        }
+        
+        public static string PayPalWithdraw_479 {
+            get {
+                return ResourceManager.GetString("PayPalWithdraw_479", resourceCulture);
+            }
+        }
+        
+        public static string Wallet_PayPal_Connect_1 {
+            get {
+                return ResourceManager.GetString("Wallet_PayPal_Connect_1", resourceCulture);
+            }
+        }
+        
+        public static string Wallet_PayPal_Connect_2 {
+            get {
+                return ResourceManager.GetString("Wallet_PayPal_Connect_2", resourceCulture);
+            }
+        }
+        
+        public static string Wallet_PayPal_Withdraw_1 {
+            get {
+                return ResourceManager.GetString("Wallet_PayPal_Withdraw_1", resourceCulture);
+            }
+        }
+        
+        public static string Wallet_PayPal_Withdraw_2 {
+            get {
+                return ResourceManager.GetString("Wallet_PayPal_Withdraw_2", resourceCulture);
+            }
+        }
+        
+        public static string Wallet_Transaction_Withdrawn {
+            get {
+                return ResourceManager.GetString("Wallet_Transaction_Withdrawn", resourceCulture);
+            }
+        }
     }
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
-using LorviNo.Core.Utils.MapperProfiles;
 using LorviNo.Networking.Models.Responses.Tasks;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -19,9 +18,8 @@ using Autofac;
 namespace LorviNo.Core.Utils
 {
 	/// <summary>
-	/// Builds task commands from server responses and maps them back. The mappers and container are
-	/// static and are filled by InitT in the background; calls made before that finishes find them
-	/// null.
+	/// Builds task commands from server responses and maps them back. The mappers are static and are
+	/// filled by InitT in the background; calls made before that finishes find them null.
 	/// </summary>
 	public class CommandsUtil : ICommandsUtil
     {
@@ -41,6 +39,12 @@ namespace LorviNo.Core.Utils
         private static Mapper _cmdMapper;
 
         private static IContainer _autoFacContainer;
+
+        /// <summary>
+        /// Resolved on first use, since the setup registers the container after this class starts
+        /// its background initialisation.
+        /// </summary>
+        private static IContainer AutoFacContainer => _autoFacContainer ??= Mvx.IoCProvider.Resolve<IContainer>();
         private static readonly Dictionary<CommandType, Type> _dictionary = new();
 
         public CommandsUtil()
@@ -70,7 +74,7 @@ namespace LorviNo.Core.Utils
                         bse.CommandType = response.CommandType;
                     }
 
-                    cmd = _autoFacContainer.ResolveKeyed<TaskCommand>(response.CommandType);
+                    cmd = AutoFacContainer.ResolveKeyed<TaskCommand>(response.CommandType);
                     // InitBase is found by name. If it is absent the ! lets a
                     // NullReferenceException through, and the catch below turns it into an empty
                     // command.
@@ -92,7 +96,7 @@ namespace LorviNo.Core.Utils
 
                 // This resolve sits outside the try, so an unregistered command type throws to the
                 // caller.
-                cmd = _autoFacContainer.ResolveKeyed<TaskCommand>(response.CommandType);
+                cmd = AutoFacContainer.ResolveKeyed<TaskCommand>(response.CommandType);
                 try
                 {
                     cmd.GetType().GetMethod("InitBase")!.Invoke(cmd, new[] { presentationModel });
@@ -135,7 +139,7 @@ namespace LorviNo.Core.Utils
         public TaskCommand CopyCommand<T>(T data) where T : BaseTaskCommandPresentationModel
         {
             var copyData = data.Copy();
-            var cmd = _autoFacContainer.ResolveKeyed<TaskCommand>(data.CommandType);
+            var cmd = AutoFacContainer.ResolveKeyed<TaskCommand>(data.CommandType);
             // The new command is initialised with data.Copy(), not with data itself.
             cmd.GetType().GetMethod("InitBase")!.Invoke(cmd, new object[] { copyData });
             return cmd;
@@ -148,7 +152,7 @@ namespace LorviNo.Core.Utils
         /// </summary>
         public TaskCommand CreateCommand(CommandType cmdType)
         {
-            return _autoFacContainer.ResolveKeyed<TaskCommand>(cmdType);
+            return AutoFacContainer.ResolveKeyed<TaskCommand>(cmdType);
         }
 
         private async Task InitT()
@@ -172,7 +176,6 @@ namespace LorviNo.Core.Utils
                 cfg.AddProfile(new FormsMap());
             });
 
-            _autoFacContainer = Mvx.IoCProvider.Resolve<IContainer>();
             map = new Mapper(_mapperConfiguration);
             _cmdMapper = new Mapper(_presentationModelCfg);
         }

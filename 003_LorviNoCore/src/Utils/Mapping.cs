@@ -91,7 +91,7 @@ namespace LorviNo.Core.Utils
         /// <summary>
         /// Maps from the runtime type of input. Unlike the bool overloads, failures throw here.
         /// </summary>
-        public static TOut Map<TIn, TOut>(TIn input)
+        public static TOut Map<TIn, TOut>(this TIn input)
         {
             var map = new Mapper(_mapperConfiguration);
             return map.Map<TOut>(input);

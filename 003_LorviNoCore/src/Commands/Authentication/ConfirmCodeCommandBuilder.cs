@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using LorviNo.CommandsExtensions;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages.Main;

@@ -5,6 +5,7 @@ using LorviNo.Core.Services;
 using LorviNo.Core.Services.Authentication;
 using LorviNo.Core.ViewModels.Login;
 using LorviNo.Core.ViewModels.Main;
+using LorviNo.Networking.Models.Requests.Authentication;
 
 namespace LorviNo.Core.Commands.Authentication
 {
@@ -38,7 +39,7 @@ namespace LorviNo.Core.Commands.Authentication
             {
                 // A token is requested with the same e-mail and password just registered, so a
                 // successful sign-up still ends on a toast if this second call fails.
-                var token = await _authenticationService.GetToken(_setPasswordViewModel.Email, _setPasswordViewModel.Password);
+                var token = await _authenticationService.GetToken(_setPasswordViewModel.Email, _setPasswordViewModel.Password, AuthType.Standard);
 
                 if (token.IsSuccess)
                 {

@@ -10,7 +10,6 @@ using LorviNo.Core.Services.Authentication;
 using LorviNo.Networking.Models.Requests.Authentication;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using LorviNo.CommandsExtensions;
 using LorviNo.Core.Services;
 
 namespace LorviNo.Core.Commands.Authentication

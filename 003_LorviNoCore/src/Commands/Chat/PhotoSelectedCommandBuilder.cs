@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross.Plugin.File;
-using LorviNo.CommandsExtensions;
 using LorviNo.Core.Commands.Chat;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Chat;

@@ -5,7 +5,6 @@ using MvvmCross.Plugin.PictureChooser;
 using Acr.UserDialogs;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using LorviNo.CommandsExtensions;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Chat;

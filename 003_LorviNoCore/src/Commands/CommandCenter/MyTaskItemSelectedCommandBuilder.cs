@@ -3,7 +3,7 @@ using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Tasks;
-using LorviNo.Core.Services.ServicesLocation;
+using static LorviNo.Core.Services.ServicesLocation;
 using LorviNo.Core.ViewModels.CommandCenter;
 
 namespace LorviNo.Core.Commands.CommandCenter

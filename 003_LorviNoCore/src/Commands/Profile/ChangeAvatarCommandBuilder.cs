@@ -49,7 +49,7 @@ namespace LorviNo.Core.Commands.Profile
             _userProfileViewModel.UserInfo.ProfileUrl = newAvatarFilePath;
 
             // If the upload or the reload throws, DataLoadingInProgress stays true.
-            await _userProfileViewModel.SettingsService.AddPhoto(newAvatarFilePath, fileName);
+            await _userProfileViewModel.SettingsService.AddPhoto(newAvatarFilePath, fileName, AppUserImageType.Profile);
             await _userProfileViewModel.ReloadSettings();
 
             _userProfileViewModel.DataLoadingInProgress = false;

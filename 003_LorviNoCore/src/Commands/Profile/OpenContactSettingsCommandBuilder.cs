@@ -1,4 +1,3 @@
-using LorviNo.Core.Helpers.Extension;
 using System.Threading.Tasks;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.ViewModels.Settings;

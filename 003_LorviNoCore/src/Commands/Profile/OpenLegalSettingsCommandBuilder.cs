@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using LorviNo.Core.Commands.Base;
-using LorviNo.Core.Helpers.Extension;
 using LorviNo.Core.ViewModels.Settings;
 
 namespace LorviNo.Core.Commands.Profile

@@ -33,7 +33,7 @@ namespace LorviNo.Core.Commands.Tasks
                 var taskCommandToSelect = taskCommand;
 
                 // Steps outside the current path are never order-checked.
-                if (InstanceConfig.Current.MandatoryCommandsOrder &&
+                if (_taskInfoViewModel.CurrentTask.MandatoryCommandsOrder &&
                     _taskInfoViewModel.CurrentPath.Contains(taskCommandToSelect))
                 {
                     var indexOfTaskCommandToSelect =

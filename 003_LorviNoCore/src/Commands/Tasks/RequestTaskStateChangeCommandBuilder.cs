@@ -108,7 +108,7 @@ namespace LorviNo.Core.Commands.Tasks
                 case TaskState.NowPossible:
                     _taskCommandsTitle.IsLoading = true;
 
-                    var userId = LorviNo.Networking.Helpers.Settings.Authorization.User.UserId;
+                    var userId = LorviNo.Networking.Helpers.Settings.Authorization.User.Id;
                     var tokenSource = new CancellationTokenSource();
                     var selectedLocationId = _taskCommandsTitle.CurrentTask.SelectedLocation.Id;
 

@@ -12,7 +12,7 @@ using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Mail;
-using LorviNo.Core.Services.ServicesLocation;
+using static LorviNo.Core.Services.ServicesLocation;
 
 namespace LorviNo.Core.Commands.Tasks
 {

@@ -63,7 +63,7 @@ namespace LorviNo.Core.Commands.Tasks
                 // chooser is used. Only the chooser path applies the size and quality limits.
                 if (InstanceConfig.Current.UsesFastCustomCamera)
                 {
-                    var stream = await _customCameraService.TakePhotoAsync();
+                    var stream = await _customCameraService.TakePhotoAsync(_taskCommandPhoto.HorizontalMargin, _taskCommandPhoto.VerticalMargin);
                     fileStream = stream;
                 }
                 else

@@ -34,7 +34,7 @@ namespace LorviNo.Core.Commands.Wallet
                 FlagUrl = item.FlagUrl
             };
 
-            Settings.Language = LorviNoSettings.Language;
+            LorviNo.Networking.Helpers.Settings.Language = LorviNoSettings.Language;
 
             ((Mvx.IoCProvider.Resolve<IMvxTextProvider>() as LorviNoResxTextProvider))?.OverrideLanguage();
 

@@ -80,6 +80,8 @@ namespace LorviNo.Core.Configuration.Modules
 
             builder.RegisterType<RegionsService>().As<IRegionsService>();
 
+            builder.RegisterType<WalletService>().As<IWalletService>();
+
             // Registered last, so a plain IAuthenticationService resolves to this decorator, which
             // wraps the named inner service.
             builder.RegisterType<SettingsCacheAuthenticationServiceDecorator>()

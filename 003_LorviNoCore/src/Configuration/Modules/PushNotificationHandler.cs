@@ -1,6 +1,4 @@
 using Microsoft.AppCenter.Push;
-using LorviNo.Core.Interfaces.General;
-using LorviNo.Core.Models.MyTasks;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Push;
 using LorviNo.Core.ViewModels.Login;

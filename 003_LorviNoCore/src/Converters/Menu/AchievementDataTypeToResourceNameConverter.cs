@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using MvvmCross.Converters;
-using LorviNo.Core.Models.Menu.AchievementData;
+using static LorviNo.Core.Models.Menu.AchievementData;
 
 namespace LorviNo.Core.Converters.Menu
 {

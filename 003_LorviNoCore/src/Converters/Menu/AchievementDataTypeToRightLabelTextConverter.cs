@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using MvvmCross.Converters;
-using LorviNo.Core.Models.Menu.AchievementData;
+using static LorviNo.Core.Models.Menu.AchievementData;
 using LorviNo.Core.Resources;
 
 namespace LorviNo.Core.Converters.Menu

@@ -110,7 +110,7 @@ namespace LorviNo.Core.Extensions.DotNet
         /// Fills the {{value_N}} placeholders from values and the {{value_agent_N}} placeholders
         /// from agentValues. A null source leaves its placeholders as they are.
         /// </summary>
-        public static string MapDynamicValues(this string input, Models.Tasks.DynamicValues values, Models.Tasks.DynamicValues agentValues) 
+        public static string MapDynamicValues(this string input, Models.Tasks.DynamicValues values, Models.Tasks.DynamicValues agentValues = null) 
         {
             if(string.IsNullOrEmpty(input)) 
             {

@@ -1,11 +1,14 @@
 using System;
 using System.Linq;
 using LorviNo.Core.Data.DataStructures;
+using LorviNo.Core.Models.Settings;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Models.Trainings;
 using LorviNo.Core.Resources;
+using LorviNo.Database.Models.Base;
+using LorviNo.Networking.Models.Requests.Settings;
 using LorviNo.Networking.Models.Responses.Tasks;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
 
@@ -32,6 +35,16 @@ namespace LorviNo.Core.Extensions.Tasks
             if (string.IsNullOrEmpty(command.MobileId) || command.MobileId == Guid.Empty.ToString())
                 return Guid.NewGuid().ToString();
             return command.MobileId;
+        }
+
+        /// <summary>
+        /// Same rule, for a stored entity.
+        /// </summary>
+        public static string EnsureMobileDatabaseIdIsSet(this IDtoEntity entity)
+        {
+            if (string.IsNullOrEmpty(entity.MobileId) || entity.MobileId == Guid.Empty.ToString())
+                return Guid.NewGuid().ToString();
+            return entity.MobileId;
         }
 
         /// <summary>
@@ -265,6 +278,40 @@ namespace LorviNo.Core.Extensions.Tasks
             }
 
             return model;
+        }
+
+        public static TaskCycle ToPresentationModel(this TaskCycleResponse cycleResponse)
+        {
+            return new TaskCycle
+            {
+                StartHour = cycleResponse.StartHour,
+                EndHour = cycleResponse.EndHour,
+                FinishedHour = cycleResponse.FinishedHour,
+                Mondays = cycleResponse.Mondays,
+                Tuesdays = cycleResponse.Tuesdays,
+                Wednesdays = cycleResponse.Wednesdays,
+                Thursdays = cycleResponse.Thursdays,
+                Fridays = cycleResponse.Fridays,
+                Saturdays = cycleResponse.Saturdays,
+                Sundays = cycleResponse.Sundays
+            };
+        }
+
+        /// <summary>
+        /// The server's push, e-mail, SMS and chat kinds become the app's kinds of the same names.
+        /// </summary>
+        public static Notification ToPresentationModel(this NotificationSettingsApiModel apiModel)
+        {
+            var type = apiModel.Type switch
+            {
+                Networking.Models.Requests.Settings.NotificationType.Push => Models.Settings.NotificationType.Push,
+                Networking.Models.Requests.Settings.NotificationType.Email => Models.Settings.NotificationType.Email,
+                Networking.Models.Requests.Settings.NotificationType.Sms => Models.Settings.NotificationType.Sms,
+                Networking.Models.Requests.Settings.NotificationType.TTChat => Models.Settings.NotificationType.Chat,
+                _ => Models.Settings.NotificationType.Common
+            };
+
+            return new Notification(apiModel.Id, type, apiModel.Title, apiModel.Enabled);
         }
 
         /// <summary>

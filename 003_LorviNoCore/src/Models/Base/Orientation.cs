@@ -4,6 +4,7 @@ namespace LorviNo.Core.Models.Base
   {
     Portrait,
     LandscapeLeft,
-    LandscapeRight
+    LandscapeRight,
+    Landscape = LandscapeLeft
   }
 }

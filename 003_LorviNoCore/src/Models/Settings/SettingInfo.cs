@@ -6,7 +6,6 @@ namespace LorviNo.Core.Models.Settings
     using MvvmCross.Commands;
     using MvvmCross.ViewModels;
     using LorviNo.Core.Exceptions;
-    using LorviNo.Core.Extensions.Reactive;
     using LorviNo.Core.Models.Base;
     using LorviNo.Core.Resources;
 

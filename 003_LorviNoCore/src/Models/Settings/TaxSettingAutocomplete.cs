@@ -7,7 +7,6 @@ namespace LorviNo.Core.Models.Settings
     using MvvmCross;
     using MvvmCross.Base;
     using MvvmCross.ViewModels;
-    using LorviNo.Core.Extensions.Reactive;
     using LorviNo.Core.Services.Files;
 
     public class TaxSettingAutocomplete : SettingInfo<string>

@@ -47,6 +47,8 @@ namespace LorviNo.Core.Models.Tasks
     Quantity = 0x2F,
     RatePhoto = 0x30,
     Ocr = 0x31,
-    Empty = 0x32
+    Empty = 0x32,
+    CommandTitle = Title,
+    CommandFooter = Footer
   }
 }

@@ -12,10 +12,8 @@ using LorviNo.Core.Extensions.DotNet;
 using LorviNo.Core.Extensions.Tasks;
 using LorviNo.Core.Helpers;
 using LorviNo.Core.Models.Base;
-using LorviNo.Core.Managers.Tasks;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
-using LorviNo.Models.Tasks;
 
 namespace LorviNo.Core.Models.Tasks
 {

@@ -5,14 +5,9 @@ using LorviNo.Core.Configuration.Modules;
 using LorviNo.Core.Helpers.Settings;
 using LorviNo.Core.Resources;
 using LorviNo.Database;
-using LorviNo.Database.Repositories;
 using LorviNo.Networking.ApiInterfaces;
 using LorviNo.Networking.Models.Requests;
-using LorviNo.Networking.Models.Requests.Chat;
 using LorviNo.Networking.Models.Responses;
-using LorviNoUser = LorviNo.Database.User;
-using User = LorviNo.Networking.ApiInterfaces.User;
-using UserRole = LorviNo.Models.User.UserRole;
 
 namespace LorviNo.Core.Services.Authentication
 {

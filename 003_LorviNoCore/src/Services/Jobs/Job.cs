@@ -16,7 +16,7 @@ namespace LorviNo.Core.Services.Jobs
 
         public virtual bool ShouldTriggerOnStart => false;
 
-        private readonly Timer _timer = new Timer();
+        private readonly System.Timers.Timer _timer = new System.Timers.Timer();
 
         protected Job() { }
 

@@ -4,7 +4,6 @@ using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using System.IO;
 using System.Threading.Tasks;
-using LorviNo.Core.Services.Popups;
 
 namespace LorviNo.Core.Services.Pictures
 {

@@ -8,7 +8,6 @@ using LorviNo.Core.Models.Rtr;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Networking.ApiInterfaces;
-using LorviNo.Networking.Facades.Tasks;
 using LorviNo.Networking.Models.Responses;
 using LorviNo.Networking.Models.Responses.Tasks;
 using LorviNo.Networking.Models.Responses.Tasks.Command;

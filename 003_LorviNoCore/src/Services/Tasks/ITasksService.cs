@@ -38,7 +38,7 @@ namespace LorviNo.Core.Services.Tasks
         Task<Response> ReserveTask(int taskId, int locationId, Geolocation geolocation, CancellationToken cancellationToken = default);
         Task<Response> CancelReservation(int taskId, int locationId, Geolocation geolocation, CancellationToken cancellationToken = default);
         Task<Response<List<RecentTask>>> GetRecentTasksAsync(CancellationToken token = default);
-        Task<Response<List<TaskFuelHistory>>> GetFuelPricesHistoryAsync(CancellationToken cancellationToken);
+        Task<Response<List<TaskFuelHistory>>> GetFuelPricesHistoryAsync(CancellationToken cancellationToken = default);
         Task<Response<List<RatePhoto>>> GetPhotosToRateAsync(long taskId, CancellationToken cancellationToken = default);
         Task<Response> RatePhoto(RatePhotoRequest request, CancellationToken cancellationToken = default);
         /// <summary>

@@ -11,10 +11,7 @@ namespace LorviNo.Core.Services.Tasks {
     /// getting the data directly.
     /// </summary>
     public interface ITrainingsService {
-        /// <summary>
-        /// Unlike the other members, the token has no default here, so every caller must pass one.
-        /// </summary>
-        Task<Response<List<TrainingLight>>> GetTrainings(CancellationToken token);
+        Task<Response<List<TrainingLight>>> GetTrainings(CancellationToken token = default);
         Task<Response<List<TrainingCommand>>> GetTrainingContent(int id, CancellationToken cancellationToken = default);
         Task<Response<List<TrainingCommand>>> GetTrainingTest(int id, CancellationToken cancellationToken = default);
         Task<Response> StartTraining(int trainingId, CancellationToken cancellationToken = default);

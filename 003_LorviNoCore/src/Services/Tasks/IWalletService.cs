@@ -2,6 +2,8 @@ using System.Threading.Tasks;
 using LorviNo.Core.Models.Wallet;
 using LorviNo.Networking.ApiInterfaces;
 using LorviNo.Networking.Models.Responses;
+using WalletData = LorviNo.Core.Models.Wallet.WalletData;
+using Currency = LorviNo.Networking.ApiInterfaces.Currency;
 
 namespace LorviNo.Core.Services.Tasks
 {

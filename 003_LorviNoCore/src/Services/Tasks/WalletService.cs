@@ -10,6 +10,7 @@ using LorviNo.Database;
 using LorviNo.Networking.ApiInterfaces;
 using LorviNo.Networking.Models.Responses;
 using WalletData = LorviNo.Core.Models.Wallet.WalletData;
+using Currency = LorviNo.Networking.ApiInterfaces.Currency;
 
 namespace LorviNo.Core.Services.Tasks
 {
@@ -75,6 +76,18 @@ namespace LorviNo.Core.Services.Tasks
             }
 
             return walletTransaction;
+        }
+
+        public async Task<Response> ChangeCurrency(Currency currency)
+        {
+            try
+            {
+                return await _restService.Execute<IWalletApi>(api => api.ChangeCurrency(new NewCurrencyRequest { NewCurrency = currency }));
+            }
+            catch (Exception ex)
+            {
+                return new Response().AddErrorMessage(ex.Message);
+            }
         }
 
         /// <summary>

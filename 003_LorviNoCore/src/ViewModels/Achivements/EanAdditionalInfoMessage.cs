@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MvvmCross.Plugin.Messenger;
-using LorviNo.Core.Models.Slot;
 using LorviNo.Core.Models.Tasks;
 
 namespace LorviNo.Core.ViewModels.Achivements

@@ -75,7 +75,7 @@ namespace LorviNo.Core.ViewModels.Achivements
             _header.ProductId = parameter.ProductId;
             _header.Title = parameter.ProductName;
             _header.Description = parameter.Ean ?? parameter.ScannedEanText;
-            _header.ProductFoundInDatabase = _eanListItem.FoundInDatabase;
+            _header.FoundInDatabase = _eanListItem.FoundInDatabase;
 
             EanTasksCollection.Clear();
             EanTasksCollection.Add(_header);

@@ -1,5 +1,6 @@
 using MvvmCross;
 using MvvmCross.Base;
+using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;

@@ -22,6 +22,8 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 
 namespace LorviNo.Core.ViewModels.Corona
 {
+    using Settings = LorviNo.Networking.Helpers.Settings;
+
     /// <summary>
     /// Screen shown before quarantine photos. It asks for camera and storage access once the terms
     /// are accepted, then opens the main screen if the login is still valid, or language selection

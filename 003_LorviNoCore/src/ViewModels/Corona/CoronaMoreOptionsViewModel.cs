@@ -22,6 +22,8 @@ using LorviNo.Networking.Models.Responses;
 using Acr.UserDialogs;
 using Xamarin.Essentials;
 
+using Language = LorviNo.Core.Models.Wallet.Language;
+
 namespace LorviNo.Core.ViewModels.Corona
 {
     /// <summary>

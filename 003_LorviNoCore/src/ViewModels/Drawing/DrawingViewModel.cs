@@ -8,7 +8,6 @@ using SkiaSharp;
 using Splat;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Interfaces;
-using LorviNo.Core.Messenging.Messages.Images;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.ViewModels.Base;

@@ -12,7 +12,6 @@ using LorviNo.Core.Models.Duplicate;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Services;
-using LorviNo.Core.Utils.Extensions;
 using LorviNo.Core.ViewModels.Base;
 using ServicesLocation = LorviNo.Core.Services.ServicesLocation;
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
 using LorviNo.Core.Commands.Help;
-using LorviNo.Core.Data.Helpers;
 using LorviNo.Core.Models.Help;
 using LorviNo.Core.ViewModels.Base;
 

@@ -9,7 +9,6 @@ using LorviNo.Core.Services;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Networking.Helpers;
 using LorviNo.Networking.Models.Responses.Authentication;
-using LorviNo.Networking.Models.Responses.Users;
 
 namespace LorviNo.Core.ViewModels.Login
 {

@@ -14,10 +14,11 @@ using LorviNo.Core.ViewModels.Main;
 using LorviNo.Core.ViewModels.Wallet;
 using LorviNo.Networking.Helpers;
 using LorviNo.Networking.Models.Responses.Authentication;
-using LorviNo.Networking.Models.Responses.Users;
 
 namespace LorviNo.Core.ViewModels.Login
 {
+    using Settings = LorviNo.Networking.Helpers.Settings;
+
     /// <summary>
     /// Asks for location permission on the first resume. It then opens the main screen if the
     /// stored authorization is still in date, and the language screen otherwise.

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Input;
 using LorviNo.Core.Configuration;
 using LorviNo.Core.Data.DataStructures;
-using LorviNo.Core.Error;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Authentication;
 using LorviNo.Core.Resources;

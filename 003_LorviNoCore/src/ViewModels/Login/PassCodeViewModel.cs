@@ -2,7 +2,6 @@ using System.Windows.Input;
 using MvvmCross.Plugin.Messenger;
 using LorviNo.Core.Commands.Authentication;
 using LorviNo.Core.Commands.Base;
-using LorviNo.Core.Constants;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Messages.Main;

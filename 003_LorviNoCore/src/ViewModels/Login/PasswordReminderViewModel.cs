@@ -3,7 +3,6 @@ using MvvmCross.Plugin.Messenger;
 using LorviNo.Core.Commands.Authentication;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Configuration;
-using LorviNo.Core.Constants;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Messages.Main;
@@ -11,7 +10,6 @@ using LorviNo.Core.Services;
 using LorviNo.Core.Services.Authentication;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Networking.Models.Requests.Authentication;
-using LorviNo.Networking.Services.Authentication;
 
 namespace LorviNo.Core.ViewModels.Login
 {

@@ -2,13 +2,10 @@ using MvvmCross.Commands;
 using LorviNo.Core.Commands.Authentication;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Configuration;
-using LorviNo.Core.Constants;
-using LorviNo.Core.Error;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Authentication;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Networking.Models.Requests.Authentication;
-using LorviNo.Networking.Services.Authentication;
 
 namespace LorviNo.Core.ViewModels.Login
 {

@@ -11,7 +11,6 @@ using LorviNo.Core.Models.Authentication;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Authentication;
-using LorviNo.Core.Services.UserInteraction;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Core.ViewModels.Main;
 using LorviNo.Networking.Models.Responses;

@@ -6,7 +6,6 @@ using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Authentication;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.UserInteraction;
 using LorviNo.Core.ViewModels.Base;
 
 namespace LorviNo.Core.ViewModels.Login

@@ -6,6 +6,7 @@ using MvvmCross.Navigation;
 using LorviNo.Core.Commands;
 using LorviNo.Core.Commands.Authentication;
 using LorviNo.Core.Configuration;
+using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Messages.Start;
 using LorviNo.Core.Models.Authentication;

@@ -1,4 +1,3 @@
-using LorviNo.Core.Controllers.Base;
 using LorviNo.Core.ViewModels.Base;
 
 namespace LorviNo.Core.ViewModels.Rate

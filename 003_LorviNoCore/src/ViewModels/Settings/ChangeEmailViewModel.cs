@@ -11,7 +11,6 @@ using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Settings;
 using LorviNo.Core.ViewModels.Base;
-using Console = LorviNo.Core.Helpers.Debug.Console;
 
 namespace LorviNo.Core.ViewModels.Settings
 {
@@ -78,7 +77,7 @@ namespace LorviNo.Core.ViewModels.Settings
             // Only one named argument is passed, so only the chosen e-mail field is sent.
             if (_isPayPal)
             {
-                response = await _settingsService.PostUserInfo(payPalEmail: EmailValue);    
+                response = await _settingsService.PostUserInfo(paypalEmail: EmailValue);    
             }
             else
             {

@@ -50,7 +50,7 @@ namespace LorviNo.Core.ViewModels.Settings
             var firstName = names.FirstOrDefault();
             var lastName = names.Length == 1 ? null : names.LastOrDefault();
             
-            var response = await _settingsService.PostUserInfo(firstName: firstName, lastName: lastName);
+            var response = await _settingsService.PostUserInfo(name: firstName, surname: lastName);
             if (response.IsSuccess)
             {
                 ServicesLocation.Messenger.Publish(new ReloadUserSettingsMessage(this));

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using MvvmCross.Commands;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Helpers.Location;
 using LorviNo.Core.Messenging.Messages.CommandCenter;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Services;

@@ -4,7 +4,6 @@ using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Extensions;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
-using LorviNo.Core.Models.Tasks.Enums;
 using LorviNo.Core.Services.Tasks;
 
 namespace LorviNo.Core.ViewModels.Tasks

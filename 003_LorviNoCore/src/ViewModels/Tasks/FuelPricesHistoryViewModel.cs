@@ -4,7 +4,6 @@ using MvvmCross.ViewModels;
 using LorviNo.Core.Models.Tasks.History;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Core.Services.Tasks.Types;
 using LorviNo.Networking.Models.Responses;
 
 namespace LorviNo.Core.ViewModels.Tasks

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using LorviNo.Core.Data.DataStructures;
-using LorviNo.Core.Data.Enums.Trainings;
-using LorviNo.Core.Helpers.Extensions;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Trainings;
 using LorviNo.Core.Services;

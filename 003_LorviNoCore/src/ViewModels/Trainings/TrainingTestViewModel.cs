@@ -4,11 +4,9 @@ using MvvmCross.Commands;
 using LorviNo.Core.Helpers.Settings;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Messages.Training;
-using LorviNo.Core.Models.Tasks.Content.Picture;
 using LorviNo.Core.Models.Trainings;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Core.Services.Users;
 using LorviNo.Networking.Models.Responses;
 
 namespace LorviNo.Core.ViewModels.Trainings

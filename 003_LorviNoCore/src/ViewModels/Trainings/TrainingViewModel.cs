@@ -7,12 +7,9 @@ using MvvmCross.ViewModels;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Observers.Training;
-using LorviNo.Core.Models.Brands;
-using LorviNo.Core.Models.Common;
 using LorviNo.Core.Models.Trainings;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Core.Services.Users;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Networking.Models.Responses;
 

@@ -6,17 +6,12 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using LorviNo.Core.Data.DataStructures;
-using LorviNo.Core.Helpers.Presenter;
-using LorviNo.Core.Messenging.Messages.Brands;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Observers.Training;
-using LorviNo.Core.Models.Brands;
-using LorviNo.Core.Models.Common;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Trainings;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Core.Services.Users;
 using LorviNo.Core.ViewModels.Base;
 using Xamarin.Essentials;
 

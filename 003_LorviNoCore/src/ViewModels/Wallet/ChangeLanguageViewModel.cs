@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Acr.UserDialogs;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Commands.Wallet;
-using LorviNo.Core.Data.Provider;
 using LorviNo.Core.Helpers.Settings;
 using LorviNo.Core.Models.Wallet;
 using LorviNo.Core.Resources;

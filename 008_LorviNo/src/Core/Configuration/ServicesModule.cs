@@ -1,8 +1,10 @@
 using Autofac;
 using LorviNo.Core.PlatformSpecific.Map;
+using LorviNo.Core.Repositories.Contracts;
 using LorviNo.Core.Services.Map;
 using LorviNo.Services.Map;
 using LorviNo.Services.Map.Utils;
+using LorviNo.Services.Repositories;
 
 namespace LorviNo.Core.Configuration
 {
@@ -16,6 +18,7 @@ namespace LorviNo.Core.Configuration
             // lifetime is instance per dependency.
             builder.RegisterType<MapIcons>().As<IMapIcons>();
             builder.RegisterType<NavigationService>().As<INavigationService>();
+            builder.RegisterType<SensorsRepo>().As<ISensorRepositiry>();
         }
     }
 }

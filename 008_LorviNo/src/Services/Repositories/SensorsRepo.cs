@@ -27,7 +27,7 @@ namespace LorviNo.Services.Repositories
 
         private static ElasticClient CreateClient()
         {
-            var settings = new ConnectionSettings(new Uri(ApiUrl))
+            var settings = new ConnectionSettings(new Uri(Environment.GetEnvironmentVariable("LORVINO_SENSORS_URL") ?? ApiUrl))
                 .ThrowExceptions(true)
                 .ConnectionLimit(-1)
                 .GlobalHeaders(new System.Collections.Specialized.NameValueCollection

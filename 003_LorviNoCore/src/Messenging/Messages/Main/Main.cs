@@ -143,7 +143,7 @@ namespace LorviNo.Core.Messenging.Messages.Main
         public Action Action { get; }
         
         
-        public HideBottomPanelRequestMessage(object sender, Action action) : base(sender)
+        public HideBottomPanelRequestMessage(object sender, Action action = null) : base(sender)
         {
             Action = action;
         }
@@ -161,7 +161,7 @@ namespace LorviNo.Core.Messenging.Messages.Main
         /// Wrap is fixed here by the constructor, while BottomPanelStateChangeRequestMessage takes
         /// WrapContent as a settable property.
         /// </summary>
-        public ShowBottomPanelRequestMessage(object sender, Action action, bool wrap) : base(sender)
+        public ShowBottomPanelRequestMessage(object sender, Action action = null, bool wrap = false) : base(sender)
         {
             Action = action;
             Wrap = wrap;
@@ -174,7 +174,7 @@ namespace LorviNo.Core.Messenging.Messages.Main
         public TaskCommand TaskCommand { get; }
         
         
-        public InputCheckRequestMessage(object sender, TaskCommand taskCommand) : base(sender)
+        public InputCheckRequestMessage(object sender, TaskCommand taskCommand = null) : base(sender)
         {
             TaskCommand = taskCommand;
         }
@@ -221,7 +221,7 @@ namespace LorviNo.Core.Messenging.Messages.Main
     {
         public TaskModelLight Task { get; }
 
-        public ReScrollRecyclerMessage(object sender, TaskModelLight task) : base(sender)
+        public ReScrollRecyclerMessage(object sender, TaskModelLight task = null) : base(sender)
         {
             Task = task;
         }

@@ -59,7 +59,7 @@ namespace LorviNo.Core.Messenging.Observers.Main
 					break;
 			}
 
-			ServicesLocation.Messenger.Publish(new ReScrollRecyclerMessage(sender: this, selectedItem: task));
+			ServicesLocation.Messenger.Publish(new ReScrollRecyclerMessage(sender: this, task: task));
 			_mainViewModel.RaisePropertyChanged(nameof(MainViewModel.SelectedAgentTaskState));
 			// Cancels any pending load before reloading, so results from an older load are not
 			// applied after the new state.

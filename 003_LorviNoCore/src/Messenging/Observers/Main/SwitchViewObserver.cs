@@ -5,8 +5,6 @@ using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Observers.Base;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.Api;
-using LorviNo.Core.Translations;
 using LorviNo.Core.ViewModels.Base;
 using LorviNo.Core.ViewModels.Main;
 using LorviNo.Core.ViewModels.Sidebar;
@@ -39,9 +37,9 @@ namespace LorviNo.Core.Messenging.Observers.Main
 			else if (messageToHandle.Sender is INavigatingObject navigatingObject)
 			{
 				// From any other navigating sender the list is opened, and the bottom panel is
-				// shown without animation only when that sender is the main view model.
+				// shown at full height only when that sender is the main view model.
 				await navigatingObject.NavigateTo<AgentWorkerListViewModel, string>(string.Empty);
-				((navigatingObject as MainViewModel))?.ShowBottomPanel?.Invoke(animated:false, null);
+				((navigatingObject as MainViewModel))?.ShowBottomPanel?.Invoke(wrapContent: false, null);
 			}
 		}
 	}

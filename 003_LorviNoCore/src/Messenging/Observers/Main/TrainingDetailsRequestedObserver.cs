@@ -22,7 +22,7 @@ namespace LorviNo.Core.Messenging.Observers.Main
 		{
 			// NavigateTo is not awaited, so the panel is shown before navigation finishes.
 			_mainViewModel.NavigateTo<TrainingContentViewModel, TrainingData>(new TrainingData(false, messageToHandle.TrainingId, messageToHandle.TrainingLight));
-			_mainViewModel.ShowBottomPanel?.Invoke(animated: false, null);
+			_mainViewModel.ShowBottomPanel?.Invoke(wrapContent: false, null);
 		}
 	}
 }

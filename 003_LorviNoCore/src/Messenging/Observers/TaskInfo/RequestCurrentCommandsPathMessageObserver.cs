@@ -59,7 +59,7 @@ namespace LorviNo.Core.Messenging.Observers.TaskInfo
                 commands.Add(sub as TaskCommand);
             }
             messageToHandle.RequestingCommand.SubtasksCollection.AddRange(commands);
-            messageToHandle.RequestingCommand.CheckCompleteCommand.Execute();
+            messageToHandle.RequestingCommand.CheckCompleteCommand.Execute(null);
             // The callback runs on the main thread since the listener may touch the UI; it is not
             // awaited.
             Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(() => {messageToHandle.OnItemsGathered?.Invoke();});

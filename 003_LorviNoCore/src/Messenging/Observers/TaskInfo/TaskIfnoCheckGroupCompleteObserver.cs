@@ -24,7 +24,7 @@ namespace LorviNo.Core.Messenging.Observers.TaskInfo
         {
             foreach (var group in _taskInfoViewModel.CommandsCollection.OfType<TaskCommandGroup>().Where(g=>g.IsExpanded).ToList())
             {
-                group.CheckCompleteCommand.Execute();
+                group.CheckCompleteCommand.Execute(null);
             }
         }
     }

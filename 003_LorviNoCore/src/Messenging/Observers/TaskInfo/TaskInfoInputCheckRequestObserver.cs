@@ -3,7 +3,6 @@ using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Observers.Base;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
-using LorviNo.Core.ViewModels.Common;
 using LorviNo.Core.ViewModels.Tasks;
 using MvvmCross;
 using MvvmCross.Binding.Extensions;

@@ -38,7 +38,7 @@ namespace LorviNo.Core.Messenging.Observers.TaskInfo
             await Task.Delay(500);
             
             // update current task
-            TTaskModelLight task = _taskInfoViewModel.CurrentTask;
+            var task = _taskInfoViewModel.CurrentTask;
             task.TaskState = messageToHandle.TaskState;
             // The task is assigned back to the view model after TaskState is changed, so the
             // CurrentTask setter runs again.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LorviNo.Models.Commands;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
 
 namespace LorviNo.Core.Models.Tasks.Command
@@ -19,6 +20,8 @@ namespace LorviNo.Core.Models.Tasks.Command
         public bool IsNew { get; set; }
         public bool IsFound { get; set; }
         public List<AnswerItem> CommandsAnswer { get; set; } = new List<AnswerItem>();
+
+        public List<AdditionalParameter> AdditionalParameters { get; } = new List<AdditionalParameter>();
 
     }
 }

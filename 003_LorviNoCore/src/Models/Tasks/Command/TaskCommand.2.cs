@@ -21,32 +21,26 @@ using LorviNo.Core.Commands.Tasks;
 using LorviNo.Core.Converters;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Extensions.DotNet;
-using LorviNo.Core.Factories.Errors;
 using LorviNo.Core.Interfaces;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Messages.Tasks;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
-using LorviNo.Core.Models.Tasks.Command.Rtr;
 using LorviNo.Core.PlatformSpecific;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Tasks;
+using LorviNo.Core.ViewModels.Achivements;
 using LorviNo.Core.ViewModels.Tasks;
-using LorviNo.Core.ViewModels.Tasks.Command;
 using LorviNo.Networking.ApiInterfaces;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
 using LorviNo.Core.Exceptions;
-using LorviNo.Networking.Models.Requests.Tasks.UploadFile;
 using LorviNo.Core.Messenging.Messages.Main;
-using LorviNo.Core.Messenging.Messages.Session;
 using LorviNo.Models;
 using LorviNo.Models.Commands;
 using LorviNo.Core.ViewModels.Tasks;
-using LorviNo.Core.Models.Tasks.Command.Rtr;
 using LorviNo.Core.Data.DataStructures;
 using Microsoft.AppCenter.Crashes;
 using MvvmCross.Plugin.File;
-using LorviNo.Core.Data.Task;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {
@@ -54,7 +48,7 @@ namespace LorviNo.Core.Models.Tasks.Command
     /// Step model behind one task command; it keeps its state in BaseModel and tells the rest of
     /// the screen about changes through the messenger.
     /// </summary>
-    public class TaskCommand : BaseTaskCommand
+    public class TaskCommand : BaseTaskCommand, ICompletionNeededItem
     {
         private readonly Lazy<IUserDialogs> _userDialogs;
         protected readonly Lazy<ICommandsService> _commandsService;
@@ -69,6 +63,19 @@ namespace LorviNo.Core.Models.Tasks.Command
         private bool _reuploadNeeded;
 
         protected bool _isSummaryCommand;
+
+        /// <summary>
+        /// The services are resolved on first use; collapsing the step runs OnCollapsingStarted.
+        /// </summary>
+        public TaskCommand()
+        {
+            _userDialogs = new Lazy<IUserDialogs>(() => Mvx.IoCProvider.Resolve<IUserDialogs>());
+            _commandsService = new Lazy<ICommandsService>(() => Mvx.IoCProvider.Resolve<ICommandsService>());
+            _photoService = new Lazy<IPhotoService>(() => Mvx.IoCProvider.Resolve<IPhotoService>());
+            _urlConverter = new Lazy<ServerUrlToStringConverter>(() => new ServerUrlToStringConverter());
+            ObservableExamplePhotos = new MvxObservableCollection<TakenPhoto>();
+            CollapsingStarted += OnCollapsingStartedEvent;
+        }
 
         protected override void OnExpanded()
         {
@@ -360,9 +367,9 @@ namespace LorviNo.Core.Models.Tasks.Command
                 OnPropertyChanged(nameof(IsForbidden));
                 OnPropertyChanged(nameof(IsCompletedOrNotRequired));
                 OnPropertyChanged(nameof(InputDisabledOrForbidden));
-                OnPropertyChanged(nameof(PhotoDisabled));
-                OnPropertyChanged(nameof(CantSendToAnalyze));
-                OnPropertyChanged(nameof(CanAccept));
+                OnPropertyChanged(nameof(TaskCommandPhoto.PhotoDisabled));
+                OnPropertyChanged(nameof(TaskCommandRtr.CantSendToAnalyze));
+                OnPropertyChanged(nameof(TaskCommandRtr.CanAccept));
                 if (IsGroupCommand)
                 {
                     ServicesLocation.Messenger.Publish(new RequestGroupCompletedCheckMessage(this));

@@ -15,13 +15,9 @@ using LorviNo.Core.PlatformSpecific;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.ViewModels.Tasks;
-using LorviNo.Core.ViewModels.Tasks.Command;
 using LorviNo.Networking.ApiInterfaces;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
-using LorviNo.Networking.Models.Requests.Tasks.UploadFile;
 using LorviNo.Core.Messenging.Messages.Main;
-using LorviNo.Core.Messenging.Messages.Session;
-using LorviNo.Core.Factories.Errors;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {

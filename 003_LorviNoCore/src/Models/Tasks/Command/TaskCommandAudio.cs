@@ -6,7 +6,6 @@ using LorviNo.Core.Extensions.DotNet;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Services.Recording;
 using LorviNo.Core.Services.Timer;
-using LorviNo.Models.Tasks;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {

@@ -1,9 +1,7 @@
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
-using LorviNo.Core.Attributes;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Models.Tasks.Command.Base;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Models.Commands;

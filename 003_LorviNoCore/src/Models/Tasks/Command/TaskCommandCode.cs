@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Newtonsoft.Json;
-using LorviNo.Core.Attributes;
 using LorviNo.Core.Commands.Tasks;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Interfaces;

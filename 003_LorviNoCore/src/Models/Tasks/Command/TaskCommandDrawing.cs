@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using MvvmCross.Commands;
 using Newtonsoft.Json;
-using LorviNo.Core.Attributes;
 using LorviNo.Core.Commands.Drawing;
 using LorviNo.Core.Commands.Tasks;
 using LorviNo.Core.Data.Models;

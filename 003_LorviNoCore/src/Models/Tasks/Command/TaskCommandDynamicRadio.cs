@@ -1,5 +1,4 @@
 using System.Linq;
-using LorviNo.Core.Attributes;
 using LorviNo.Core.Data.Models;
 using MvvmCross.ViewModels;
 

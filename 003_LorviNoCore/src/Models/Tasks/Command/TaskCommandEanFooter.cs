@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using LorviNo.Core.ViewModels.Tasks.Command;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {

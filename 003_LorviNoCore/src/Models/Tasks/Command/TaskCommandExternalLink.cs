@@ -1,10 +1,8 @@
 using System.Windows.Input;
 using MvvmCross;
 using MvvmCross.Navigation;
-using LorviNo.Core.Attributes;
 using LorviNo.Core.Commands.Base;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Models.Tasks.Command.Base;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.ViewModels.Extras;
 using LorviNo.Models.Commands;

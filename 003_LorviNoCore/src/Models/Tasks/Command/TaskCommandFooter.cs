@@ -18,7 +18,6 @@ using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Models.Commands.Presentation;
 using LorviNo.Networking.Models.Responses;
 
 namespace LorviNo.Core.Models.Tasks.Command

@@ -5,10 +5,8 @@ using System.Windows.Input;
 using MvvmCross.Commands;
 using Newtonsoft.Json;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Extensions.System;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Services.Tasks;
-using LorviNo.Networking.Attributes;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
 using static LorviNo.Core.Models.Tasks.OptionType;
 

@@ -8,7 +8,6 @@ using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Location;
-using LorviNo.Models.Commands.Presentation;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {

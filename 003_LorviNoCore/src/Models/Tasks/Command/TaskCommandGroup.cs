@@ -13,7 +13,6 @@ using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
 using LorviNo.Models.Commands;
-using LorviNo.Models.Commands.Presentation;
 using LorviNo.Networking.Models.Responses.Tasks.Command;
 
 namespace LorviNo.Core.Models.Tasks.Command

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
-using LorviNo.Networking.Attributes;
 using static LorviNo.Core.Models.Tasks.OptionType;
 
 namespace LorviNo.Core.Models.Tasks.Command

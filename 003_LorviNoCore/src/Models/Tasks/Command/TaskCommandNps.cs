@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Models.Commands;
-using LorviNo.Networking.Attributes;
 using static LorviNo.Core.Models.Tasks.OptionType;
 
 namespace LorviNo.Core.Models.Tasks.Command

@@ -33,7 +33,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             {
                 // Count and checkbox steps, and rate steps that are not NPS, do not affect the
                 // path.
-                switch (this)
+                switch ((TaskCommand)this)
                 {
                     case TaskCommandCount _:
                     case TaskCommandCheckbox _:

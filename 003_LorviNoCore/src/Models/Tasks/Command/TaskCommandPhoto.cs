@@ -25,7 +25,6 @@ using LorviNo.Core.Services.Photos;
 using Microsoft.AppCenter.Crashes;
 using LorviNo.Core.Extensions.DotNet;
 using LorviNo.Core.Messenging.Messages;
-using LorviNo.Core.Messenging.Messages.Common;
 using LorviNo.Core.Utils;
 using LorviNo.Core.Data.Models;
 

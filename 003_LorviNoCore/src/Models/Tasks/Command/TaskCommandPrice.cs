@@ -39,7 +39,11 @@ namespace LorviNo.Core.Models.Tasks.Command
             }
         }
 
-        public string Currency => Model.Label;
+        public string Currency
+        {
+            get => Model.Label;
+            set => Model.Label = value;
+        }
 
         public string HintText => UserInterface.Price_Mask.Replace(",", CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
 

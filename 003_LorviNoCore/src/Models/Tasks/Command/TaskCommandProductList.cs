@@ -121,7 +121,10 @@ namespace LorviNo.Core.Models.Tasks.Command
             {
                 if (item.Type == EanAdditionalParameterType.Photo)
                 {
-                    additionalType.Add(new TaskCommandPhoto { IsGroupCommand = true, Description = item.Description });
+                    var photoCommand = Mvx.IoCProvider.IoCConstruct<TaskCommandPhoto>();
+                    photoCommand.IsGroupCommand = true;
+                    photoCommand.Description = item.Description;
+                    additionalType.Add(photoCommand);
                     continue;
                 }
 
@@ -188,7 +191,7 @@ namespace LorviNo.Core.Models.Tasks.Command
         /// async void: failures are caught here and shown only by replacing Description, which
         /// keeps the error text until the command is initialized again.
         /// </summary>
-        public override async void CommandInitialized()
+        public override async void CommandsInitialized()
         {
             var originalDescription = Description;
             try

@@ -37,6 +37,8 @@ namespace LorviNo.Core.Models.Tasks.Command
 		/// </summary>
 		public virtual bool TextVisibility => RateType == RateType.Face;
 
+		public bool IsNps => OptionType == OptionType.Nps;
+
 		public int AvailableCount
 		{
 			get => Model.AvailableCount;

@@ -25,7 +25,6 @@ using System.Collections.Generic;
 using LorviNo.Core.Services.Wifi;
 using LorviNo.Models;
 using LorviNo.Networking.Models.Requests;
-using LorviNo.Networking.Models.Requests.PhotoRecognition;
 using LorviNo.Networking.ApiInterfaces;
 using InstanceConfig = LorviNo.Core.Configuration.InstanceConfig;
 using LorviNo.Core.Messenging.Messages.Main;

@@ -1,13 +1,10 @@
 using MvvmCross.Commands;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Models.Tasks.Command.Entities;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.Barcode;
 using LorviNo.Core.Services.Tasks;
 using LorviNo.Core.Utils;
-using LorviNo.Networking.Models.Requests.Tasks;
 
 namespace LorviNo.Core.Models.Tasks.Command
 {

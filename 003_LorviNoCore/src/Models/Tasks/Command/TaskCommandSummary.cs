@@ -4,17 +4,12 @@ using Autofac.Core;
 using AutoMapper;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using LorviNo.Core.Data.Entities;
 using LorviNo.Core.Data.Models;
-using LorviNo.Core.Data.Services;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Messages.Tasks;
-using LorviNo.Core.Models.Tasks.Command.Entities;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.Network;
-using LorviNo.Core.Services.Signature;
 using LorviNo.Core.Services.Tasks;
 using LorviNo.Core.Utils;
 

@@ -11,7 +11,7 @@ using LorviNo.Core.Interfaces;
 using LorviNo.Core.Messenging.Messages.CommandCenter;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.ServicesLocation;
+using static LorviNo.Core.Services.ServicesLocation;
 using LorviNo.Core.Services.Tasks;
 
 namespace LorviNo.Core.Models.Tasks.Command

@@ -6,7 +6,7 @@ using LorviNo.Core.Resources;
 
 namespace LorviNo.Core.Services.Exceptions.SpecificHandlers
 {
-    [ExceptionHandler(typeof(RefitApiExceptionHandler), typeof(TaskCanceledException))]
+    [ExceptionHandler(typeof(TaskCanceledExceptionHandler), typeof(TaskCanceledException))]
     public class TaskCanceledExceptionHandler : IExceptionHandler
     {
         /// <summary>

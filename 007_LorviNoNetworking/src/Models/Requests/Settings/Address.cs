@@ -11,6 +11,7 @@ namespace LorviNo.Networking.Models.Requests.Settings
         public string County { get; set; }
         public string City { get; set; }
         public int Voivodeship { get; set; }
+        public int Country { get; set; }
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace LorviNo.Networking.Models.Requests.Settings
         public string DocumentCode { get; set; }
         public string OfficeCode { get; set; }
         public string NfzCode { get; set; }
-        public ContractType SettlementType { get; set; }
+        public ContractType? SettlementType { get; set; }
         public EmploymentType? EmploymentStatus { get; set; }
         public bool IsHandicapped { get; set; }
         public HandicapType? HandicapLevel { get; set; }

@@ -3,9 +3,9 @@ using LorviNo.Core.Data.Models;
 namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
 {
     /// <summary>
-    /// Serves both subprocess and view commands; Initialized does nothing here.
+    /// Serves subprocess, view and form commands; Initialized does nothing here.
     /// </summary>
-    [TaskCommandPresentationModel(CommandType.Subprocess,CommandType.View)]
+    [TaskCommandPresentationModel(CommandType.Subprocess, CommandType.View, CommandType.Form)]
     public class TaskCommandGroupPresentationModel : TaskCommandSubprocessPresentationModel
     {
         /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using LorviNo.Core.Data.Models;
-using LorviNo.Networking.Models.Responses.Tasks.Command.ApiTaskCommandOpenAnswer;
+using static LorviNo.Networking.Models.Responses.Tasks.Command.ApiTaskCommandOpenAnswer;
 
 namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
 {

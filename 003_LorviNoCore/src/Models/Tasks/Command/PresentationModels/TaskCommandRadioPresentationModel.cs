@@ -7,7 +7,7 @@ namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
     /// Serves radio and visualization commands; the answer is the backend id of the first checked
     /// option.
     /// </summary>
-    [TaskCommandPresentationModel(CommandType.Radio,CommandType.Visualization)]
+    [TaskCommandPresentationModel(CommandType.Radio, CommandType.Visualization, CommandType.DynamicRadio)]
     public class TaskCommandRadioPresentationModel : TaskCommanOptionPresentationModel
     {
         private string _answer;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using LorviNo.Core.Data.Models;
 
@@ -13,5 +14,8 @@ namespace LorviNo.Networking.Models.Responses.Tasks.Command
         {
             CommandType = CommandType.Subprocess;
         }
+
+        [JsonProperty("formFields")]
+        public List<ApiTaskGroupItem> FormFields { get; set; }
     }
 }

@@ -12,6 +12,15 @@ namespace LorviNo.Networking.Models.Responses.Tasks.Command
         [JsonProperty("label")]
         public string Text { get; set; }
         /// <summary>
+        /// The same label under the name the stored options use.
+        /// </summary>
+        [JsonIgnore]
+        public string Label
+        {
+            get => Text;
+            set => Text = value;
+        }
+        /// <summary>
         /// When set, the step this option leads to.
         /// </summary>
         [JsonProperty("assignedCommandId")]
