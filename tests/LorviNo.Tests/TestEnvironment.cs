@@ -1,11 +1,15 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LorviNo.Tests
 {
     /// <summary>
-    /// Gives the test run its own app data folder, so saved settings start empty.
+    /// Gives the test run its own app data folder, so saved settings start empty. The app keeps
+    /// static state (its IoC provider, its settings), so the tests run one at a time.
     /// </summary>
     internal static class TestEnvironment
     {
