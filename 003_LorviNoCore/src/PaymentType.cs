@@ -2,5 +2,8 @@ public enum PaymentType
 {
   Voucher,
   Discount,
-  Prize
+  Prize,
+  Vouchers = Voucher,
+  Discounts = Discount,
+  Prizes = Prize
 }

@@ -10,6 +10,9 @@ namespace LorviNo.Models.Commands
         Text = 2,        
         Checkbox = 3,
         Photo = 4,
-        Yes_No = Checkbox
+        LongText = 5,
+        Yes_No = Checkbox,
+        Count = Number,
+        ShortText = Text
     }
 }

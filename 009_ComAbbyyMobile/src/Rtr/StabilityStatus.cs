@@ -23,5 +23,10 @@ namespace Com.Abbyy.Mobile.Rtr
         TentativelyStable = 4,
         [IntDefinition (null, JniField = "com/abbyy/mobile/rtr/IRecognitionService$ResultStabilityStatus.Stable")]
         Stable = 5,
+        // The names the recognition screen (RTRActivity) gives the same statuses.
+        Unstable = Tentative,
+        PostProcessing = Verified,
+        FailedStable = TentativelyStable,
+        FullyStable = Stable,
     }
 }

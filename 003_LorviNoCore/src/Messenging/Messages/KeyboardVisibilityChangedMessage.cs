@@ -9,7 +9,7 @@ namespace LorviNo.Core.Messenging.Messages
     {
         public bool Visible { get; }
 
-        public KeyboardVisibilityChangedMessage(object sender, bool visible) : base(sender)
+        public KeyboardVisibilityChangedMessage(object sender, bool visible = false) : base(sender)
         {
             Visible = visible;
         }

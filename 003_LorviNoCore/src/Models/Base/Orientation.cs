@@ -5,6 +5,8 @@ namespace LorviNo.Core.Models.Base
     Portrait,
     LandscapeLeft,
     LandscapeRight,
-    Landscape = LandscapeLeft
+    Landscape = LandscapeLeft,
+    Left = LandscapeLeft,
+    Right = LandscapeRight
   }
 }

@@ -8,6 +8,7 @@ namespace LorviNo.Core.Models.Chat
         OperatorTyping,
         AgentTyping,
         Image,
-        Text
+        Text,
+        SystemInfo = System
     }
 }

@@ -13,6 +13,9 @@ namespace LorviNo.Core.Models.Menu
             Range,
             Tasks,
             Trainings,
+            First = Range,
+            Second = Tasks,
+            Third = Trainings,
         }
 
         public AchievementDataType DataType { get; set; }

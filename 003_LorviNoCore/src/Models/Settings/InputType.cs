@@ -3,6 +3,7 @@ namespace LorviNo.Core.Models.Settings
   public enum InputType
   {
     Text,
-    Number
+    Number,
+    String = Text
   }
 }

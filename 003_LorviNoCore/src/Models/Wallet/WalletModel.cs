@@ -254,7 +254,9 @@ namespace LorviNo.Core.Models.Wallet
             Account,
             Outgoing,
             Prizes,
-            Tax
+            Tax,
+            Withdraw = Outgoing,
+            AccountPrizes = Prizes
         }
     }
 

@@ -29,6 +29,7 @@ namespace LorviNo.Core.PlatformSpecific.Sensor
   public enum CalculationMethod
   {
     Immediate,
-    Smooth
+    Smooth,
+    Default = Immediate
   }
 }

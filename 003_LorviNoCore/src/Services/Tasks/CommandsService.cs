@@ -48,7 +48,8 @@ namespace LorviNo.Core.Services.Tasks
         }
 
         /// <summary>
-        /// Each step is built as the command registered for its type, bound to the given location.
+        /// Each step is built as the command registered for its type, bound to the given location;
+        /// the first step of the path is flagged IsFirst.
         /// </summary>
         public async Task<Response<List<TaskCommand>>> GetAgentTaskCommands(int taskId, int locationId, Geolocation geolocation,
             CancellationToken token)
@@ -71,6 +72,12 @@ namespace LorviNo.Core.Services.Tasks
                     command.LocationId = locationId;
                     commands.Add(command);
                 }
+
+                // The server's Start step heads the linked steps (as TrainingsService reads them)
+                // but is not shown, so the path begins at the step it leads to.
+                var start = commands.FirstOrDefault(c => c is TaskCommandStart);
+                var first = commands.FirstOrDefault(c => start != null && c.CommandId == start.NextCommandId) ?? commands.FirstOrDefault();
+                if (first != null) first.IsFirst = true;
 
                 return new Response<List<TaskCommand>>(commands);
             }

@@ -8,6 +8,8 @@ namespace LorviNo.Core.Models.Tasks.Command
   {
     Audio,
     Video,
-    Photo
+    Photo,
+    Image = Photo,
+    FuelPriceImage = Photo
   }
 }

@@ -30,12 +30,13 @@ namespace LorviNo.Core.Models.Tasks.Command
             OptionType = OptionType.OpenAnswer;
 
             // The subscription is built on the main thread so SynchronizationContext.Current
-            // captures the UI context; answers typed before this callback runs raise no completion
+            // captures the UI context (a main thread without one, as on a plain .NET host, observes
+            // on the thread pool); answers typed before this callback runs raise no completion
             // update.
             Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(() =>
             {
                 DisposableAnswer = Observable.FromEvent<string>(x => OnTextChanged += x, x => OnTextChanged -= x)
-                                    .ObserveOn(SynchronizationContext.Current)
+                                    .ObserveOn(SynchronizationContext.Current ?? new SynchronizationContext())
                                     .Subscribe(ans =>
                                     {
                                         IsAnswerEmpty = string.IsNullOrEmpty(ans);

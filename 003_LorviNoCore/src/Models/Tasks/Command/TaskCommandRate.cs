@@ -14,6 +14,10 @@ namespace LorviNo.Core.Models.Tasks.Command
 		Face = 1,
 		StarV1 = 2,
 		StarV2 = 3,
+		NetPromoter = 4,
+		None = Default,
+		Satisfation = Face,
+		Customer = StarV1,
 	}
 
 	[BackendCommand(CommandType.RateCommand)]

@@ -46,6 +46,8 @@ namespace LorviNo.Core.Data.Models
         Training = 38,
         UtilityBilling = 39,
         Video = 40,
-        Virus = 41
+        Virus = 41,
+        eCoupon = 42,
+        iBeacon = 43
     }
 }
