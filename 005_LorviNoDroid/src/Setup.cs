@@ -88,8 +88,9 @@ namespace LorviNo.Droid
         protected override void InitializeLastChance()
         {
             base.InitializeLastChance();
-            // Registers the container itself so it can be resolved through MvvmCross.
-            Mvx.IoCProvider.RegisterSingleton(Container);
+            // Registers the provider's container, which holds the registrations MvvmCross made
+            // as well, so it can be resolved through MvvmCross.
+            Mvx.IoCProvider.RegisterSingleton(((AutofacMvxIocProvider)Mvx.IoCProvider).Container);
             // The lambda runs each time a dialog is shown, so dialogs attach to the activity on
             // top at that moment.
             UserDialogs.Init(() => Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity);

@@ -1,5 +1,7 @@
 // Stand-in for Acr.UserDialogs (AlertConfig, ConfirmConfig, PromptConfig, PromptResult,
-// InputType): the dialog settings the app builds and the prompt's answer.
+// InputType, and the default dialog style of ActionSheetConfig, DatePromptConfig,
+// TimePromptConfig and LoginConfig): the dialog settings the app builds and the prompt's answer.
+// A config's AndroidStyleId starts as its type's DefaultAndroidStyleId.
 using System;
 
 namespace Acr.UserDialogs
@@ -19,19 +21,23 @@ namespace Acr.UserDialogs
 
     public class AlertConfig
     {
+        public static int? DefaultAndroidStyleId { get; set; }
+
         public string Title { get; set; }
 
         public string Message { get; set; }
 
         public string OkText { get; set; } = "Ok";
 
-        public int? AndroidStyleId { get; set; }
+        public int? AndroidStyleId { get; set; } = DefaultAndroidStyleId;
 
         public Action OnAction { get; set; }
     }
 
     public class ConfirmConfig
     {
+        public static int? DefaultAndroidStyleId { get; set; }
+
         public string Title { get; set; }
 
         public string Message { get; set; }
@@ -40,13 +46,15 @@ namespace Acr.UserDialogs
 
         public string CancelText { get; set; } = "Cancel";
 
-        public int? AndroidStyleId { get; set; }
+        public int? AndroidStyleId { get; set; } = DefaultAndroidStyleId;
 
         public Action<bool> OnAction { get; set; }
     }
 
     public class PromptConfig
     {
+        public static int? DefaultAndroidStyleId { get; set; }
+
         public string Title { get; set; }
 
         public string Message { get; set; }
@@ -66,7 +74,7 @@ namespace Acr.UserDialogs
 
         public InputType InputType { get; set; } = InputType.Default;
 
-        public int? AndroidStyleId { get; set; }
+        public int? AndroidStyleId { get; set; } = DefaultAndroidStyleId;
 
         public Action<PromptResult> OnAction { get; set; }
 
@@ -108,5 +116,25 @@ namespace Acr.UserDialogs
         public string Text { get; }
 
         public string Value => Text;
+    }
+
+    public class ActionSheetConfig
+    {
+        public static int? DefaultAndroidStyleId { get; set; }
+    }
+
+    public class DatePromptConfig
+    {
+        public static int? DefaultAndroidStyleId { get; set; }
+    }
+
+    public class TimePromptConfig
+    {
+        public static int? DefaultAndroidStyleId { get; set; }
+    }
+
+    public class LoginConfig
+    {
+        public static int? DefaultAndroidStyleId { get; set; }
     }
 }

@@ -120,7 +120,8 @@ namespace Acr.UserDialogs
             {
                 CancelText = cancel,
                 DestructiveText = destructive,
-                Buttons = buttons ?? Array.Empty<string>()
+                Buttons = buttons ?? Array.Empty<string>(),
+                AndroidStyleId = ActionSheetConfig.DefaultAndroidStyleId
             };
             Add(dialog);
             var answer = await Wait(dialog, cancelToken);

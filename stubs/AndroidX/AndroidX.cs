@@ -194,7 +194,7 @@ namespace AndroidX.AppCompat.Widget
         public LinearLayoutCompat(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public class SearchView : LinearLayoutCompat
+    public partial class SearchView : LinearLayoutCompat
     {
         public SearchView(Context context) : base(context) { }
         public SearchView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -514,7 +514,7 @@ namespace AndroidX.Interpolator.View.Animation
 
 namespace AndroidX.CoordinatorLayout.Widget
 {
-    public class CoordinatorLayout : ViewGroup
+    public partial class CoordinatorLayout : ViewGroup
     {
         public CoordinatorLayout(Context context) : base(context) { }
         public CoordinatorLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -534,7 +534,7 @@ namespace AndroidX.CoordinatorLayout.Widget
             public GravityFlags AnchorGravity { get; set; }
         }
 
-        public abstract class Behavior : Java.Lang.Object
+        public abstract partial class Behavior : Java.Lang.Object
         {
             protected Behavior()
             {

@@ -15,7 +15,7 @@ using Android.Views;
 
 namespace AndroidX.Fragment.App
 {
-    public class Fragment : Java.Lang.Object
+    public partial class Fragment : Java.Lang.Object
     {
         private FragmentManager _childManager;
 
@@ -833,7 +833,7 @@ namespace AndroidX.Fragment.App
         }
     }
 
-    public abstract class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
+    public abstract partial class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
         public const int BehaviorResumeOnlyCurrentFragment = 1;
 

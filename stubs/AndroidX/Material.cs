@@ -67,7 +67,7 @@ namespace Google.Android.Material.Snackbar
     }
 
     /// <summary>A snackbar: its text and action are kept; shown ones are listed for the host; its action runs when pressed.</summary>
-    public class Snackbar : BaseTransientBottomBar
+    public partial class Snackbar : BaseTransientBottomBar
     {
         private static readonly List<Snackbar> ShownBars = new List<Snackbar>();
         private EventHandler _actionClick;
@@ -77,7 +77,7 @@ namespace Google.Android.Material.Snackbar
         {
             Text = text;
             Duration = duration;
-            View = new FrameLayout(view.Context);
+            View = new SnackbarLayout(view.Context) { Text = text };
         }
 
         public static IReadOnlyList<Snackbar> Shown
@@ -110,6 +110,7 @@ namespace Google.Android.Material.Snackbar
         public Snackbar SetText(string text)
         {
             Text = text;
+            ((SnackbarLayout)View).Text = text;
             return this;
         }
 
@@ -267,7 +268,7 @@ namespace Google.Android.Material.BottomSheet
 
 namespace Google.Android.Material.FloatingActionButton
 {
-    public class FloatingActionButton : ImageButton
+    public partial class FloatingActionButton : ImageButton
     {
         public FloatingActionButton(Context context) : base(context) { }
         public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -293,7 +294,7 @@ namespace Google.Android.Material.FloatingActionButton
             listener?.OnHidden(this);
         }
 
-        public abstract class OnVisibilityChangedListener : Java.Lang.Object
+        public abstract partial class OnVisibilityChangedListener : Java.Lang.Object
         {
             public virtual void OnShown(FloatingActionButton fab)
             {
@@ -401,7 +402,7 @@ namespace Google.Android.Material.Tabs
 
 namespace Google.Android.Material.AppBar
 {
-    public class AppBarLayout : LinearLayout
+    public partial class AppBarLayout : LinearLayout
     {
         public AppBarLayout(Context context) : base(context) { }
         public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }

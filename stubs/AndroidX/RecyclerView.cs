@@ -328,7 +328,7 @@ namespace AndroidX.RecyclerView.Widget
             }
         }
 
-        public abstract class OnScrollListener : Java.Lang.Object
+        public abstract partial class OnScrollListener : Java.Lang.Object
         {
             public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy)
             {

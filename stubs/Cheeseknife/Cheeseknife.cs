@@ -31,7 +31,7 @@ namespace Com.Lilarcor.Cheeseknife
         public int Value { get; }
     }
 
-    public static class Cheeseknife
+    public static partial class Cheeseknife
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

@@ -20,7 +20,7 @@ using LorviNo.Core.Messenging.Messages.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Models.Trainings;
-using LorviNo.Core.Services.ServicesLocation;
+using static LorviNo.Core.Services.ServicesLocation;
 using LorviNo.Droid.Common;
 using LorviNo.Droid.Common.Views;
 using LorviNo.Droid.Common.Views.Listeners;

@@ -18,7 +18,7 @@ namespace LorviNo.Droid.Converters
         /// </summary>
         protected override string Convert (string value, Type targetType, object parameter, CultureInfo culture)
         {
-            var imagePath = Path.Combine(_path, value);
+            var imagePath = System.IO.Path.Combine(_path, value);
             return imagePath;
         }
         protected override void ActivityInitialized(Activity activity)

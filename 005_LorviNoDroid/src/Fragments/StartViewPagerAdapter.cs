@@ -15,11 +15,9 @@ using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.Platforms.Android.Views.Fragments;
 using MvvmCross.Platforms.Android.Views.ViewPager;
 using MvvmCross.ViewModels;
-using LorviNo.Core.Messenging.Notifications;
 using LorviNo.Core.ViewModels.Login.StartScreenTabs;
 using LorviNo.Droid.Common.Utilities;
 using LorviNo.Droid.Fragments.Base;
-using LorviNo.Droid.Fragments.RateUs;
 using LorviNo.Droid.Fragments.StartPage;
 
 namespace LorviNo.Droid.Fragments

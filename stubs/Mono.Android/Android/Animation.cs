@@ -118,7 +118,7 @@ namespace Android.Animation
         }
     }
 
-    public class ValueAnimator : Animator
+    public partial class ValueAnimator : Animator
     {
         private object[] _values = new object[0];
         private readonly List<IAnimatorUpdateListener> _updateListeners = new List<IAnimatorUpdateListener>();
@@ -354,7 +354,7 @@ namespace Android.Views.Animations
     }
 
     /// <summary>A view animation: runs to its end when started and tells its listener.</summary>
-    public abstract class Animation : Java.Lang.Object
+    public abstract partial class Animation : Java.Lang.Object
     {
         public long Duration { get; set; }
 
@@ -397,6 +397,7 @@ namespace Android.Views.Animations
             _listener?.OnAnimationStart(this);
             AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
             ApplyEnd(view);
+            ApplyTransformation(1f, new Transformation());
             _listener?.OnAnimationEnd(this);
             AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
         }
@@ -455,9 +456,9 @@ namespace Android.Views.Animations
     {
         private readonly float _to;
 
-        public AlphaAnimation(float fromAlpha, float toAlpha)
+        public AlphaAnimation(float alphaFrom, float alphaTo)
         {
-            _to = toAlpha;
+            _to = alphaTo;
         }
 
         protected internal override void ApplyEnd(View view)
@@ -546,14 +547,6 @@ namespace Android.Views.InputMethods
         Forced = 2,
     }
 
-    [Flags]
-    public enum ShowSoftInputFlags
-    {
-        None = 0,
-        Implicit = 1,
-        Forced = 2,
-    }
-
     /// <summary>The soft keyboard: its state is kept, nothing is shown.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
@@ -573,18 +566,12 @@ namespace Android.Views.InputMethods
             return true;
         }
 
-        public bool ShowSoftInput(View view, ShowSoftInputFlags flags)
-        {
-            IsAcceptingText = true;
-            return true;
-        }
-
         public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => IsAcceptingText = !IsAcceptingText;
     }
 
     public class EditorInfo : Java.Lang.Object
     {
-        public Android.Widget.ImeAction ImeOptions { get; set; }
+        public ImeAction ImeOptions { get; set; }
 
         public Android.Text.InputTypes InputType { get; set; }
     }

@@ -121,7 +121,7 @@ namespace Android.App
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class BroadcastReceiverAttribute : Attribute
+    public sealed partial class BroadcastReceiverAttribute : Attribute
     {
         public bool Enabled { get; set; }
         public bool Exported { get; set; }
@@ -529,7 +529,7 @@ namespace Android.App
         public int BackStackEntryCount => 0;
     }
 
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public partial class Dialog : Java.Lang.Object, IDialogInterface
     {
         private readonly Window _window;
 
@@ -755,7 +755,7 @@ namespace Android.App
         }
     }
 
-    public class ProgressDialog : AlertDialog
+    public partial class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context)
             : base(context)
@@ -922,7 +922,7 @@ namespace Android.App
     }
 
     /// <summary>Notifications shown are kept, so the host can list them.</summary>
-    public class NotificationManager : Java.Lang.Object
+    public partial class NotificationManager : Java.Lang.Object
     {
         private readonly Dictionary<string, NotificationChannel> _channels = new Dictionary<string, NotificationChannel>();
 

@@ -12,7 +12,7 @@ using Android.Runtime;
 namespace Android.Content
 {
     [Register("android/content/Context", DoNotGenerateAcw = true)]
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
         public const string ActivityService = "activity";
         public const string AlarmService = "alarm";
@@ -67,7 +67,7 @@ namespace Android.Content
 
         public virtual string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
 
-        public virtual object GetSystemService(string name) => AndroidHost.GetSystemService(this, name);
+        public virtual Java.Lang.Object GetSystemService(string name) => AndroidHost.GetSystemService(this, name);
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Get(name);
 
@@ -91,9 +91,9 @@ namespace Android.Content
 
         public virtual Permission CheckSelfPermission(string permission) => AndroidHost.CheckPermission(permission);
 
-        public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set);
+        public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray(set, attrs);
 
-        public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set);
+        public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set, attrs);
     }
 
     public class ContextWrapper : Context
@@ -652,6 +652,7 @@ namespace Android.Content.PM
         Activities = 1,
         MetaData = 128,
         Permissions = 4096,
+        MatchAll = 131072,
     }
 
     public class PackageInfo : Java.Lang.Object
@@ -665,7 +666,7 @@ namespace Android.Content.PM
         public long LongVersionCode => VersionCode;
     }
 
-    public class ApplicationInfo : Java.Lang.Object
+    public partial class ApplicationInfo : Java.Lang.Object
     {
         public Android.OS.Bundle MetaData { get; } = new Android.OS.Bundle();
     }

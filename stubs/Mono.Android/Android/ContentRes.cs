@@ -1,8 +1,10 @@
 // Stand-in for Mono.Android's Android.Content.Res namespace: resources answered from the host's
 // resource table (ids, names and values the app's resources define), configuration, colour
-// state lists, assets read from the app's assets folder, typed attribute arrays.
+// state lists, assets read from the app's assets folder, typed attribute arrays that read a
+// layout element's attribute values.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.Graphics.Drawables;
@@ -29,7 +31,7 @@ namespace Android.Content.Res
 
         public virtual string GetQuantityString(int id, int quantity, params Java.Lang.Object[] formatArgs) => JavaFormat.Format(GetString(id), formatArgs);
 
-        public virtual int GetColor(int id) => AndroidHost.ResourceValue(id) is int color ? color : unchecked((int)0xFF000000);
+        public virtual int GetColor(int id) => AndroidHost.ResourceValue(id) is int color ? color : Android.Resource.SystemColor(id) ?? unchecked((int)0xFF000000);
 
         public virtual int GetColor(int id, Theme theme) => GetColor(id);
 
@@ -75,7 +77,10 @@ namespace Android.Content.Res
         {
             public bool ResolveAttribute(int resid, TypedValue outValue, bool resolveRefs) => false;
 
-            public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray(null);
+            public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray(null, attrs);
+
+            /// <summary>The values the element's XML gives to the styleable's attributes; styles are not applied.</summary>
+            public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set, attrs);
         }
     }
 
@@ -152,40 +157,220 @@ namespace Android.Content.Res
         }
     }
 
-    /// <summary>Attributes of a view's XML element, read by index of the attribute array.</summary>
+    /// <summary>
+    /// The values a view's XML element gives to the attributes of a styleable, by index of the
+    /// styleable's attribute array: an attribute the element does not set has no value, and its
+    /// getter answers the default. References (@string/..., @color/..., @dimen/..., @drawable/...)
+    /// are resolved through the resource table; theme references (?attr/...) have no value.
+    /// </summary>
     public class TypedArray : Java.Lang.Object
     {
-        private readonly IAttributeSet _set;
+        private const string ResAutoNs = "http://schemas.android.com/apk/res-auto";
 
-        internal TypedArray(IAttributeSet set)
+        private readonly string[] _values;
+        private readonly int[] _present;
+
+        internal TypedArray(IAttributeSet set, int[] attrs)
         {
-            _set = set;
+            attrs ??= new int[0];
+            _values = new string[attrs.Length];
+            for (var i = 0; i < attrs.Length; i++)
+            {
+                var name = AndroidHost.ResourceEntryName(attrs[i]);
+                if (set != null && name != null)
+                {
+                    var value = set.GetAttributeValue(ResAutoNs, name)
+                        ?? set.GetAttributeValue("http://schemas.android.com/apk/res/" + AndroidHost.PackageName, name);
+                    _values[i] = value != null && value.StartsWith("?", StringComparison.Ordinal) ? null : value;
+                }
+            }
+            _present = Enumerable.Range(0, _values.Length).Where(i => _values[i] != null).ToArray();
         }
 
-        public string GetString(int index) => null;
+        /// <summary>How many attributes the element sets.</summary>
+        public int IndexCount => _present.Length;
 
-        public int GetInt(int index, int defValue) => defValue;
+        /// <summary>The styleable index of the at-th attribute the element sets.</summary>
+        public int GetIndex(int at) => _present[at];
 
-        public int GetInteger(int index, int defValue) => defValue;
+        public int Length() => _values.Length;
 
-        public bool GetBoolean(int index, bool defValue) => defValue;
+        public bool HasValue(int index) => Raw(index) != null;
 
-        public float GetFloat(int index, float defValue) => defValue;
+        public string GetString(int index)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out var type);
+            if (id != 0)
+            {
+                return type == "string" ? AndroidHost.Resources.GetString(id) : AndroidHost.ResourceValue(id)?.ToString();
+            }
+            return raw;
+        }
 
-        public int GetColor(int index, int defValue) => defValue;
+        public int GetInt(int index, int defValue) => GetInteger(index, defValue);
 
-        public float GetDimension(int index, float defValue) => defValue;
+        public int GetInteger(int index, int defValue)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out _);
+            if (id != 0)
+            {
+                return AndroidHost.ResourceValue(id) is int value ? value : defValue;
+            }
+            if (raw != null && raw.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                && int.TryParse(raw.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var hex))
+            {
+                return hex;
+            }
+            return int.TryParse(raw, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) ? number : defValue;
+        }
 
-        public int GetDimensionPixelSize(int index, int defValue) => defValue;
+        public bool GetBoolean(int index, bool defValue)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out _);
+            if (id != 0)
+            {
+                return AndroidHost.ResourceValue(id) is bool value ? value : defValue;
+            }
+            return bool.TryParse(raw, out var flag) ? flag : defValue;
+        }
 
-        public int GetResourceId(int index, int defValue) => defValue;
+        public float GetFloat(int index, float defValue)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out _);
+            if (id != 0)
+            {
+                return AndroidHost.ResourceValue(id) is float value ? value : defValue;
+            }
+            return float.TryParse(raw, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : defValue;
+        }
 
-        public Drawable GetDrawable(int index) => null;
+        public Android.Graphics.Color GetColor(int index, int defValue) => new Android.Graphics.Color(ColorValue(index, defValue));
 
-        public bool HasValue(int index) => false;
+        private int ColorValue(int index, int defValue)
+        {
+            var raw = Raw(index);
+            if (raw == null)
+            {
+                return defValue;
+            }
+            if (raw.StartsWith("@android:color/", StringComparison.Ordinal))
+            {
+                switch (raw.Substring(15))
+                {
+                    case "white":
+                        return unchecked((int)0xFFFFFFFF);
+                    case "black":
+                        return unchecked((int)0xFF000000);
+                    case "transparent":
+                        return 0;
+                    default:
+                        return defValue;
+                }
+            }
+            var id = Reference(raw, out _);
+            if (id != 0)
+            {
+                return AndroidHost.ResourceValue(id) is int color ? color : defValue;
+            }
+            return ParseColor(raw) ?? defValue;
+        }
+
+        public float GetDimension(int index, float defValue)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out _);
+            if (id != 0)
+            {
+                return AndroidHost.ResourceValue(id) is float value ? value : defValue;
+            }
+            var match = raw == null ? null : System.Text.RegularExpressions.Regex.Match(raw.Trim(), @"^(-?[\d.]+)\s*(dp|dip|sp|px|pt|in|mm)?$");
+            if (match == null || !match.Success || !float.TryParse(match.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number))
+            {
+                return defValue;
+            }
+            var metrics = AndroidHost.Resources.DisplayMetrics;
+            switch (match.Groups[2].Value)
+            {
+                case "dp":
+                case "dip":
+                    return TypedValue.ApplyDimension(ComplexUnitType.Dip, number, metrics);
+                case "sp":
+                    return TypedValue.ApplyDimension(ComplexUnitType.Sp, number, metrics);
+                case "pt":
+                    return TypedValue.ApplyDimension(ComplexUnitType.Pt, number, metrics);
+                case "in":
+                    return TypedValue.ApplyDimension(ComplexUnitType.In, number, metrics);
+                case "mm":
+                    return TypedValue.ApplyDimension(ComplexUnitType.Mm, number, metrics);
+                default:
+                    return number;
+            }
+        }
+
+        public int GetDimensionPixelSize(int index, int defValue) => HasValue(index) ? (int)Math.Round(GetDimension(index, defValue)) : defValue;
+
+        public int GetResourceId(int index, int defValue)
+        {
+            var id = Reference(Raw(index), out _);
+            return id != 0 ? id : defValue;
+        }
+
+        public Drawable GetDrawable(int index)
+        {
+            var raw = Raw(index);
+            var id = Reference(raw, out var type);
+            if (id != 0)
+            {
+                return type == "drawable" || type == "mipmap" || type == "color" ? AndroidHost.Resources.GetDrawable(id) : null;
+            }
+            var color = raw == null ? null : ParseColor(raw);
+            return color == null ? null : new ColorDrawable(new Android.Graphics.Color(color.Value));
+        }
 
         public void Recycle()
         {
+        }
+
+        private string Raw(int index) => index >= 0 && index < _values.Length ? _values[index] : null;
+
+        /// <summary>The id of an app resource reference ("@string/name", "@+id/name"), or 0.</summary>
+        private static int Reference(string raw, out string type)
+        {
+            type = null;
+            if (raw == null || !raw.StartsWith("@", StringComparison.Ordinal) || raw.StartsWith("@android:", StringComparison.Ordinal))
+            {
+                return 0;
+            }
+            var parts = raw.TrimStart('@', '+').Split('/');
+            if (parts.Length != 2)
+            {
+                return 0;
+            }
+            type = parts[0].Split(':').Last();
+            return AndroidHost.ResourceId(parts[1], type);
+        }
+
+        /// <summary>A colour literal: #RGB, #ARGB, #RRGGBB or #AARRGGBB.</summary>
+        private static int? ParseColor(string raw)
+        {
+            if (!raw.StartsWith("#", StringComparison.Ordinal))
+            {
+                return null;
+            }
+            var digits = raw.Substring(1);
+            if (digits.Length == 3 || digits.Length == 4)
+            {
+                digits = string.Concat(digits.Select(c => new string(c, 2)));
+            }
+            if ((digits.Length != 6 && digits.Length != 8) || !uint.TryParse(digits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var value))
+            {
+                return null;
+            }
+            return unchecked((int)(digits.Length == 6 ? value | 0xFF000000 : value));
         }
     }
 

@@ -11,7 +11,7 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        private readonly int _argb;
+        private int _argb;
 
         public Color(int argb)
         {
@@ -33,7 +33,11 @@ namespace Android.Graphics
         {
         }
 
-        public byte A => (byte)(_argb >> 24);
+        public byte A
+        {
+            get => (byte)(_argb >> 24);
+            set => _argb = unchecked((int)((uint)_argb & 0x00FFFFFF | (uint)value << 24));
+        }
 
         public byte R => (byte)(_argb >> 16);
 
@@ -254,7 +258,7 @@ namespace Android.Graphics
 
     /// <summary>A bitmap: its size and its pixels (ARGB), kept in memory.</summary>
     [Register("android/graphics/Bitmap", DoNotGenerateAcw = true)]
-    public sealed class Bitmap : Java.Lang.Object
+    public sealed partial class Bitmap : Java.Lang.Object
     {
         private int[] _pixels;
 
@@ -311,14 +315,14 @@ namespace Android.Graphics
             return bitmap;
         }
 
-        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
+        public static Bitmap CreateScaledBitmap(Bitmap src, int width, int height, bool filter)
         {
-            var bitmap = new Bitmap(dstWidth, dstHeight, src.GetConfig);
-            for (var row = 0; row < dstHeight; row++)
+            var bitmap = new Bitmap(width, height, src.GetConfig);
+            for (var row = 0; row < height; row++)
             {
-                for (var col = 0; col < dstWidth; col++)
+                for (var col = 0; col < width; col++)
                 {
-                    bitmap._pixels[row * dstWidth + col] = src.GetPixel(col * src.Width / Math.Max(1, dstWidth), row * src.Height / Math.Max(1, dstHeight));
+                    bitmap._pixels[row * width + col] = src.GetPixel(col * src.Width / Math.Max(1, width), row * src.Height / Math.Max(1, height));
                 }
             }
             return bitmap;
@@ -427,7 +431,7 @@ namespace Android.Graphics
     }
 
     /// <summary>Decodes images: the size is read from PNG and JPEG headers; pixels are not decoded.</summary>
-    public static class BitmapFactory
+    public static partial class BitmapFactory
     {
         public static Bitmap DecodeFile(string pathName) => File.Exists(pathName) ? DecodeByteArray(File.ReadAllBytes(pathName), 0, (int)new FileInfo(pathName).Length) : null;
 
@@ -604,7 +608,7 @@ namespace Android.Graphics
         FakeBoldText = 32,
     }
 
-    public class Paint : Java.Lang.Object
+    public partial class Paint : Java.Lang.Object
     {
         public Paint()
         {
@@ -716,47 +720,38 @@ namespace Android.Graphics
         }
     }
 
-    public class Path : Java.Lang.Object
+    public partial class Path : Java.Lang.Object
     {
-        public void MoveTo(float x, float y)
-        {
-        }
+        public void MoveTo(float x, float y) => Include(x, y);
 
-        public void LineTo(float x, float y)
-        {
-        }
+        public void LineTo(float x, float y) => Include(x, y);
 
         public void QuadTo(float x1, float y1, float x2, float y2)
         {
+            Include(x1, y1);
+            Include(x2, y2);
         }
 
         public void CubicTo(float x1, float y1, float x2, float y2, float x3, float y3)
         {
+            Include(x1, y1);
+            Include(x2, y2);
+            Include(x3, y3);
         }
 
-        public void AddRect(RectF rect, Direction dir)
-        {
-        }
+        public void AddRect(RectF rect, Direction dir) => Include(rect);
 
-        public void AddRoundRect(RectF rect, float rx, float ry, Direction dir)
-        {
-        }
+        public void AddRoundRect(RectF rect, float rx, float ry, Direction dir) => Include(rect);
 
-        public void AddRoundRect(RectF rect, float[] radii, Direction dir)
-        {
-        }
+        public void AddRoundRect(RectF rect, float[] radii, Direction dir) => Include(rect);
 
-        public void AddCircle(float x, float y, float radius, Direction dir)
-        {
-        }
+        public void AddCircle(float x, float y, float radius, Direction dir) => Include(new RectF(x - radius, y - radius, x + radius, y + radius));
 
         public void Close()
         {
         }
 
-        public void Reset()
-        {
-        }
+        public void Reset() => ClearBounds();
 
         public void SetFillType(FillType ft) => FillType_ = ft;
 
@@ -790,7 +785,7 @@ namespace Android.Graphics
     }
 
     /// <summary>A canvas: calls are accepted and nothing is drawn.</summary>
-    public class Canvas : Java.Lang.Object
+    public partial class Canvas : Java.Lang.Object
     {
         public Canvas()
         {

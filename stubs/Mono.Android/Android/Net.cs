@@ -5,7 +5,7 @@ using Android.Runtime;
 
 namespace Android.Net
 {
-    public abstract class Uri : Java.Lang.Object
+    public abstract partial class Uri : Java.Lang.Object
     {
         public abstract string Scheme { get; }
 

@@ -148,7 +148,7 @@ namespace Android.OS
 
     /// <summary>A message loop on a thread. The main looper runs on its own thread, named "main",
     /// started when first asked for; actions posted to it run there one after another.</summary>
-    public sealed class Looper : Java.Lang.Object
+    public sealed partial class Looper : Java.Lang.Object
     {
         private static readonly object Gate = new object();
         private static Looper _main;

@@ -12,7 +12,7 @@ using Android.Views;
 
 namespace Android
 {
-    public static class Resource
+    public static partial class Resource
     {
         public static class Id
         {
@@ -43,7 +43,7 @@ namespace Android
             public const int ActionBarSize = 16843499;
         }
 
-        public static class Color
+        public static partial class Color
         {
             public const int Transparent = 17170445;
             public const int White = 17170443;
@@ -193,7 +193,7 @@ namespace Android.Media
     }
 
     /// <summary>A media player: the source and playing state are kept; playback completes at once when asked.</summary>
-    public class MediaPlayer : Java.Lang.Object
+    public partial class MediaPlayer : Java.Lang.Object
     {
         public string DataSource { get; private set; }
 
@@ -533,7 +533,7 @@ namespace Android.Media
 namespace Android.Hardware
 {
     /// <summary>The old camera API: the host has no camera, so opening one fails as on a device without it.</summary>
-    public class Camera : Java.Lang.Object
+    public partial class Camera : Java.Lang.Object
     {
         public static int NumberOfCameras => 0;
 
@@ -613,7 +613,7 @@ namespace Android.Hardware
             public int Orientation { get; set; }
         }
 
-        public class Parameters : Java.Lang.Object
+        public partial class Parameters : Java.Lang.Object
         {
             public const string FocusModeAuto = "auto";
             public const string FocusModeContinuousPicture = "continuous-picture";
@@ -695,6 +695,7 @@ namespace Android.Hardware
         MagneticField = 2,
         Orientation = 3,
         Gyroscope = 4,
+        Gravity = 9,
         RotationVector = 11,
     }
 
@@ -782,7 +783,7 @@ namespace Android.Hardware.Camera2
         }
     }
 
-    public class CameraCharacteristics : Java.Lang.Object
+    public partial class CameraCharacteristics : Java.Lang.Object
     {
         public Java.Lang.Object Get(Key key) => null;
 
@@ -846,7 +847,7 @@ namespace Android.Hardware.Camera2
         CameraService = 5,
     }
 
-    public abstract class CameraCaptureSession : Java.Lang.Object
+    public abstract partial class CameraCaptureSession : Java.Lang.Object
     {
         public abstract int SetRepeatingRequest(CaptureRequest request, CaptureCallback listener, Android.OS.Handler handler);
 
@@ -879,7 +880,7 @@ namespace Android.Hardware.Camera2
         }
     }
 
-    public class CaptureRequest : Java.Lang.Object
+    public partial class CaptureRequest : Java.Lang.Object
     {
         public static Key ControlAfMode { get; } = new Key();
 
@@ -895,7 +896,7 @@ namespace Android.Hardware.Camera2
         {
         }
 
-        public class Builder : Java.Lang.Object
+        public partial class Builder : Java.Lang.Object
         {
             public void AddTarget(Android.Views.Surface outputTarget)
             {
@@ -905,7 +906,7 @@ namespace Android.Hardware.Camera2
             {
             }
 
-            public CaptureRequest Build() => new CaptureRequest();
+            public CaptureRequest Build() => new CaptureRequest { Tag = _tag };
         }
     }
 
@@ -926,7 +927,7 @@ namespace Android.Hardware.Camera2
     {
     }
 
-    public class CaptureFailure : Java.Lang.Object
+    public partial class CaptureFailure : Java.Lang.Object
     {
     }
 }
@@ -1043,7 +1044,7 @@ namespace Android.Telephony
 
 namespace Android.Provider
 {
-    public static class MediaStore
+    public static partial class MediaStore
     {
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
         public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
@@ -1051,7 +1052,7 @@ namespace Android.Provider
         public const string ExtraVideoQuality = "android.intent.extra.videoQuality";
         public const string ExtraDurationLimit = "android.intent.extra.durationLimit";
 
-        public static class Images
+        public static partial class Images
         {
             public static class Media
             {
@@ -1062,7 +1063,7 @@ namespace Android.Provider
                 public static string InsertImage(ContentResolver cr, string imagePath, string name, string description) => imagePath;
             }
 
-            public static class ImageColumns
+            public static partial class ImageColumns
             {
                 public const string Data = "_data";
                 public const string DisplayName = "_display_name";
@@ -1121,7 +1122,7 @@ namespace Android.Provider
 
 namespace Android.Webkit
 {
-    public class WebView : Android.Widget.FrameLayout
+    public partial class WebView : Android.Widget.FrameLayout
     {
         private WebViewClient _client;
 
@@ -1271,7 +1272,7 @@ namespace Android.Webkit
     {
     }
 
-    public class WebChromeClient : Java.Lang.Object
+    public partial class WebChromeClient : Java.Lang.Object
     {
         public virtual void OnProgressChanged(WebView view, int newProgress)
         {
@@ -1325,7 +1326,7 @@ namespace Android.Renderscripts
         public static Element U8_4(RenderScript rs) => new Element();
     }
 
-    public class Allocation : Java.Lang.Object
+    public partial class Allocation : Java.Lang.Object
     {
         private Bitmap _bitmap;
 

@@ -48,6 +48,7 @@ namespace Android.Text
     {
         ModeLegacy = 0,
         ModeCompact = 63,
+        SeparatorLineBreakDiv = 256,
     }
 
     public interface ISpanned : Java.Lang.ICharSequence
@@ -66,7 +67,7 @@ namespace Android.Text
         void RemoveSpan(Java.Lang.Object what);
     }
 
-    public interface IEditable : ISpannable
+    public partial interface IEditable : ISpannable
     {
         int Length();
 
@@ -172,7 +173,7 @@ namespace Android.Text
         public override string ToString() => _text;
     }
 
-    public class SpannableStringBuilder : SpannableString, IEditable
+    public partial class SpannableStringBuilder : SpannableString, IEditable
     {
         public SpannableStringBuilder()
             : base("")
@@ -194,34 +195,43 @@ namespace Android.Text
         public IEditable Append(string text)
         {
             _text += text;
+            Edited?.Invoke(_text);
             return this;
         }
 
         public SpannableStringBuilder Append(Java.Lang.ICharSequence text)
         {
             _text += text?.ToString();
+            Edited?.Invoke(_text);
             return this;
         }
 
         public IEditable Insert(int where, string text)
         {
             _text = _text.Insert(where, text);
+            Edited?.Invoke(_text);
             return this;
         }
 
         public IEditable Replace(int st, int en, string text)
         {
             _text = _text.Substring(0, st) + text + _text.Substring(en);
+            Edited?.Invoke(_text);
             return this;
         }
 
         public IEditable Delete(int st, int en)
         {
             _text = _text.Remove(st, en - st);
+            Edited?.Invoke(_text);
             return this;
         }
 
-        public void Clear() => _text = "";
+        public void Clear()
+        {
+            _text = "";
+            Edited?.Invoke(_text);
+        }
     }
 
     public class SpannedString : SpannableString
@@ -232,7 +242,7 @@ namespace Android.Text
         }
     }
 
-    public static class Html
+    public static partial class Html
     {
         public static ISpanned FromHtml(string source) => new SpannableString(Strip(source));
 

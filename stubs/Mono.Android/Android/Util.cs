@@ -89,6 +89,7 @@ namespace Android.Util
     {
         Low = 120,
         Medium = 160,
+        Default = 160,
         High = 240,
         Xhigh = 320,
         Xxhigh = 480,
@@ -182,7 +183,7 @@ namespace Android.Util
         public void Clear() => _values.Clear();
     }
 
-    public class SparseIntArray : Java.Lang.Object
+    public partial class SparseIntArray : Java.Lang.Object
     {
         private readonly SortedDictionary<int, int> _values = new SortedDictionary<int, int>();
 

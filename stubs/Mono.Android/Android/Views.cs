@@ -212,7 +212,7 @@ namespace Android.Views
 
     /// <summary>A view: it keeps its state and raises its events; nothing is drawn.</summary>
     [Register("android/view/View", DoNotGenerateAcw = true)]
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public const int NoId = -1;
 
@@ -392,7 +392,7 @@ namespace Android.Views
 
         public ImportantForAccessibility ImportantForAccessibility { get; set; }
 
-        public SystemUiFlags SystemUiVisibility { get; set; }
+        public StatusBarVisibility SystemUiVisibility { get; set; }
 
         public LayerType LayerType { get; private set; }
 
@@ -452,9 +452,9 @@ namespace Android.Views
 
         public event EventHandler<KeyEventArgs> KeyPress;
 
-        public event EventHandler ViewAttachedToWindow;
+        public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
 
-        public event EventHandler ViewDetachedFromWindow;
+        public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
 
         public void SetOnClickListener(IOnClickListener listener)
         {
@@ -736,12 +736,12 @@ namespace Android.Views
             if (attached)
             {
                 OnAttachedToWindow();
-                ViewAttachedToWindow?.Invoke(this, EventArgs.Empty);
+                ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this));
             }
             else
             {
                 OnDetachedFromWindow();
-                ViewDetachedFromWindow?.Invoke(this, EventArgs.Empty);
+                ViewDetachedFromWindow?.Invoke(this, new ViewDetachedFromWindowEventArgs(this));
             }
         }
 
@@ -786,8 +786,11 @@ namespace Android.Views
 
         public void ScrollTo(int x, int y)
         {
+            var oldX = ScrollX;
+            var oldY = ScrollY;
             ScrollX = x;
             ScrollY = y;
+            RaiseScrollChange(oldX, oldY);
         }
 
         public void ScrollBy(int x, int y) => ScrollTo(ScrollX + x, ScrollY + y);
@@ -911,7 +914,7 @@ namespace Android.Views
         ContextClick = 6,
     }
 
-    public class ViewGroup : View, IViewParent
+    public partial class ViewGroup : View, IViewParent
     {
         private readonly List<View> _children = new List<View>();
 
@@ -1766,7 +1769,7 @@ namespace Android.Views
         }
     }
 
-    public class TextureView : View
+    public partial class TextureView : View
     {
         public TextureView(Context context)
             : base(context)

@@ -13,6 +13,7 @@ using Android.Runtime;
 using Android.Text;
 using Android.Util;
 using Android.Views;
+using Android.Views.InputMethods;
 
 namespace Android.Widget
 {
@@ -28,19 +29,7 @@ namespace Android.Widget
         Long = 1,
     }
 
-    public enum ImeAction
-    {
-        Unspecified = 0,
-        None = 1,
-        Go = 2,
-        Search = 3,
-        Send = 4,
-        Next = 5,
-        Done = 6,
-        Previous = 7,
-    }
-
-    public class TextView : View
+    public partial class TextView : View
     {
         private string _text = "";
         private Java.Lang.ICharSequence _formatted;
@@ -337,7 +326,15 @@ namespace Android.Widget
         {
         }
 
-        internal IEditable EditableValue => _editable;
+        /// <summary>The editable text: an edit of it changes the field's text, as typing does.</summary>
+        internal IEditable EditableValue
+        {
+            get
+            {
+                _editable.Edited ??= text => ChangeText(text, null);
+                return _editable;
+            }
+        }
 
         internal override void StoreText(string value)
         {
@@ -549,7 +546,7 @@ namespace Android.Widget
         }
     }
 
-    public class LinearLayout : ViewGroup
+    public partial class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context)
             : base(context)
@@ -627,7 +624,7 @@ namespace Android.Widget
         AlignParentEnd = 21,
     }
 
-    public class RelativeLayout : ViewGroup
+    public partial class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context)
             : base(context)
@@ -736,7 +733,7 @@ namespace Android.Widget
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 
-    public class HorizontalScrollView : FrameLayout
+    public partial class HorizontalScrollView : FrameLayout
     {
         public HorizontalScrollView(Context context)
             : base(context)
@@ -751,7 +748,7 @@ namespace Android.Widget
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 
-    public class ImageView : View
+    public partial class ImageView : View
     {
         public ImageView(Context context)
             : base(context)

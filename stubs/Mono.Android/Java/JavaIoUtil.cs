@@ -10,7 +10,7 @@ using Android.Runtime;
 
 namespace Java.IO
 {
-    public class File : Java.Lang.Object
+    public partial class File : Java.Lang.Object
     {
         private readonly string _path;
 
@@ -171,7 +171,7 @@ namespace Java.IO
         }
     }
 
-    public class FileInputStream : System.IO.FileStream
+    public partial class FileInputStream : System.IO.FileStream
     {
         public FileInputStream(File file)
             : base(file.AbsolutePath, System.IO.FileMode.Open, System.IO.FileAccess.Read)

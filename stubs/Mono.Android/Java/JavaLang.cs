@@ -26,7 +26,7 @@ namespace Java.Lang
     }
 
     [Register("java/lang/String", DoNotGenerateAcw = true)]
-    public sealed class String : Object, ICharSequence
+    public sealed partial class String : Object, ICharSequence
     {
         public String(string value)
             : base(JNIEnv.NewString(value), JniHandleOwnership.DoNotTransfer)

@@ -24,7 +24,7 @@ namespace Android.Runtime
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Type, Android.App.Service> Services = new Dictionary<Type, Android.App.Service>();
         private static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
-        private static readonly Dictionary<string, object> SystemServices = new Dictionary<string, object>();
+        private static readonly Dictionary<string, Java.Lang.Object> SystemServices = new Dictionary<string, Java.Lang.Object>();
         private static readonly Dictionary<int, (string Type, string Name, object Value)> ResourceTable = new Dictionary<int, (string, string, object)>();
         private static readonly List<Dialog> Dialogs = new List<Dialog>();
         private static readonly List<System.Exception> Uncaught = new List<System.Exception>();
@@ -566,7 +566,7 @@ namespace Android.Runtime
         }
 
         /// <summary>Registers a system service instance under its name (Context.XxxService).</summary>
-        public static void RegisterSystemService(string name, object service)
+        public static void RegisterSystemService(string name, Java.Lang.Object service)
         {
             lock (Gate)
             {
@@ -574,7 +574,7 @@ namespace Android.Runtime
             }
         }
 
-        internal static object GetSystemService(Context context, string name)
+        internal static Java.Lang.Object GetSystemService(Context context, string name)
         {
             lock (Gate)
             {
@@ -582,7 +582,7 @@ namespace Android.Runtime
                 {
                     return known;
                 }
-                object service = name switch
+                Java.Lang.Object service = name switch
                 {
                     Context.LayoutInflaterService => LayoutInflater.From(context),
                     Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),

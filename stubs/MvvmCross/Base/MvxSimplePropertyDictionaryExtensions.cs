@@ -1,10 +1,11 @@
-// Stand-in for MvvmCross (ToSimplePropertyDictionary): flattens an object's readable public
-// properties into a string dictionary for a request bundle.
+// Stand-in for MvvmCross (ToSimplePropertyDictionary, in MvvmCross.Core where the app looks for
+// it): flattens an object's readable public properties into a string dictionary for a request
+// bundle.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-namespace MvvmCross.Base
+namespace MvvmCross.Core
 {
     public static class MvxSimplePropertyDictionaryExtensions
     {

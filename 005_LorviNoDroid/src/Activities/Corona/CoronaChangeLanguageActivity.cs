@@ -15,7 +15,6 @@ using LorviNo.Core.Models.Wallet;
 using LorviNo.Core.Resources;
 using LorviNo.Core.ViewModels.Wallet;
 using LorviNo.Droid.Activities.Base;
-using LorviNo.Droid.Adapters.Wallet;
 using LorviNo.Droid.Extensions.Views;
 
 namespace LorviNo.Droid.Activities.Corona

@@ -10,7 +10,6 @@ using Android.Widget.Inline;
 using AndroidX.Core.Content;
 using Com.Lilarcor.Cheeseknife;
 using System;
-using LorviNo.Core.Models.Corona.Serializable;
 using LorviNo.Core.ViewModels.Corona;
 using LorviNo.Droid.Activities.Base;
 using LorviNo.Droid.Extensions.Views;

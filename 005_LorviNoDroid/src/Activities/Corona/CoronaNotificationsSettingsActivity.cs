@@ -17,12 +17,10 @@ using Xamarin.Essentials;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Observers;
 using LorviNo.Core.Messenging.Observers.Base;
-using LorviNo.Core.Models.Corona.Serializable;
 using LorviNo.Core.Models.Wallet;
 using LorviNo.Core.Resources;
 using LorviNo.Core.ViewModels.Corona;
 using LorviNo.Droid.Activities.Base;
-using LorviNo.Droid.Adapters.Wallet;
 using LorviNo.Droid.Extensions.Views;
 
 namespace LorviNo.Droid.Activities.Corona

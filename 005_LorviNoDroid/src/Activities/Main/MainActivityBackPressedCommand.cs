@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Google.Android.Material.Snackbar;
 using MvvmCross.Binding.Bindings;
-using LorviNo.Core.Events;
 using LorviNo.Core.Helpers.Settings;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.PlatformSpecific.Map;

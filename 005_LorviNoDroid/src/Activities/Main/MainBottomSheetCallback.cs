@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using AndroidX.Core.View;
 using Google.Android.Material.BottomSheet;
-using LorviNo.Core.Events;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Services;

@@ -8,8 +8,6 @@ using MvvmCross.Binding.Extensions;
 using MvvmCross.Commands;
 using MvvmCross.Core;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
-using LorviNo.Core.ViewModels.User.Items;
-using LorviNo.Droid.AdapterItemTemplateSelectors;
 
 namespace LorviNo.Droid.Activities.Main
 {

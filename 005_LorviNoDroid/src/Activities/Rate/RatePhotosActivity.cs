@@ -24,7 +24,6 @@ namespace LorviNo.Droid.Activities.Rate
 	using MvvmCross.Binding.BindingContext;
 	using SkiaSharp;
 	using SkiaSharp.Views.Android;
-	using ViewPager.Widget;
 	using ActDroid = global::Android.App.Activity;
 
 	[Activity(ScreenOrientation = global::Android.Content.PM.ScreenOrientation.Portrait, Theme = "@style/RatePhotoTheme", Label = "Oceń zdjęcia")]

@@ -7,7 +7,6 @@ namespace LorviNo.Droid.Activities.Tasks
 	using Android.OS;
 	using Base;
 	using Com.Lilarcor.Cheeseknife;
-	using Core.Interfaces.Controllers.Galleries;
 	using Core.Models.Tasks;
 	using Core.ViewModels.Achivements;
 	using MvvmCross.Binding.BindingContext;

@@ -149,7 +149,7 @@ namespace LorviNo.Droid.Common.Bindings
             catch (System.Exception ex)
             {
                 Crashes.TrackError(ex);
-                return AndroidX.Core.Content.ContextCompat.GetDrawable(Android.App.Application.Context, Core.Resource.Drawable.btnDld_on);
+                return AndroidX.Core.Content.ContextCompat.GetDrawable(Android.App.Application.Context, Resource.Drawable.btnDld_on);
             }
         }
 

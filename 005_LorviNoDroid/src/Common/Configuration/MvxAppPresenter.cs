@@ -118,7 +118,7 @@ namespace LorviNo.Droid.Common.Configuration
 
             if (BlurRequestingFragments(request.ViewModelType))
             {
-                ServicesLocation.Messenger.Publish(new ShowBlurRequestedMessage(this));
+                ServicesLocation.Messenger.Publish(new LorviNo.Core.Messenging.Messages.ShowBlurRequestedMessage(this));
             }
 
             return Task.FromResult(true);

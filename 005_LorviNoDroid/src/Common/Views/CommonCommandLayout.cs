@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.CoordinatorLayout.Widget;
 using Com.Lilarcor.Cheeseknife;
-using LorviNo.Droid.Communications.Lists;
 using static Android.Views.ViewGroup;
 
 namespace LorviNo.Droid.Common.Views

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Webkit;
 using LorviNo.Core.Messenging.Messages.Base;
-using LorviNo.Core.Models.Base;
+using Orientation = LorviNo.Core.Models.Base.Orientation;
 
 namespace LorviNo.Droid.Common.WebView
 {

@@ -27,6 +27,7 @@ using LorviNo.Core.Messenging.Messages.Chat;
 using LorviNo.Core.Models.Chat;
 using LorviNo.Core.Services;
 using LorviNo.Droid.Common.Views;
+using LorviNo.Droid.Common.Views.GuideView;
 using LorviNo.Core.Resources;
 
 namespace LorviNo.Droid.Fragments.Chat {

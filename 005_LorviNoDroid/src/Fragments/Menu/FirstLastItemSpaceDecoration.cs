@@ -17,7 +17,7 @@ namespace LorviNo.Droid.Fragments.Menu
         private readonly Func<int> _offsetCalculator;
         private int _offset;
 
-        public FirstLastItemSpaceDecoration(int offset, int orientation, bool firstItem = true, bool lastItem = true) {
+        public FirstLastItemSpaceDecoration(int offset, int orientation = (int) Orientation.Vertical, bool firstItem = true, bool lastItem = true) {
             _offset = offset;
             _orientation = orientation;
             _firstItem = firstItem;

@@ -9,7 +9,6 @@ using LorviNo.Core.Services;
 using LorviNo.Core.ViewModels.Main;
 using LorviNo.Core.ViewModels.Settings;
 using LorviNo.Droid.Fragments.Wallet;
-using LorviNo.Droid.Validators;
 
 namespace LorviNo.Droid.Fragments.Settings
 {
@@ -57,7 +56,7 @@ namespace LorviNo.Droid.Fragments.Settings
 			{
 				ServicesLocation.Messenger.Publish(new ChangeSoftInputStateMessage(this, false));
 
-				ViewModel.SavePeselCommand.Execute();
+				ViewModel.SavePeselCommand.Execute(null);
 			}
 		}
 	}

@@ -20,7 +20,6 @@ using LorviNo.Core.ViewModels.Tasks;
 using LorviNo.Droid.Common.Recycler.Decorators;
 using LorviNo.Droid.Extensions;
 using LorviNo.Droid.Fragments.Wallet;
-using LorviNo.Droid.RecyclerViewRelated.DataConverters;
 using Com.Lilarcor.Cheeseknife;
 using System;
 using Android.Text;

@@ -8,7 +8,6 @@ using LorviNo.Core.ViewModels.Main;
 using LorviNo.Core.ViewModels.Tasks;
 using LorviNo.Droid.Adapters;
 using LorviNo.Droid.Common.Recycler.Decorators;
-using LorviNo.Droid.Listeners;
 using Xamarin.Essentials;
 
 namespace LorviNo.Droid.Fragments.Tasks

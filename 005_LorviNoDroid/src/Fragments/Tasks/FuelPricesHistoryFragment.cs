@@ -10,7 +10,6 @@ using MvvmCross.AdvancedRecyclerView.Adapters.Expandable;
 using MvvmCross.AdvancedRecyclerView.Data.EventArguments;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using LorviNo.Core.Models.Fuel;
 using LorviNo.Core.ViewModels.Main;
 using LorviNo.Core.ViewModels.Tasks;
 using LorviNo.Droid.Common.Views.Listeners;

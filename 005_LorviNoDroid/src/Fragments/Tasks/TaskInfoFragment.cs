@@ -24,7 +24,6 @@ using LorviNo.Core.Messenging.Observers.Base;
 using LorviNo.Core.Messenging.Observers.TaskInfo;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Services;
-using LorviNo.Core.Services.TaskUpdate;
 using LorviNo.Core.ViewModels.Tasks;
 using LorviNo.Droid.Adapters;
 using LorviNo.Droid.Common.Recycler.Decorators;

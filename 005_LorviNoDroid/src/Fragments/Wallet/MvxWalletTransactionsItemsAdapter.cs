@@ -1,17 +1,10 @@
 using LorviNo.Core.Models.Wallet;
-using LorviNo.Droid.Fragments.Disputes;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Util;
 using Android.Views;
-using Android.Widget;
-using LorviNo.Droid.Helpers;
-using LorviNo.Droid.CustomViews;
 using LorviNo.Networking.ApiInterfaces;
-using LorviNo.Networking.ApiInterfaces.Models.Responses;
 using Java.Text;
 using Java.Util;
-using LorviNo.Core.Models.Common;
-using LorviNo.Core.Common;
 using LorviNo.Droid.Adapters;
 
 namespace LorviNo.Droid.Fragments.Wallet

@@ -5,7 +5,6 @@ using LorviNo.Core.Interfaces;
 using LorviNo.Core.Messenging.Messages;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Push;
-using LorviNo.Core.Services.Network;
 using MvvmCross;
 using Android.OS;
 using Xamarin.Essentials;

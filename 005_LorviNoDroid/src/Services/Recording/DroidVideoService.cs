@@ -130,7 +130,7 @@ namespace LorviNo.Droid.Services.Recording
                 Message = String.Format(LorviNo.Core.Resources.UserInterface.WrongVideoRecordingTime,
                     minLength,
                     maxLength),
-                OkText = Resource.UserInterface.Dialog_Ok
+                OkText = LorviNo.Core.Resources.UserInterface.Dialog_Ok
             });
 
             return null;

@@ -18,8 +18,8 @@ namespace LorviNo.Droid.Services.Sensor
     public class DroidSensorManagerService : Java.Lang.Object, ISensorManagerService, ISensorEventListener
     {
         /// <summary>
-        /// Accelerometer or gravity x-axis values within ±6 (m/s²) count as Landscape; below -6 is
-        /// Left and above 6 is Right.
+        /// Accelerometer or gravity x-axis values within ±6 (m/s²) count as Portrait (the device
+        /// held upright); below -6 is Left and above 6 is Right.
         /// </summary>
         private const int OrientationToleranceValue = 6;
 
@@ -243,7 +243,7 @@ namespace LorviNo.Droid.Services.Sensor
             if (_accelerometerValues[0] > -OrientationToleranceValue &&
                 _accelerometerValues[0] < OrientationToleranceValue)
             {
-                Orientation = Orientation.Landscape;
+                Orientation = Orientation.Portrait;
             }
             else if (_accelerometerValues[0] < -OrientationToleranceValue)
             {

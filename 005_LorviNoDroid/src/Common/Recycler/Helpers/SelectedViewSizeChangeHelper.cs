@@ -171,8 +171,8 @@ namespace LorviNo.Droid.Common.Recycler.Helpers
                 _recyclerView.RemoveItemDecoration(_spaceDecorator);
             }
 
-            _spaceDecorator = new FirstLastItemSpaceDecoration(CalculateSizeOfOffsetForFirstAndLastItem, space: 0,
-                addFirstItemSpace: AddFirstItemSpace, addLastItemSpace: AddLastItemSpace);
+            _spaceDecorator = new FirstLastItemSpaceDecoration(CalculateSizeOfOffsetForFirstAndLastItem, (int) Orientation.Horizontal,
+                firstItem: AddFirstItemSpace, lastItem: AddLastItemSpace);
             _recyclerView.AddItemDecoration(_spaceDecorator);
 
             return _spaceDecorator;

@@ -12,7 +12,6 @@ using LorviNo.Core.Configuration;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.PlatformSpecific.Map;
 using LorviNo.Core.Utils;
-using LorviNo.Core.Utils.Extensions;
 using LorviNo.Droid.Utils;
 using Marker = Android.Gms.Maps.Model.Marker;
 using Parallel = System.Threading.Tasks.Parallel;

@@ -8,13 +8,17 @@ using MvvmCross.Plugin.Location;
 using MvvmCross.Plugin.Location.Platforms.Android;
 using LorviNo.Core.Commands.Chat;
 using LorviNo.Core.Configuration;
+using LorviNo.Core.Configuration.Modules;
 using LorviNo.Core.Interfaces;
 using LorviNo.Core.PlatformSpecific;
 using LorviNo.Core.PlatformSpecific.Map;
 using LorviNo.Core.PlatformSpecific.Sensor;
 using LorviNo.Core.Services;
 using LorviNo.Core.Services.Files;
+using LorviNo.Core.Services.Authentication;
+using LorviNo.Core.Services.Chat;
 using LorviNo.Core.Services.Location;
+using LorviNo.Core.Services.Mail;
 using LorviNo.Core.Services.Pictures;
 using LorviNo.Core.Services.Push;
 using LorviNo.Core.Services.Recording;
@@ -24,7 +28,9 @@ using LorviNo.Core.Services.Wifi;
 using LorviNo.Droid.Adapters;
 using LorviNo.Droid.Common.Dialogs;
 using LorviNo.Droid.Services;
+using LorviNo.Droid.Services.Authentication;
 using LorviNo.Droid.Services.Files;
+using LorviNo.Droid.Services.Mail;
 using LorviNo.Droid.Services.Main;
 using LorviNo.Droid.Services.Map.Clusters;
 using LorviNo.Droid.Services.Photos;
@@ -32,7 +38,7 @@ using LorviNo.Droid.Services.Push;
 using LorviNo.Droid.Services.Recording;
 using LorviNo.Droid.Services.Scanner;
 using LorviNo.Droid.Services.Sensor;
-using LorviNo.Droid.Services.Timer;
+using LorviNo.Droid.Services.SignalR;
 using LorviNo.Droid.Services.Wifi;
 using LorviNo.Services.Map;
 
@@ -93,6 +99,21 @@ namespace LorviNo.Droid.Common.Configuration.NinjectConfig.Modules
             builder.RegisterType<CommandsLayoutsFinder>().As<ICommandsLayoutFinder>().SingleInstance();
 
             builder.RegisterType<PushRegistratorService>().As<IPushRegistratorService>();
+
+            // Shown pushes and the handler that App Center's received pushes go to.
+            builder.RegisterType<DroidPushNotificationsDisplayer>().As<IPushNotificationsDisplayer>().SingleInstance();
+            builder.RegisterType<PushNotificationHandler>().As<IPushNotificationHandler>().SingleInstance();
+
+            // Single instances, so the login screen hands the sign-in results to the same service
+            // that waits for them.
+            builder.RegisterType<DroidGoogleService>().As<IGoogleService>().SingleInstance();
+            builder.RegisterType<DroidFacebookService>().As<IFacebookService>().SingleInstance();
+
+            // One chat connection for the whole app.
+            builder.RegisterType<DroidChatService>().As<IChatService>().SingleInstance();
+
+            builder.RegisterType<DroidMailService>().As<IMailService>();
+            builder.RegisterType<ReportMailService>().As<IReportMailService>();
 
             // Callers must pass a bitmap converter named p0 and a marker size named p1; resolving
             // without them throws.

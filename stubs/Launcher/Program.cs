@@ -1,0 +1,75 @@
+// Stand-in for the phone that runs the app, as a console: it starts the app (LauncherHost), prints
+// the screen after each action and reads the user's actions from standard input:
+//   screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | quit
+// Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
+// server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR).
+using System;
+using System.Linq;
+
+namespace LorviNo.Launcher
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string Option(string name) => args.SkipWhile(a => a != name).Skip(1).FirstOrDefault();
+            if (Option("--api") != null)
+            {
+                Environment.SetEnvironmentVariable("LORVINO_API_URL", Option("--api"));
+            }
+            if (Option("--data") != null)
+            {
+                Environment.SetEnvironmentVariable("LORVINO_DATA_DIR", Option("--data"));
+                Android.Runtime.AndroidHost.DataDirectory = Option("--data");
+            }
+
+            var host = new LauncherHost(Option("--deny")?.Split(',', StringSplitOptions.RemoveEmptyEntries));
+            host.Start();
+            Console.Write(host.Screen());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                {
+                    continue;
+                }
+                try
+                {
+                    switch (words[0])
+                    {
+                        case "quit":
+                            return 0;
+                        case "screen":
+                            break;
+                        case "tap":
+                            host.Tap(words[1]);
+                            break;
+                        case "type":
+                            host.Type(words[1], words.Length > 2 ? words[2] : string.Empty);
+                            break;
+                        case "pick":
+                            host.Pick(words[1], int.Parse(words[2]));
+                            break;
+                        case "answer":
+                            host.Answer(line.Trim().Substring("answer".Length).Trim());
+                            break;
+                        case "back":
+                            host.Back();
+                            break;
+                        default:
+                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | quit");
+                            continue;
+                    }
+                }
+                catch (Exception e) when (e is InvalidOperationException || e is IndexOutOfRangeException || e is ArgumentException || e is FormatException)
+                {
+                    Console.WriteLine(e.Message);
+                    continue;
+                }
+                Console.Write(host.Screen());
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using LorviNo.Core.Resources;
+using Xunit;
+
+namespace LorviNo.Tests
+{
+    /// <summary>
+    /// Jobs 1 to 4, from the app's start on the launcher's host, against the back-end stand-in.
+    /// </summary>
+    public class StartJobsTests : IClassFixture<BackendServer>
+    {
+        private readonly BackendServer _server;
+
+        public StartJobsTests(BackendServer server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public void Job1_AFreshStartOpensThePermissionsScreen()
+        {
+            var app = AppProcess.Start();
+
+            Assert.StartsWith("activity: CoronaBeforeAllPermissionsActivity", (string) app.Screen());
+        }
+
+        [Fact]
+        public void Job2_EachScreenAsksItsPermissionsAndADenialKeepsTheUserThere()
+        {
+            var app = AppProcess.Start("Location");
+            Accept(app);
+
+            Assert.StartsWith("activity: CoronaBeforeLocationPermissionsActivity", (string) app.Screen());
+            Accept(app);
+
+            var screen = (string) app.Screen();
+            Assert.StartsWith("activity: CoronaBeforeLocationPermissionsActivity", screen);
+            Assert.Contains("permission asked: Location: denied", screen);
+        }
+
+        [Fact]
+        public void Job3_TheChosenLanguageIsSavedAndTheTextsComeFromItsStrings()
+        {
+            var app = AppProcess.Start();
+            Onboard(app);
+
+            app.Tap("vietnamese");
+            app.Tap("nextButton");
+
+            var screen = (string) app.Screen();
+            Assert.StartsWith("activity: CoronaInstructionsActivity", screen);
+            Assert.Contains("\"(vi) ", screen);
+            Assert.DoesNotContain($"\"{UserInterface.Corona_Next}\"", screen);
+        }
+
+        [Fact]
+        public void Job4_PhoneLogInRefusesAWrongNumberAndCodeAndTheRightOnesOpenTheMainScreen()
+        {
+            var app = AppProcess.Start();
+            Onboard(app);
+            app.Tap("english");
+            app.Tap("nextButton");
+            app.Tap("nextButton");
+
+            app.Type("number", "12");
+            app.Tap("sendButton");
+            Assert.Equal(UserInterface.RemindPassword_EnterPhoneNumberAgain, (string) app.Text("sidebarMessage"));
+
+            app.Type("number", "601100200");
+            app.Tap("sendButton");
+            Assert.StartsWith("activity: CoronaConfirmCodeActivity", (string) app.Screen());
+            var code = _server.LastSmsCode("48601100200");
+
+            app.Type("number", ((int.Parse(code) + 1) % 10000).ToString("0000"));
+            app.Tap("confirmButton");
+            Assert.Equal(UserInterface.Corona_PinDenied, (string) app.Text("sidebarMessage"));
+
+            app.Type("number", code);
+            app.Tap("confirmButton");
+            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+        }
+
+        private static void Accept(dynamic app)
+        {
+            app.Tap("checkbox");
+            app.Tap("nextButton");
+        }
+
+        /// <summary>Through the three permission screens, all allowed, to the language screen.</summary>
+        private static void Onboard(dynamic app)
+        {
+            Accept(app);
+            Accept(app);
+            Accept(app);
+            Assert.StartsWith("activity: CoronaChangeLanguageActivity", (string) app.Screen());
+        }
+    }
+}
