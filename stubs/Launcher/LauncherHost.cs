@@ -25,7 +25,7 @@ using Plugin.Permissions.Abstractions;
 
 namespace LorviNo.Launcher
 {
-    public class LauncherHost
+    public partial class LauncherHost
     {
         private static readonly Dictionary<string, string[]> AndroidPermissions = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
         {
@@ -369,21 +369,8 @@ namespace LorviNo.Launcher
                 return null;
             }
             var fragment = activity.SupportFragmentManager.Fragments.OfType<SupportMapFragment>().FirstOrDefault(f => f.IsAdded);
-            GoogleMap map = null;
-            fragment?.GetMapAsync(new MapReady(m => map = m));
-            return map;
-        }
-
-        private sealed class MapReady : Java.Lang.Object, IOnMapReadyCallback
-        {
-            private readonly Action<GoogleMap> _ready;
-
-            public MapReady(Action<GoogleMap> ready)
-            {
-                _ready = ready;
-            }
-
-            public void OnMapReady(GoogleMap googleMap) => _ready(googleMap);
+            // GetMapAsync answers later, on the main looper; the fragment's view holds its map now.
+            return (fragment?.View as MapView)?.Map;
         }
     }
 }

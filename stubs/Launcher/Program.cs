@@ -1,8 +1,9 @@
 // Stand-in for the phone that runs the app, as a console: it starts the app (LauncherHost), prints
 // the screen after each action and reads the user's actions from standard input:
-//   screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | quit
+//   screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit
 // Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
-// server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR).
+// server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR),
+// --location LAT,LNG (the phone's GPS fix; `locate LAT,LNG` moves it; without it there is no fix).
 using System;
 using System.Linq;
 
@@ -25,6 +26,11 @@ namespace LorviNo.Launcher
 
             var host = new LauncherHost(Option("--deny")?.Split(',', StringSplitOptions.RemoveEmptyEntries));
             host.Start();
+            if (Option("--location") != null)
+            {
+                var position = Option("--location").Split(',');
+                host.Locate(double.Parse(position[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(position[1], System.Globalization.CultureInfo.InvariantCulture));
+            }
             Console.Write(host.Screen());
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -57,8 +63,19 @@ namespace LorviNo.Launcher
                         case "back":
                             host.Back();
                             break;
+                        case "locate":
+                            var at = words[1].Split(',');
+                            host.Locate(double.Parse(at[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(at[1], System.Globalization.CultureInfo.InvariantCulture));
+                            host.Settle();
+                            break;
+                        case "open":
+                            host.Open(words[1]);
+                            break;
+                        case "show":
+                            host.Show(words[1]);
+                            break;
                         default:
-                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | quit");
+                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
                             continue;
                     }
                 }

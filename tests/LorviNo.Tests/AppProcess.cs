@@ -13,6 +13,8 @@ namespace LorviNo.Tests
     /// </summary>
     internal sealed class AppProcess : AssemblyLoadContext
     {
+        private static readonly System.Collections.Generic.List<AppProcess> Started = new System.Collections.Generic.List<AppProcess>();
+
         private AppProcess() : base("app", isCollectible: true)
         {
         }
@@ -25,6 +27,12 @@ namespace LorviNo.Tests
             Environment.SetEnvironmentVariable("LORVINO_DATA_DIR", data);
 
             var process = new AppProcess();
+            // A collectible context whose object is collected starts unloading, and the app's
+            // later assembly loads would then fail: each started process is kept.
+            lock (Started)
+            {
+                Started.Add(process);
+            }
             var launcher = process.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "LorviNo.Launcher.dll"));
             var androidHost = process.LoadFromAssemblyName(new AssemblyName("Mono.Android")).GetType("Android.Runtime.AndroidHost");
             androidHost.GetProperty("DataDirectory").SetValue(null, Path.Combine(data, "android"));

@@ -72,6 +72,15 @@ namespace LorviNo.Tests
             }
         }
 
+        /// <summary>The last e-mail the server sent to the address (the line it wrote), or null.</summary>
+        public string LastEmail(string address)
+        {
+            lock (_output)
+            {
+                return _output.LastOrDefault(l => l.StartsWith($"E-mail to {address}:"));
+            }
+        }
+
         public void Dispose()
         {
             _process.Kill(true);

@@ -35,10 +35,9 @@ namespace LorviNo.Droid.Adapters
             // inflated for.
             var viewHolder = new MvxRecyclerViewHolder(InflateViewForHolder(parent, viewType, bindingContext), bindingContext) { Id = viewType };
             
-            // Clicks run the item commands with a null parameter, so handlers cannot tell which
-            // row was tapped.
-            viewHolder.Click += (s, args) => { ItemClick?.Execute(null); };
-            viewHolder.LongClick += (s, args) => { ItemLongClick?.Execute(null); };
+            // Clicks run the item commands with the tapped row's item.
+            viewHolder.Click += (s, args) => { ItemClick?.Execute(viewHolder.DataContext); };
+            viewHolder.LongClick += (s, args) => { ItemLongClick?.Execute(viewHolder.DataContext); };
 
             return viewHolder;
         }

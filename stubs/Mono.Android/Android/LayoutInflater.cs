@@ -54,6 +54,12 @@ namespace Android.Views
                 root.AddView(view);
                 return root;
             }
+            if (root != null && view.LayoutParameters == null)
+            {
+                // As Android does, a view inflated for a parent without joining it takes layout
+                // parameters that the parent gives.
+                view.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+            }
             return view;
         }
 

@@ -176,6 +176,7 @@ namespace Android.OS
                         var thread = new Thread(() =>
                         {
                             _current = _main;
+                            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(_main));
                             ready.Set();
                             _main.Loop();
                         })

@@ -230,7 +230,15 @@ namespace MvvmCross.Binding.Bindings
                         return true;
                     }
 
-                    value = property.GetValue(source);
+                    try
+                    {
+                        value = property.GetValue(source);
+                    }
+                    catch (TargetInvocationException)
+                    {
+                        // As MvvmCross does, a getter that throws leaves the value unset.
+                        return false;
+                    }
                     return true;
                 }
 

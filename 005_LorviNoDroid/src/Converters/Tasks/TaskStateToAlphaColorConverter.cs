@@ -39,6 +39,7 @@ namespace LorviNo.Droid.Converters.Tasks
             {
                 case TaskState.Reservation:
                 case TaskState.ReservationActive:
+                case TaskState.NowPossible:
                     result = new Color(_reservationColor);
                     break;
                 
@@ -47,6 +48,7 @@ namespace LorviNo.Droid.Converters.Tasks
                     break;
                 
                 case TaskState.Available:
+                case TaskState.ReservationAvailable:
                     result = new Color(_availableColor);
                     break;
                 
@@ -55,6 +57,7 @@ namespace LorviNo.Droid.Converters.Tasks
                     break;
                 
                 case TaskState.InProgress:
+                case TaskState.CanResume:
                     result = new Color(_activeColor);
                     break;
                 
@@ -71,7 +74,8 @@ namespace LorviNo.Droid.Converters.Tasks
                     result = new Color(_disabledColor);
                     break;
                 
-                // Unlisted states throw rather than returning a default tint.
+                // Unlisted states throw rather than returning a default tint. The location states
+                // that the task button acts on (reserve, start, resume) share their task states' tints.
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value), value, null);
             }

@@ -56,7 +56,8 @@ namespace LorviNo.Droid.Converters.Tasks
             else
             {
                 // AvailableSoon has no case here, so in this branch it throws. The reduced branch
-                // above does not.
+                // above does not. The location states that the task button acts on (reserve,
+                // start, resume) share their task states' colours.
                 switch (value)
                 {
                     case TaskState.Disabled:
@@ -64,6 +65,7 @@ namespace LorviNo.Droid.Converters.Tasks
                         return new Color(_disabledColor);
 
                     case TaskState.Available:
+                    case TaskState.ReservationAvailable:
 
                         return new Color(_availableColor);
 
@@ -72,6 +74,7 @@ namespace LorviNo.Droid.Converters.Tasks
                         return new Color(_toCorrectColor);
 
                     case TaskState.InProgress:
+                    case TaskState.CanResume:
 
                         return new Color(_activeColor);
 
@@ -85,6 +88,7 @@ namespace LorviNo.Droid.Converters.Tasks
                     
                     case TaskState.Reservation:
                     case TaskState.ReservationActive:
+                    case TaskState.NowPossible:
                         return new Color(_reservationColor);
 
                     default:

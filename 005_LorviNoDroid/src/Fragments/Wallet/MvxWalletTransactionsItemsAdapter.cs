@@ -28,11 +28,12 @@ namespace LorviNo.Droid.Fragments.Wallet
             {
                 case WalletTransaction walletTransaction:
                     {
-                        // Output falls through to Input and Bonus, so all three use the same
-                        // activity row.
+                        // Output and Payoff (a payout) fall through to Input and Bonus, so all
+                        // four use the same activity row.
                         switch (walletTransaction.Type)
                         {
                             case TransactionType.Output:
+                            case TransactionType.Payoff:
 
                             case TransactionType.Input:
                             case TransactionType.Bonus:

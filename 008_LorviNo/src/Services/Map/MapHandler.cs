@@ -219,6 +219,7 @@ namespace LorviNo.Services.Map
         public async Task UpdateSelfAccuracy(Geolocation location)
         {
             await EnsureMapSet();
+            if (location == null) return;
             _accuracyCircle?.UpdateSelfAccuracy(location);
         }
 

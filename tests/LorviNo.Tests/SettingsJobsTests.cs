@@ -1,0 +1,131 @@
+using System;
+using LorviNo.Core.Resources;
+using Xunit;
+
+namespace LorviNo.Tests
+{
+    /// <summary>
+    /// Jobs 23 to 33 (settings, help, chat, trainings, accounts, web pages), from the app's start on
+    /// the launcher's host, against the back-end stand-in. Screens that the app's menu never opens
+    /// with its settings are shown through the launcher's deep link (Show).
+    /// </summary>
+    public class SettingsJobsTests : IClassFixture<BackendServer>
+    {
+        private readonly BackendServer _server;
+
+        public SettingsJobsTests(BackendServer server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public void Job23_ATrainingIsListedItsContentOpenedAndItsAnsweredTestSent()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Show("TrainingsViewModel");
+            SettingsJobs.WaitFor(app, "\"Jak robić zdjęcia półek, które przejdą weryfikację.\"");
+
+            app.Pick("trainingsRecycler", 0);
+            SettingsJobs.WaitFor(app, "\"Zdjęcie musi obejmować całą półkę, być ostre i zrobione bez lampy błyskowej.\"");
+
+            app.Tap("proceedToTestButton");
+            SettingsJobs.WaitFor(app, "fragment: TrainingTestFragment");
+            app.Pick("detailOptions", 1);
+            app.Pick("detailMultiOptions", 0);
+            app.Pick("detailMultiOptions", 1);
+            app.Tap("finishTrainingButton");
+            SettingsJobs.WaitFor(app, UserInterface.TaskInfo_Training_Title_Success);
+        }
+
+        [Fact]
+        public void Job24_HelpItemsAreListedFoundBySearchAndOpened()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Show("HelpMenuViewModel");
+            Assert.Contains("helpRecycler 9 items", (string) app.Screen());
+
+            app.Type("searchEditText", "wypłacę");
+            Assert.Contains("helpRecycler 1 items", (string) app.Screen());
+
+            app.Pick("helpRecycler", 0);
+            Assert.Contains("fragment: HelpDetailsFragment", (string) app.Screen());
+            Assert.Equal("Jak wypłacę moje zarobione pieniądze z aplikacji?", (string) app.Text("helpDetailsTitle"));
+        }
+
+        [Fact]
+        public void Job25_AChatMessageGoesToTheHubAndTheServersMessagesAreShown()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Tap("chatButton");
+            SettingsJobs.WaitFor(app, "fragment: Chat");
+            if (((string) app.Screen()).Contains("#startChatButton"))
+            {
+                app.Tap("startChatButton");
+            }
+            SettingsJobs.WaitFor(app, "#editTextMessage");
+            app.Type("editTextMessage", "Czy zadanie 101 jest aktualne?");
+            app.Tap("sendButton");
+            Assert.Contains("\"Czy zadanie 101 jest aktualne?\"", (string) app.Screen());
+
+            app.Back();
+            app.Tap("chatButton");
+            SettingsJobs.WaitFor(app, "Napisz, jeśli potrzebujesz pomocy z zadaniem.");
+        }
+
+        [Fact]
+        public void Job26_TheProfileComesFromTheServerABadPasswordIsRefusedAndANewNameIsSaved()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Tap("menuButton");
+            app.Tap("avatarView");
+            Assert.Contains("fragment: UserProfileFragment", (string) app.Screen());
+            Assert.Equal("agent@lorvino.test", (string) app.Text("profileSettingValue"));
+
+            app.Show("NewPasswordViewModel");
+            app.Type("change_password_edit_text", "Nowe123!");
+            app.Type("change_password_edit_text_do_repeat", "Nowe124!");
+            app.Tap("doneButton");
+            Assert.Equal(UserInterface.Password_NotMatch, (string) app.Text("sidebarMessage"));
+
+            app.Show("ChangeNameViewModel");
+            app.Type("editText", "Jan Kowalski");
+            app.Tap("doneButton");
+            app.Show("UserProfileViewModel");
+            Assert.Equal("Jan Kowalski", (string) app.Text("fullName"));
+        }
+    }
+
+    /// <summary>Shared steps of the settings jobs' tests.</summary>
+    internal static class SettingsJobs
+    {
+        /// <summary>Waits until the screen shows the text, and fails with the screen if it does not.</summary>
+        public static void WaitFor(dynamic app, string text)
+        {
+            if (!(bool) app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains(text)), TimeSpan.FromSeconds(20)))
+            {
+                Assert.Contains(text, (string) app.Screen());
+            }
+            app.Settle();
+        }
+
+        /// <summary>A fresh start, through the onboarding and the phone log-in of the seeded agent, to the main screen.</summary>
+        public static dynamic LogIn(BackendServer server)
+        {
+            var app = AppProcess.Start();
+            for (var i = 0; i < 3; i++)
+            {
+                app.Tap("checkbox");
+                app.Tap("nextButton");
+            }
+            app.Tap("english");
+            app.Tap("nextButton");
+            app.Tap("nextButton");
+            app.Type("number", "601100200");
+            app.Tap("sendButton");
+            app.Type("number", server.LastSmsCode("48601100200"));
+            app.Tap("confirmButton");
+            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+            return app;
+        }
+    }
+}
