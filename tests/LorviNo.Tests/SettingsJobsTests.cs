@@ -73,7 +73,7 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void Job26_TheProfileComesFromTheServerABadPasswordIsRefusedAndANewNameIsSaved()
+        public void Job26_TheProfileComesFromTheServerABadPasswordIsRefusedAndTheNameAndNotificationsAreSaved()
         {
             var app = SettingsJobs.LogIn(_server);
             app.Tap("menuButton");
@@ -88,10 +88,50 @@ namespace LorviNo.Tests
             Assert.Equal(UserInterface.Password_NotMatch, (string) app.Text("sidebarMessage"));
 
             app.Show("ChangeNameViewModel");
-            app.Type("editText", "Jan Kowalski");
+            app.Type("editText", "Anna Kowalczyk");
             app.Tap("doneButton");
             app.Show("UserProfileViewModel");
-            Assert.Equal("Jan Kowalski", (string) app.Text("fullName"));
+            Assert.Equal("Anna Kowalczyk", (string) app.Text("fullName"));
+
+            app.Show("SettingsViewModel");
+            app.Tap("notificationSettings");
+            Assert.Contains("Switch #notificationSwitch \"Nowe zadania w pobliżu\" [x]", (string) app.Screen());
+            app.Tap("notificationSwitch");
+            app.Back();
+            app.Tap("notificationSettings");
+            Assert.Contains("Switch #notificationSwitch \"Nowe zadania w pobliżu\" [ ]", (string) app.Screen());
+        }
+
+        [Fact]
+        public void Job27_ASecondAccountIsListedAndTheAccountsAreSwitched()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Show("MultiAccountViewModel");
+            Assert.Contains("accountsRecycler 1 items", (string) app.Screen());
+
+            app.Tap("addAccountButton");
+            app.Type("editTextEmail", "worker");
+            app.Tap("nextButton");
+            app.Type("editText", "Worker123!");
+            app.Tap("loginButton");
+            SettingsJobs.WaitFor(app, "activity: MainActivity");
+            app.Show("UserProfileViewModel");
+            SettingsJobs.WaitFor(app, "\"worker@lorvino.test\"");
+
+            app.Show("MultiAccountViewModel");
+            Assert.Contains("accountsRecycler 2 items", (string) app.Screen());
+            app.Pick("accountsRecycler", 0);
+            app.Show("UserProfileViewModel");
+            SettingsJobs.WaitFor(app, "\"agent@lorvino.test\"");
+        }
+
+        [Fact]
+        public void Job33_TheTermsLinkOpensTheCodesPageOutsideTheApp()
+        {
+            var app = SettingsJobs.LogIn(_server);
+            app.Show("SignInViewModel");
+            app.Tap("rulesText");
+            Assert.Contains("opened outside the app: android.intent.action.VIEW http://www.lorvino.com/privacy-policy/", (string) app.Screen());
         }
     }
 
