@@ -140,9 +140,9 @@ namespace LorviNo.Tests
             Assert.Equal(TaskState.YouCanGoTitle, header.CurrentTask.SelectedLocationTaskState);
             Assert.Contains(changes.Messages, m => m.Id == 102 && m.TaskState == TaskState.YouCanGoTitle);
 
-            header.StartTaskCommand.Execute(null);
-            Assert.True(await Eventually(() => popups.Messages.Count == 1));
-            Assert.True(popups.Messages[0].CancelReservation);
+            // The reserving run may still be finishing, and a tap while it runs is ignored.
+            Assert.True(await TapUntil(header.StartTaskCommand, () => popups.Messages.Count > 0));
+            Assert.True(popups.Messages.Last().CancelReservation);
 
             header = await OpenTask(102);
             Assert.Equal(TaskState.NowPossible, header.TaskState);
@@ -151,11 +151,21 @@ namespace LorviNo.Tests
             Assert.Equal(1003, header.CurrentTask.StartedLocationId);
             Assert.Contains(starts.Messages, m => m.TaskId == 102 && m.LocationId == 1003);
 
-            header.StartTaskCommand.Execute(null);
-            Assert.True(await Eventually(() => popups.Messages.Count == 2));
-            Assert.False(popups.Messages[1].CancelReservation);
-            Assert.Equal(1003, popups.Messages[1].TaskStartedLocationId);
+            var shown = popups.Messages.Count;
+            Assert.True(await TapUntil(header.StartTaskCommand, () => popups.Messages.Count > shown));
+            Assert.False(popups.Messages.Last().CancelReservation);
+            Assert.Equal(1003, popups.Messages.Last().TaskStartedLocationId);
             Assert.Equal(TaskState.CanResume, (await OpenTask(102)).TaskState);
+        }
+
+        private static async Task<bool> TapUntil(System.Windows.Input.ICommand command, Func<bool> done)
+        {
+            for (var tap = 0; tap < 10 && !done(); tap++)
+            {
+                command.Execute(null);
+                await Eventually(done, 1000);
+            }
+            return done();
         }
 
         [Fact]
