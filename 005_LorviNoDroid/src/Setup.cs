@@ -19,6 +19,7 @@ using MvvmCross.Plugin.File;
 using MvvmCross.ViewModels;
 using Microsoft.AppCenter;
 using LorviNo.Core.Configuration;
+using LorviNo.Core.Services.Push;
 using LorviNo.Core.Utils;
 using LorviNo.Droid.Common.Bindings;
 using LorviNo.Droid.Common.Configuration;
@@ -31,6 +32,7 @@ using MvvmCross;
 using LorviNo.Networking.Handlers;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
+using Microsoft.AppCenter.Push;
 using FFImageLoading.Config;
 using LorviNo.Core.ViewModels.Login;
 
@@ -94,6 +96,7 @@ namespace LorviNo.Droid
             // The lambda runs each time a dialog is shown, so dialogs attach to the activity on
             // top at that moment.
             UserDialogs.Init(() => Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity);
+            Push.PushNotificationReceived += Mvx.IoCProvider.Resolve<IPushNotificationHandler>().PushNotificationReceived;
 
             // Every image download goes through AuthClientHandler. Timeouts are in seconds: 30 for
             // headers, 60 for reading the body.

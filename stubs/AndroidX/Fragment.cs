@@ -530,14 +530,15 @@ namespace AndroidX.Fragment.App
             fragment.MoveTo(Target, Container(containerId));
         }
 
-        internal void RemoveFragment(Fragment fragment)
+        /// <summary>A fragment that a back-stack entry keeps loses only its view, as on Android.</summary>
+        internal void RemoveFragment(Fragment fragment, bool keptOnBackStack = false)
         {
             if (!_fragments.Remove(fragment))
             {
                 return;
             }
             fragment.IsRemoving = true;
-            fragment.MoveTo(FragmentState.Initial, null);
+            fragment.MoveTo(keptOnBackStack ? FragmentState.Created : FragmentState.Initial, null);
             fragment.IsAdded = false;
         }
 
@@ -714,7 +715,7 @@ namespace AndroidX.Fragment.App
                             {
                                 continue;
                             }
-                            _manager.RemoveFragment(old);
+                            _manager.RemoveFragment(old, AddedToBackStack);
                             var oldTag = old.Tag;
                             _undo.Add(() => _manager.AddFragment(old, container, oldTag));
                         }
@@ -724,7 +725,7 @@ namespace AndroidX.Fragment.App
                     case "remove":
                         var id = fragment.Id;
                         var removedTag = fragment.Tag;
-                        _manager.RemoveFragment(fragment);
+                        _manager.RemoveFragment(fragment, AddedToBackStack);
                         _undo.Add(() => _manager.AddFragment(fragment, id, removedTag));
                         break;
                     case "show":

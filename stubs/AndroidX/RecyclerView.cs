@@ -1,6 +1,7 @@
 // Stand-in for AndroidX RecyclerView: it shows one view holder per adapter item (created and
-// bound by the adapter, kept as children), rebuilt when the adapter reports a change; layout
-// managers answer positions over those children; decorations and scroll listeners are kept.
+// bound by the adapter, kept as children), rebuilt when the adapter reports a change (only the
+// changed items bound again when it reports a change of items in place); layout managers answer
+// positions over those children; decorations and scroll listeners are kept.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -175,6 +176,33 @@ namespace AndroidX.RecyclerView.Widget
             }
         }
 
+        /// <summary>Binds the items of a range again, as Android does on a change of those items only.</summary>
+        internal void Rebind(int positionStart, int itemCount)
+        {
+            if (_adapter == null || _holders.Count != _adapter.ItemCount)
+            {
+                Rebuild();
+                return;
+            }
+            for (var i = Math.Max(positionStart, 0); i < Math.Min(positionStart + itemCount, _holders.Count); i++)
+            {
+                var holder = _holders[i];
+                var viewType = _adapter.GetItemViewType(i);
+                if (viewType != holder.ItemViewType)
+                {
+                    holder = _adapter.OnCreateViewHolder(this, viewType);
+                    holder.ItemViewType = viewType;
+                    holder.Position = i;
+                    holder.Owner = this;
+                    RemoveView(_holders[i].ItemView);
+                    _holders[i] = holder;
+                    AddView(holder.ItemView, i);
+                    _adapter.OnViewAttachedToWindow(holder);
+                }
+                _adapter.OnBindViewHolder(holder, i, new List<Java.Lang.Object>());
+            }
+        }
+
         public abstract class Adapter : Java.Lang.Object
         {
             internal readonly List<RecyclerView> Observers = new List<RecyclerView>();
@@ -234,9 +262,17 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyDataSetChanged() => Changed();
 
-            public void NotifyItemChanged(int position) => Changed();
+            private void Changed(int positionStart, int itemCount)
+            {
+                foreach (var recycler in Observers.ToList())
+                {
+                    recycler.Rebind(positionStart, itemCount);
+                }
+            }
 
-            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Changed();
+            public void NotifyItemChanged(int position) => Changed(position, 1);
+
+            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Changed(position, 1);
 
             public void NotifyItemInserted(int position) => Changed();
 
@@ -244,7 +280,7 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyItemMoved(int fromPosition, int toPosition) => Changed();
 
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed();
+            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed(positionStart, itemCount);
 
             public void NotifyItemRangeInserted(int positionStart, int itemCount) => Changed();
 

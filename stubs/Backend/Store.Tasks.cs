@@ -32,8 +32,24 @@ namespace LorviNo.Backend
                     .Select(t => ToLight(t, user, latitude, longitude))
                     .OrderBy(t => Distance(t, latitude, longitude))
                     .ToList();
+                tasks.AddRange(_tasks
+                    .Where(t => PhotosToRate(t).Any(f => CanRate(user, f) && !_ratings.ContainsKey(f.Id)))
+                    .Select(t => ToRatePhotos(ToLight(t, user, latitude, longitude))));
                 return Reply.Ok(ToTasksResponse(user, tasks));
             }
+        }
+
+        /// <summary>
+        /// A task whose photos, sent by the agent's workers, wait for his rating is listed once more
+        /// as an item of type RatePhotos under the task's id, in a section of its own.
+        /// </summary>
+        private static TaskModelLightResponse ToRatePhotos(TaskModelLightResponse task)
+        {
+            task.TaskType = TaskType.RatePhotos;
+            task.Section = "Zdjęcia do oceny";
+            task.SectionOrder = 9;
+            task.RateInfoBarFormattingString = "{location_name}, {user_first_name} {user_last_name}, {date_hour_completed_task}";
+            return task;
         }
 
         public Reply GetMyTasks(UserRecord user)

@@ -184,19 +184,34 @@ namespace Android.Gms.Vision
         }
     }
 
-    /// <summary>The camera source: the host has no camera, so Start fails as opening the camera does.</summary>
+    /// <summary>
+    /// The camera source: the host's camera is the launcher, which shows the started source's
+    /// detector the codes it is given (Running), as the camera's frames would.
+    /// </summary>
     public class CameraSource : Java.Lang.Object
     {
         private CameraSource()
         {
         }
 
+        public static CameraSource Running { get; private set; }
+
+        public Detector Detector { get; private set; }
+
         public Android.Gms.Common.Images.Size PreviewSize { get; private set; }
 
-        public CameraSource Start(Android.Views.ISurfaceHolder surfaceHolder) => throw new Java.IO.IOException("Could not connect to camera service");
+        public CameraSource Start(Android.Views.ISurfaceHolder surfaceHolder)
+        {
+            Running = this;
+            return this;
+        }
 
         public void Stop()
         {
+            if (Running == this)
+            {
+                Running = null;
+            }
         }
 
         public void Release()
@@ -209,6 +224,7 @@ namespace Android.Gms.Vision
 
             public Builder(Context context, Detector detector)
             {
+                _source.Detector = detector;
             }
 
             public Builder SetRequestedPreviewSize(int width, int height)

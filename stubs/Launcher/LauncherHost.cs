@@ -132,6 +132,18 @@ namespace LorviNo.Launcher
         /// <summary>Answers the dialog shown last: "ok", "cancel", a button's text, or the text typed into a prompt.</summary>
         public void Answer(string answer)
         {
+            var alert = AndroidHost.ShownDialogs.OfType<AlertDialog>().LastOrDefault();
+            if (alert != null && !UserDialogs.ShownDialogs.Any())
+            {
+                // An Android alert (a picker's dialog): "ok", "cancel" or a button's text presses that button.
+                var button = alert.ButtonTexts.FirstOrDefault(b => string.Equals(b.Value, answer, StringComparison.OrdinalIgnoreCase));
+                var which = button.Value != null ? button.Key
+                    : string.Equals(answer, "cancel", StringComparison.OrdinalIgnoreCase) ? AlertDialog.ButtonNegative : AlertDialog.ButtonPositive;
+                AndroidHost.RunOnMain(() => alert.Click(which));
+                Settle();
+                return;
+            }
+
             var dialog = UserDialogs.ShownDialogs.LastOrDefault() ?? throw new InvalidOperationException("No dialog is shown.");
             if (string.Equals(answer, "cancel", StringComparison.OrdinalIgnoreCase))
             {
@@ -228,7 +240,7 @@ namespace LorviNo.Launcher
                 }
                 foreach (var dialog in AndroidHost.ShownDialogs)
                 {
-                    screen.AppendLine($"dialog: {dialog.GetType().Name}");
+                    screen.AppendLine($"dialog: {dialog.GetType().Name}{(dialog is AlertDialog alert ? $" \"{alert.Title}\" {alert.Message} [{string.Join("] [", alert.ButtonTexts.Values)}]" : string.Empty)}");
                     Describe(dialog.Window.DecorView, screen, 1);
                 }
                 foreach (var marker in Map()?.Markers ?? new List<Marker>())
@@ -240,6 +252,10 @@ namespace LorviNo.Launcher
             {
                 var buttons = new[] { dialog.OkText, dialog.CancelText, dialog.DestructiveText }.Concat(dialog.Buttons).Where(b => !string.IsNullOrEmpty(b));
                 screen.AppendLine($"dialog ({dialog.Kind}): \"{dialog.Title}\" {dialog.Message} [{string.Join("] [", buttons)}]");
+            }
+            foreach (var toast in Toast.Shown)
+            {
+                screen.AppendLine($"toast: \"{toast}\"");
             }
             lock (_prompts)
             {

@@ -27,6 +27,11 @@ namespace LorviNo.Launcher
             var parameter = type.GetInterfaces()
                 .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IMvxViewModel<>))?
                 .GetGenericArguments()[0];
+            if (parameter == typeof(LorviNo.Core.ViewModels.Achivements.AchivementProgressViewModel.AchievementProgressItemData))
+            {
+                ShowAchievementProgress();
+                return;
+            }
             var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             AndroidHost.RunOnMain(() =>
             {

@@ -1,6 +1,7 @@
 // Stand-in for the phone that runs the app, as a console: it starts the app (LauncherHost), prints
 // the screen after each action and reads the user's actions from standard input:
-//   screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit
+//   screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG
+//   | photo (the picture the app asks for) | swipe ID X1,Y1 X2,Y2 (a finger moved over a view) | quit
 // Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
 // server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR),
 // --location LAT,LNG (the phone's GPS fix; `locate LAT,LNG` moves it; without it there is no fix).
@@ -57,6 +58,12 @@ namespace LorviNo.Launcher
                         case "pick":
                             host.Pick(words[1], int.Parse(words[2]));
                             break;
+                        case "hold":
+                            host.Hold(words[1], int.Parse(words[2]));
+                            break;
+                        case "scan":
+                            host.Scan(words[1]);
+                            break;
                         case "answer":
                             host.Answer(line.Trim().Substring("answer".Length).Trim());
                             break;
@@ -74,8 +81,18 @@ namespace LorviNo.Launcher
                         case "show":
                             host.Show(words[1]);
                             break;
+                        case "push":
+                            Console.Write(host.Push(line.Trim().Substring("push".Length).Trim()));
+                            break;
+                        case "photo":
+                            host.Photo();
+                            break;
+                        case "swipe":
+                            var points = words[2].Split(' ', ',').Select(p => float.Parse(p, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                            host.Swipe(words[1], points[0], points[1], points[2], points[3]);
+                            break;
                         default:
-                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
+                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
                             continue;
                     }
                 }

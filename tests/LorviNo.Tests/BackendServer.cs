@@ -72,12 +72,37 @@ namespace LorviNo.Tests
             }
         }
 
+        /// <summary>The code of the SMS that the action makes the server send to the phone.</summary>
+        public string NewSmsCode(string phone, Action send)
+        {
+            int Sent()
+            {
+                lock (_output)
+                {
+                    return _output.Count(l => l.StartsWith($"SMS to +{phone}:"));
+                }
+            }
+            var before = Sent();
+            send();
+            SpinWait.SpinUntil(() => Sent() > before, TimeSpan.FromSeconds(20));
+            return LastSmsCode(phone);
+        }
+
         /// <summary>The last e-mail the server sent to the address (the line it wrote), or null.</summary>
         public string LastEmail(string address)
         {
             lock (_output)
             {
                 return _output.LastOrDefault(l => l.StartsWith($"E-mail to {address}:"));
+            }
+        }
+
+        /// <summary>The last line the server wrote that starts so (its push hub's, say), or null.</summary>
+        public string LastLine(string start)
+        {
+            lock (_output)
+            {
+                return _output.LastOrDefault(l => l.StartsWith(start));
             }
         }
 

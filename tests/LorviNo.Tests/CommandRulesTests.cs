@@ -1,7 +1,9 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
 using LorviNo.Core.Commands.Tasks;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages.Main;
@@ -21,11 +23,11 @@ namespace LorviNo.Tests
     /// <summary>
     /// How the steps of a task check their answers and follow each other, on the steps that the
     /// back-end stand-in serves for its seeded tasks (101: the shelf check, 103: the survey with a
-    /// group), built by CommandsService as the app builds them.
+    /// group, 120: the agent's shelf audit), built by CommandsService as the app builds them.
     /// </summary>
     public class CommandRulesTests : IClassFixture<BackendServer>
     {
-        private const int ShelfTask = 101, ShelfLocation = 1001, SurveyTask = 103, SurveyLocation = 1004;
+        private const int ShelfTask = 101, ShelfLocation = 1001, SurveyTask = 103, SurveyLocation = 1004, AuditTask = 120, AuditLocation = 1201;
         private static readonly Geolocation Warsaw = new Geolocation(52.2297, 21.0122);
 
         public CommandRulesTests(BackendServer server)
@@ -238,6 +240,47 @@ namespace LorviNo.Tests
             Assert.Equal(opened, await Eventually(() => checkbox.IsExpanded, 500));
             Assert.Equal(opened ? new string[0] : new[] { UserInterface.Mandatory_Order_Error },
                 errors.Messages.Select(m => m.SidebarPresentationData.Message));
+        }
+
+        [Theory]
+        [InlineData(2024, 12, 30, false)]
+        [InlineData(2025, 1, 2, true)]
+        [InlineData(2030, 6, 1, true)]
+        [InlineData(2031, 1, 2, false)]
+        public async Task APickedDateOutsideTheStepsRangeIsRefusedAndLeavesTheStepUnanswered(int year, int month, int day, bool accepted)
+        {
+            var step = await Step<TaskCommandDate>(ShelfTask, ShelfLocation, 10111);
+            step.CommandsInitialized();
+            var errors = new Published<ShowSidebarMvxMessage>();
+
+            Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new DateSelectedMessage(this, new DateTime(year, month, day), "10111"));
+
+            Assert.Equal(accepted, step.IsCompleted);
+            Assert.Equal(accepted ? new DateTime(year, month, day) : default, step.SelectedDate);
+            Assert.Equal(accepted ? new string[0] : new[] { UserInterface.TaskCommandDate_OutOfRange },
+                errors.Messages.Select(m => m.SidebarPresentationData.Message));
+        }
+
+        [Theory]
+        [InlineData("99", false)]
+        [InlineData("100", true)]
+        [InlineData("5000", true)]
+        [InlineData("5001", false)]
+        public async Task ARefundIsCompleteOnlyWithinItsAmountBounds(string input, bool completed)
+        {
+            var step = await Step<TaskCommandRefund>(AuditTask, AuditLocation, 12016);
+            var previous = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                step.Input = input;
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = previous;
+            }
+
+            Assert.Equal(completed, step.IsCompleted);
         }
 
         private static async Task<TStep> Step<TStep>(int taskId, int locationId, int commandId) where TStep : TaskCommand

@@ -47,9 +47,8 @@ namespace LorviNo.Tests
             Assert.StartsWith("activity: LoginUsingSmsActivity", (string) app.Screen());
 
             app.Type("editTextPhone", "601100200");
-            app.Tap("nextButton");
+            var code = _server.NewSmsCode("48601100200", () => app.Tap("nextButton"));
             LoginJobs.AssertReaches(app, "PassCodeActivity");
-            var code = _server.LastSmsCode("48601100200");
 
             app.Type("editTextCode", ((int.Parse(code) + 1) % 10000).ToString("0000"));
             LoginJobs.AssertSidebar(app, UserInterface.WrongPinCode);

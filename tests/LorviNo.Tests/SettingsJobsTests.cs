@@ -73,7 +73,7 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void Job26_TheProfileComesFromTheServerABadPasswordIsRefusedAndTheNameAndNotificationsAreSaved()
+        public void Job26_TheProfileComesFromTheServerBadValuesAreRefusedTheNameAndNotificationsAreSavedAndLogOutRestarts()
         {
             var app = SettingsJobs.LogIn(_server);
             app.Tap("menuButton");
@@ -100,6 +100,16 @@ namespace LorviNo.Tests
             app.Back();
             app.Tap("notificationSettings");
             Assert.Contains("Switch #notificationSwitch \"Nowe zadania w pobliżu\" [ ]", (string) app.Screen());
+
+            app.Show("ChangePeselViewModel");
+            app.Type("et_pesel", "12345");
+            app.Tap("saveButton");
+            Assert.Contains($"toast: \"{UserInterface.Pesel_Incorrect}\"", (string) app.Screen());
+
+            app.Show("UserProfileViewModel");
+            app.Tap("logoutButton");
+            app.Answer("ok");
+            SettingsJobs.WaitFor(app, "activity: CoronaBeforeAllPermissionsActivity");
         }
 
         [Fact]
@@ -161,10 +171,9 @@ namespace LorviNo.Tests
             app.Tap("nextButton");
             app.Tap("nextButton");
             app.Type("number", "601100200");
-            app.Tap("sendButton");
-            app.Type("number", server.LastSmsCode("48601100200"));
+            app.Type("number", server.NewSmsCode("48601100200", () => app.Tap("sendButton")));
             app.Tap("confirmButton");
-            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
             return app;
         }
     }

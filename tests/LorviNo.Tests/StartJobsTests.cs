@@ -67,9 +67,8 @@ namespace LorviNo.Tests
             Assert.Equal(UserInterface.RemindPassword_EnterPhoneNumberAgain, (string) app.Text("sidebarMessage"));
 
             app.Type("number", "601100200");
-            app.Tap("sendButton");
+            var code = _server.NewSmsCode("48601100200", () => app.Tap("sendButton"));
             Assert.StartsWith("activity: CoronaConfirmCodeActivity", (string) app.Screen());
-            var code = _server.LastSmsCode("48601100200");
 
             app.Type("number", ((int.Parse(code) + 1) % 10000).ToString("0000"));
             app.Tap("confirmButton");
@@ -77,7 +76,7 @@ namespace LorviNo.Tests
 
             app.Type("number", code);
             app.Tap("confirmButton");
-            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
         }
 
         private static void Accept(dynamic app)

@@ -20,7 +20,7 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void Job10_TheServersTasksShowAsMarkersInThePanelAndInTheListWhoseTaskOffersItsLocations()
+        public void Job10_TheServersTasksShowAsMarkersAndInTheListWhichTheFiltersOrderAndWhoseTaskOffersItsLocations()
         {
             var app = TaskJobs.LogIn(_server, "601100200");
             var main = (string) app.Screen();
@@ -29,10 +29,21 @@ namespace LorviNo.Tests
 
             app.Tap("listButton");
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#view_task_text \"W pobliżu\""))));
-            app.Pick("recycler_view", 1);
+            Assert.True(TaskJobs.Row(app, "Kontrola półki – napoje") < TaskJobs.Row(app, "Ceny paliw"));
+
+            app.Tap("filtersButton");
+            app.Tap("orderAlphabetical");
+            app.Back();
+            Assert.True(app.WaitFor((Func<bool>) (() => TaskJobs.Row(app, "Ceny paliw") >= 0
+                && TaskJobs.Row(app, "Ceny paliw") < TaskJobs.Row(app, "Kontrola półki – napoje"))));
+
+            app.Pick("recycler_view", TaskJobs.Row(app, "Kontrola półki – napoje"));
             var locations = (string) app.Screen();
             Assert.Contains("fragment: SelectLocationFragment", locations);
             Assert.Contains("#locationAddress \"ul. Świętokrzyska 30, Warszawa\"", locations);
+            app.Pick("locationsRecycler", 1);
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("fragment: AgentTaskInfoFragment"))));
+            Assert.Contains("#taskText \"Kontrola półki – napoje\"", (string) app.Screen());
         }
 
         [Fact]
@@ -54,20 +65,6 @@ namespace LorviNo.Tests
             var screen = (string) app.Screen();
             Assert.DoesNotContain("fragment: AbandonPopupFragment", screen);
             Assert.DoesNotContain(UserInterface.ErrorOccured, screen);
-        }
-
-        [Fact(Skip = "Starting task 107 reaches the server (its location turns CanResume), but steps take taps only while "
-            + "the task's TaskState is Execution (TaskInfoViewModel.InfoItemSelectedCommand), and TaskModelLight.GetState keeps a "
-            + "task-level state only when it orders after Sent; in the TaskState enum as rebuilt (alphabetical values) Execution "
-            + "orders before Sent, so the task reads its location's CanResume and no step opens.")]
-        public void Job12_TheStepsOfATaskTakeTheirAnswersAndTheFinishedTaskIsSent()
-        {
-        }
-
-        [Fact(Skip = "Task 102's steps do not load: the server sends its AddPrize step and the app registers no command for "
-            + "AddPrize (CommandsUtil resolves it outside its try), so the RTR step is never shown.")]
-        public void Job15_TheOcrScreenShowsTheEnginesLicenceRefusal()
-        {
         }
 
         [Fact]
@@ -103,13 +100,23 @@ namespace LorviNo.Tests
             app.Tap("nextButton");
             app.Tap("nextButton");
             app.Type("number", phone);
-            app.Tap("sendButton");
-            app.Type("number", server.LastSmsCode("48" + phone));
+            app.Type("number", server.NewSmsCode("48" + phone, () => app.Tap("sendButton")));
             app.Tap("confirmButton");
-            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#taskTitle \"Ceny paliw\""))));
             app.Settle();
             return app;
+        }
+
+        /// <summary>The row of the task of that title in the task list (sections and tasks), or -1.</summary>
+        public static int Row(dynamic app, string title)
+        {
+            return ((string) app.Screen()).Split('\n')
+                .SkipWhile(line => !line.Contains("#recycler_view"))
+                .TakeWhile(line => !line.Contains("#loading_tasks_progressBar"))
+                .Where(line => line.Contains("#view_task_text") || line.Contains("#taskTitle"))
+                .ToList()
+                .FindIndex(line => line.Contains($"#taskTitle \"{title}\""));
         }
 
         /// <summary>Taps the task of that title in the main screen's panel.</summary>

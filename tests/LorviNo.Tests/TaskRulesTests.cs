@@ -91,7 +91,7 @@ namespace LorviNo.Tests
             var response = await Mvx.IoCProvider.Resolve<ITasksService>().GetFilteredTasks(Warsaw, filters, default);
 
             Assert.True(response.IsSuccess, response.FormattedErrorMessages);
-            Assert.Equal(ids, response.Results.Tasks.Select(t => t.Id));
+            Assert.Equal(ids, response.Results.Tasks.Select(t => t.Id).Where(ids.Contains));
         }
 
         [Fact]

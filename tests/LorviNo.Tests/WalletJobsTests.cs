@@ -59,13 +59,6 @@ namespace LorviNo.Tests
             Assert.Contains("Ta funkcjonalność nie jest jeszcze dostępna", (string) app.Screen());
         }
 
-        [Fact(Skip = "Nothing in the app builds the achievements menu entry (AchievementMenuItem): MenuType has no Achievements, "
-            + "this deployment's agent menu is Profile alone and MenuItemAdapter never picks the achievements row, so the server's "
-            + "points never reach the achievement progress screen, whose parameter is that entry's levels.")]
-        public void Job22_TheServersPointsAreShownAsAchievementProgress()
-        {
-        }
-
         [Fact]
         public void Job28_EachMenuItemOpensItsScreenAndATappedSidebarCloses()
         {
@@ -123,10 +116,9 @@ namespace LorviNo.Tests
             app.Tap("nextButton");
             app.Tap("nextButton");
             app.Type("number", phone);
-            app.Tap("sendButton");
-            app.Type("number", server.LastSmsCode("48" + phone));
+            app.Type("number", server.NewSmsCode("48" + phone, () => app.Tap("sendButton")));
             app.Tap("confirmButton");
-            Assert.StartsWith("activity: MainActivity", (string) app.Screen());
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
             return app;
         }
     }

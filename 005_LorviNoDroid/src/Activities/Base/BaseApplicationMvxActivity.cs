@@ -174,6 +174,8 @@ namespace LorviNo.Droid.Activities.Base
         {
             yield return new InvokeActionMessageObserver<ShowBlurRequestedMessage>(message => ShowBlur());
             yield return new InvokeActionMessageObserver<HideBlurMvxMessage>(message => OnHideBlurRequested());
+            yield return new InvokeActionMessageObserver<Core.Messenging.Messages.Base.ToastMvxMessage>(message =>
+                Toast.MakeText(this, message.Content, message.Duration == Core.Messenging.Messages.Base.ToastDuration.Short ? ToastLength.Short : ToastLength.Long).Show());
         }
 
         /// <summary>

@@ -1,8 +1,10 @@
 using Android.App;
 using Android.OS;
 using MvvmCross;
+using MvvmCross.Navigation;
 using MvvmCross.Platforms.Android.Core;
 using MvvmCross.ViewModels;
+using LorviNo.Core.Configuration.Providers;
 
 namespace LorviNo.Droid.Activities.Base
 {
@@ -18,7 +20,15 @@ namespace LorviNo.Droid.Activities.Base
             base.OnCreate(savedInstanceState);
 
             MvxAndroidSetupSingleton.EnsureSingletonAvailable(ApplicationContext).EnsureInitialized();
-            Mvx.IoCProvider.Resolve<IMvxAppStart>().Start();
+            var appStart = Mvx.IoCProvider.Resolve<IMvxAppStart>();
+            if (appStart.IsStarted)
+            {
+                // A restart of the running app (after log-out): the app start runs once, so the
+                // first screen is picked again here.
+                _ = new StartApplication().Start(Mvx.IoCProvider.Resolve<IMvxNavigationService>());
+                return;
+            }
+            appStart.Start();
         }
     }
 }

@@ -10,7 +10,9 @@ using Java.IO;
 using Microsoft.AppCenter.Crashes;
 using LorviNo.Core.Configuration;
 using LorviNo.Core.Helpers.Settings;
+using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Resources;
+using LorviNo.Core.Services;
 using LorviNo.Core.Services.Push;
 using WindowsAzure.Messaging;
 
@@ -98,6 +100,7 @@ namespace LorviNo.Droid.Services.Push
                 var templateRegistration = hub.RegisterTemplate(pnsHandle, "defaultTemplate", InstanceConfig.FCMTemplateBody, InstanceConfig.SubscriptionTags);
 
                 LorviNoSettings.PushId = token;
+                ServicesLocation.Messenger.Publish(new PushTokenUpdated(this));
             }
             catch (Exception ex)
             {

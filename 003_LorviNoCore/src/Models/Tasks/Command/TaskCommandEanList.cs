@@ -19,6 +19,7 @@ namespace LorviNo.Core.Models.Tasks.Command
     /// EAN scanning step. Scanned items are compared with reference data, and an email report can
     /// be sent before the step closes.
     /// </summary>
+    [BackendCommand(Data.Models.CommandType.EanList)]
     public class TaskCommandEanList : TaskCommand
     {
         private readonly IEanScannerService _eanScannerService;
@@ -33,7 +34,7 @@ namespace LorviNo.Core.Models.Tasks.Command
         public TaskCommandEanList(
             IEnumerable<EanListItem> comparableData,
             IEnumerable<EanListItem> eanListCollection,
-            List<EanAdditionalParameter> additionalParameters)
+            List<EanAdditionalParameter> additionalParameters = null)
         {
             _eanScannerService = Mvx.IoCProvider.Resolve<IEanScannerService>();
             _productEansListRepository = Mvx.IoCProvider.Resolve<IProductEansListRepository>();

@@ -93,6 +93,9 @@ namespace LorviNo.Core.Models.Tasks.Command
         }
 
         [JsonIgnore]
+        public ICommand GroupItemSelectedCommand => new Commands.Tasks.GroupItemSelectedCommandBuilder(this).BuildCommand();
+
+        [JsonIgnore]
         public virtual ICommand CheckCompleteCommand =>
             new MvxCommand(() =>
             {

@@ -24,6 +24,7 @@ namespace LorviNo.Core.Models.Tasks.Command
     /// EanTasksViewModel, and the answers collected here become the upload payload returned by
     /// Response().
     /// </summary>
+    [BackendCommand(Data.Models.CommandType.ProductList)]
     public class TaskCommandProductList : TaskFileCommand, ICommandProductList, IResponseToApi
     {
         private MvxSubscriptionToken _token;

@@ -132,10 +132,10 @@ namespace LorviNo.Core.Services.Authentication.Decorators
 
         private void RemoveToken()
         {
-            // Clears only the core settings. The networking authorization set in SaveToken is not
-            // reset here.
+            // Clears the core settings and the networking authorization set in SaveToken.
             LorviNoSettings.ClearUsers();
             LorviNoSettings.CurrentAuthorization = null;
+            Networking.Helpers.Settings.Authorization = null;
         }
 
         public async Task<Response<AuthorizationData>> GetToken(string token, AuthType authType)

@@ -3,7 +3,8 @@ namespace LorviNo.Core.Data.Models
     /// <summary>
     /// State of a task for the agent, as the server sends it. The states of a task's locations and
     /// of its availability come before Sent; the task's own states of execution, training and review
-    /// come after it (TaskModelLight.GetState lets those win).
+    /// come after it (TaskModelLight.GetState lets those win). A started task's location can be resumed:
+    /// CanResume, Started and Execution are one state.
     /// </summary>
     public enum TaskState
     {
@@ -17,8 +18,6 @@ namespace LorviNo.Core.Data.Models
         YouCanGoTitle = 7,
         Ready = 8,
         ReadyToPerform = 9,
-        CanResume = 10,
-        Started = 11,
         InProgress = 12,
         ApprovalReturned = 13,
         Accepted = 14,
@@ -37,6 +36,8 @@ namespace LorviNo.Core.Data.Models
         Disabled = 27,
         Sent = 28,
         Execution = 29,
+        CanResume = Execution,
+        Started = Execution,
         Training = 30,
         TrainingNeeded = 31,
         TrainingPassed = 32,

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using MvvmCross;
+using LorviNo.Core.Resources;
+using LorviNo.Core.Services.Tasks;
+using Xunit;
+using static LorviNo.Tests.TestSupport;
+
+namespace LorviNo.Tests
+{
+    /// <summary>
+    /// Job 12 (a task's steps), from the app's start on the launcher's host, against the back-end
+    /// stand-in: the agent does the steps of task 120, which the seed keeps reserved for him.
+    /// </summary>
+    public class StepJobsTests : IClassFixture<BackendServer>
+    {
+        private readonly BackendServer _server;
+
+        public StepJobsTests(BackendServer server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public async Task Job12_EachStepTakesItsAnswerAnEmptyNumberIsRefusedAndTheFinishedTaskReachesTheServer()
+        {
+            var app = TaskJobs.LogIn(_server, "601100200");
+            TaskJobs.Open(app, "Audyt regału – soki");
+            MediaJobs.StartAt(app, "yesOption");
+
+            app.Tap("yesOption");
+            MediaJobs.WaitFor(app, "#optionCheck \"Na wysokości oczu\"");
+            app.Pick("optionsRecycler", 0);
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#optionCheck \"Jabłko\" [ ]\n");
+            app.Tap("optionCheck");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#optionCheck \"2 l\"");
+            Assert.DoesNotContain("\"3 l\"", (string) app.Screen());
+            app.Pick("optionsRecycler", 1);
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#priceEditText");
+            app.Type("priceEditText", "1299");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#countOptions");
+            app.Pick("countOptions", 3);
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#numberEditText");
+
+            app.Tap("nextButton");
+            Assert.Equal(UserInterface.Number_OutOfBounds, (string) app.Text("sidebarMessage"));
+            app.Type("numberEditText", "7");
+            app.Tap("nextButton");
+            MediaJobs.WaitFor(app, "#OpenAnswerCommand_openAnswerEditText");
+            app.Type("OpenAnswerCommand_openAnswerEditText", "Soki stoją równo");
+            app.Tap("nextButton");
+            MediaJobs.WaitFor(app, "#selectedDate");
+            app.Tap("selectedDate");
+            app.Answer("ok");
+            MediaJobs.WaitFor(app, $"#selectedDate \"{DateTime.Today:dd.MM.yyyy}\"");
+            app.Tap("proceedButton");
+            StepJobs.WaitForStep(app, "Jak chętnie polecisz sklep?");
+            app.Pick("rateOptionsRecycler", 2);
+            app.Tap("proceedButton");
+            StepJobs.WaitForStep(app, "Oceń czystość regału");
+            app.Pick("rateOptionsRecycler", 1);
+            app.Tap("proceedButton");
+            StepJobs.WaitForStep(app, "Kod rabatowy");
+            app.Tap("generateCodeButton");
+            MediaJobs.WaitFor(app, "#code \"LV-120-");
+            app.Tap("proceedButton");
+            StepJobs.WaitForStep(app, "Zwrot za zakup");
+            app.Type("refundEditText", "2550");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#TaskCommandGroup_groupRecyclerView");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#finishTaskButton \"");
+            app.Tap("finishTaskButton");
+            MediaJobs.WaitFor(app, $"#sidebarTitle \"{UserInterface.FinishedTask}\"");
+
+            CoreApp.Start();
+            await LogIn("agent", "Agent123!");
+            var history = await Mvx.IoCProvider.Resolve<ITasksService>().GetRecentTasksAsync();
+            Assert.Contains(history.Results, t => t.TaskName == "Audyt regału – soki");
+        }
+
+        [Fact]
+        public void AGroupsStepOpensOnATapAndTheGroupTaskIsFinishedWhenItsStepsAreAnswered()
+        {
+            var app = TaskJobs.LogIn(_server, "601100200");
+            TaskJobs.Open(app, "Przymierzalnie");
+            MediaJobs.StartAt(app, "numberEditText");
+
+            Assert.DoesNotContain("#yesOption", (string) app.Screen());
+            app.Pick("TaskCommandGroup_groupRecyclerView", 0);
+            MediaJobs.WaitFor(app, "#yesOption");
+            app.Tap("yesOption");
+            app.Type("numberEditText", "5");
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#finishTaskButton \"")
+                || ((string) app.Screen()).Contains("#proceedButton "))), (string) app.Screen());
+            if (!((string) app.Screen()).Contains("#finishTaskButton \""))
+            {
+                app.Tap("proceedButton");
+            }
+            MediaJobs.WaitFor(app, "#finishTaskButton \"");
+            app.Tap("finishTaskButton");
+            MediaJobs.WaitFor(app, $"#sidebarTitle \"{UserInterface.FinishedTask}\"");
+        }
+    }
+
+    internal static class StepJobs
+    {
+        /// <summary>Waits until the step of that title is open: its description line follows its title.</summary>
+        public static void WaitForStep(dynamic app, string title)
+        {
+            Assert.True(app.WaitFor((Func<bool>) (() =>
+            {
+                var lines = ((string) app.Screen()).Split('\n').ToList();
+                var at = lines.FindIndex(line => line.EndsWith($"#commandTitle \"{title}\""));
+                return at >= 0 && lines[at + 1].Contains("#commandDescription");
+            })), $"The step {title} never opened");
+        }
+    }
+}
