@@ -86,7 +86,7 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void AGroupsStepOpensOnATapAndTheGroupTaskIsFinishedWhenItsStepsAreAnswered()
+        public void AGroupsAndAFormsStepsOpenOnATapAndTheTaskIsFinishedWhenTheyAreAnswered()
         {
             var app = TaskJobs.LogIn(_server, "601100200");
             TaskJobs.Open(app, "Przymierzalnie");
@@ -97,12 +97,17 @@ namespace LorviNo.Tests
             MediaJobs.WaitFor(app, "#yesOption");
             app.Tap("yesOption");
             app.Type("numberEditText", "5");
-            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#finishTaskButton \"")
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#commandTitle \"Imię\"")
                 || ((string) app.Screen()).Contains("#proceedButton "))), (string) app.Screen());
-            if (!((string) app.Screen()).Contains("#finishTaskButton \""))
+            if (!((string) app.Screen()).Contains("#commandTitle \"Imię\""))
             {
                 app.Tap("proceedButton");
             }
+            MediaJobs.WaitFor(app, "#commandTitle \"Imię\"");
+            app.Pick("TaskCommandGroup_groupRecyclerView", 0);
+            MediaJobs.WaitFor(app, "#OpenAnswerCommand_openAnswerEditText");
+            app.Type("OpenAnswerCommand_openAnswerEditText", "Kasia");
+            app.Tap("nextButton");
             MediaJobs.WaitFor(app, "#finishTaskButton \"");
             app.Tap("finishTaskButton");
             MediaJobs.WaitFor(app, $"#sidebarTitle \"{UserInterface.FinishedTask}\"");
