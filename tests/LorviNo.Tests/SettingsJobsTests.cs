@@ -161,20 +161,7 @@ namespace LorviNo.Tests
         /// <summary>A fresh start, through the onboarding and the phone log-in of the seeded agent, to the main screen.</summary>
         public static dynamic LogIn(BackendServer server)
         {
-            var app = AppProcess.Start();
-            for (var i = 0; i < 3; i++)
-            {
-                app.Tap("checkbox");
-                app.Tap("nextButton");
-            }
-            app.Tap("english");
-            app.Tap("nextButton");
-            app.Tap("nextButton");
-            app.Type("number", "601100200");
-            app.Type("number", server.NewSmsCode("48601100200", () => app.Tap("sendButton")));
-            app.Tap("confirmButton");
-            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
-            return app;
+            return WalletJobs.LogIn(server, "601100200");
         }
     }
 }

@@ -89,20 +89,7 @@ namespace LorviNo.Tests
         /// </summary>
         public static dynamic LogIn(BackendServer server, string phone)
         {
-            var app = AppProcess.Start();
-            app.Locate(52.2297, 21.0122);
-            for (var i = 0; i < 3; i++)
-            {
-                app.Tap("checkbox");
-                app.Tap("nextButton");
-            }
-            app.Tap("english");
-            app.Tap("nextButton");
-            app.Tap("nextButton");
-            app.Type("number", phone);
-            app.Type("number", server.NewSmsCode("48" + phone, () => app.Tap("sendButton")));
-            app.Tap("confirmButton");
-            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity"))), (string) app.Screen());
+            var app = WalletJobs.LogIn(server, phone, device => device.Locate(52.2297, 21.0122));
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#taskTitle \"Ceny paliw\""))));
             app.Settle();
             return app;

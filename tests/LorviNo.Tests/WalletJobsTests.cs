@@ -103,10 +103,14 @@ namespace LorviNo.Tests
     /// <summary>Shared steps of the wallet, menu and options jobs' tests.</summary>
     internal static class WalletJobs
     {
-        /// <summary>A fresh start, through the onboarding and the phone log-in of a seeded user (number without its prefix), to the main screen.</summary>
-        public static dynamic LogIn(BackendServer server, string phone)
+        /// <summary>
+        /// A fresh start, through the onboarding and the phone log-in of a seeded user (number
+        /// without its prefix), to the main screen; onStart acts on the phone before the onboarding.
+        /// </summary>
+        public static dynamic LogIn(BackendServer server, string phone, Action<dynamic> onStart = null)
         {
             var app = AppProcess.Start();
+            onStart?.Invoke(app);
             for (var i = 0; i < 3; i++)
             {
                 app.Tap("checkbox");
