@@ -135,7 +135,7 @@ namespace LorviNo.Tests
         [InlineData(TransactionType.Reward, "{Wallet_Transaction_Reward}")]
         [InlineData(TransactionType.Prize, "{Wallet_Transaction_Withdrawn}")]
         [InlineData(TransactionType.Voucher, "{Wallet_Transaction_Withdrawn}")]
-        [InlineData(TransactionType.Payoff, "")]
+        [InlineData(TransactionType.Payoff, "{Wallet_Transaction_Withdrawn}")]
         [InlineData(TransactionType.Bonus, "")]
         public void TransactionIsLabelledByItsType(TransactionType type, string label)
         {

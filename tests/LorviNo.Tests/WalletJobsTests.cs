@@ -26,7 +26,7 @@ namespace LorviNo.Tests
             var app = WalletJobs.LogIn(_server, "601100200");
             app.Show("WalletViewModel");
             var wallet = (string) app.Screen();
-            Assert.Contains("#textViewBalanceValue \"85\"", wallet);
+            Assert.Contains($"#textViewBalanceValue \"{25:0.00}\"", wallet);
             Assert.Contains("#transactionAmount \"40\"", wallet);
             Assert.Contains("#transactionDate \"10.01.2025\"", wallet);
 
@@ -39,8 +39,15 @@ namespace LorviNo.Tests
 
             app.Show("WalletViewModel");
             wallet = (string) app.Screen();
-            Assert.Single(Regex.Matches(wallet, "#transactionAmount \"25\""));
+            Assert.Single(Regex.Matches(wallet, "#transactionAmount \"-25\""));
             Assert.Contains("#recyclerWalletTransactions 5 items", wallet);
+            Assert.Contains($"#textViewBalanceValue \"{0:0.00}\"", wallet);
+
+            app.Tap("paymentMenuButton");
+            app.Tap("prizesButton");
+            Assert.Contains("#paymentsRecycler 2 items", (string) app.Screen());
+            app.Type("searchEditText", "70");
+            Assert.Contains("#paymentsRecycler 1 items", (string) app.Screen());
         }
 
         [Fact]

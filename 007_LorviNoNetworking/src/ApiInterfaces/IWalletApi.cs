@@ -38,8 +38,8 @@ namespace LorviNo.Networking.ApiInterfaces
     public enum TransactionType : byte
     {
         Payoff, IncreaseBalance, DecreaseBalance, Bonus, Prize, Voucher,
-        UserPayout = Payoff, TaskExecution = IncreaseBalance, Reward = IncreaseBalance, OutgoingBalance = DecreaseBalance,
+        UserPayout = Payoff, TaskExecution = IncreaseBalance, Reward = IncreaseBalance, OutgoingBalance = Payoff,
         WithdrawFunds = Payoff, Add = IncreaseBalance, In = IncreaseBalance, Input = IncreaseBalance,
-        Subtract = DecreaseBalance, Out = DecreaseBalance, Output = DecreaseBalance, OutGift = Prize
+        Subtract = DecreaseBalance, Out = DecreaseBalance, Output = Payoff, OutGift = Prize
     }
 }

@@ -2,7 +2,8 @@
 // what one binding joins (a target property or event, a source path or literal, a converter and
 // its parameter, a fallback value and a mode), read from texts such as
 // "Text Name; Click LoginCommand, CommandParameter=1; Visibility IsBusy, Converter=Visibility"
-// or, in the function form, "Visibility Visibility(IsBusy)".
+// or, in the function form, "Visibility Visibility(IsBusy)", or with the Format combiner,
+// "Text Format('{0:0.00}', Sum)".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -140,7 +141,8 @@ namespace MvvmCross.Binding.Bindings
         }
 
         /// <summary>
-        /// A path, a quoted literal or number, or a converter call: Name(source[, parameter]).
+        /// A path, a quoted literal or number, a converter call: Name(source[, parameter]), or
+        /// the Format combiner over one path: Format('format', source).
         /// </summary>
         private static void ParseSource(string text, MvxBindingDescription description)
         {
@@ -150,6 +152,14 @@ namespace MvvmCross.Binding.Bindings
             {
                 description.ConverterName = text.Substring(0, open).Trim();
                 var arguments = SplitTopLevel(text.Substring(open + 1, text.Length - open - 2), ',');
+                if (description.ConverterName == "Format" && arguments.Count == 2)
+                {
+                    description.ConverterName = null;
+                    description.Converter = new FormatConverter((string)ParseLiteral(arguments[0]));
+                    ParseSource(arguments[1], description);
+                    return;
+                }
+
                 ParseSource(arguments.Count > 0 ? arguments[0] : string.Empty, description);
                 if (arguments.Count > 1)
                 {
@@ -308,6 +318,24 @@ namespace MvvmCross.Binding.Bindings
             }
 
             return parts;
+        }
+
+        /// <summary>
+        /// Format's result: string.Format of the format with the source's value.
+        /// </summary>
+        private class FormatConverter : MvxValueConverter
+        {
+            private readonly string _format;
+
+            public FormatConverter(string format)
+            {
+                _format = format;
+            }
+
+            public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                return string.Format(_format, value);
+            }
         }
     }
 }

@@ -7,7 +7,7 @@ using LorviNo.Networking.ApiInterfaces;
 namespace LorviNo.Core.Converters.Wallet
 {
     /// <summary>
-    /// Labels wallet transactions. Prizes and vouchers share the withdrawn label.
+    /// Labels wallet transactions. Payouts, prizes and vouchers share the withdrawn label.
     /// </summary>
     public class TransactionTypeToStringConverter : MvxValueConverter<TransactionType, string>
     {
@@ -18,6 +18,7 @@ namespace LorviNo.Core.Converters.Wallet
             {
                 case TransactionType.Reward:
                     return UserInterface.Wallet_Transaction_Reward;
+                case TransactionType.Payoff:
                 case TransactionType.Prize:
                 case TransactionType.Voucher:
                     return UserInterface.Wallet_Transaction_Withdrawn;

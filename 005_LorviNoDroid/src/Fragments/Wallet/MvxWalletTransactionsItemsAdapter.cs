@@ -28,12 +28,11 @@ namespace LorviNo.Droid.Fragments.Wallet
             {
                 case WalletTransaction walletTransaction:
                     {
-                        // Output and Payoff (a payout) fall through to Input and Bonus, so all
-                        // four use the same activity row.
+                        // Output falls through to Input and Bonus, so all three use the same
+                        // activity row.
                         switch (walletTransaction.Type)
                         {
                             case TransactionType.Output:
-                            case TransactionType.Payoff:
 
                             case TransactionType.Input:
                             case TransactionType.Bonus:
