@@ -56,7 +56,9 @@ namespace LorviNo.Launcher
 
         public void Start()
         {
-            CrossPermissions.Current = new PermissionsImplementation { RequestPolicy = AnswerPrompt };
+            CrossPermissions.Current = new PermissionsImplementation(System.IO.Path.Combine(AndroidHost.DataDirectory, "permissions")) { RequestPolicy = AnswerPrompt };
+            // Xamarin.Essentials' Browser opens a page on Android by an ACTION_VIEW intent.
+            Xamarin.Essentials.Browser.PageOpened += uri => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(uri)));
             AndroidHost.DeniedPermissions.Clear();
             foreach (var name in _denied.Where(AndroidPermissions.ContainsKey))
             {
@@ -205,10 +207,13 @@ namespace LorviNo.Launcher
             return condition();
         }
 
+        /// <summary>The view with that id; "ID#N" is the N-th one (from 1; dialogs first, then the screen from the top).</summary>
         public View Find(string id)
         {
+            var name = id.Split('#')[0];
+            var skip = id.Contains('#') ? int.Parse(id.Split('#')[1]) - 1 : 0;
             View found = null;
-            AndroidHost.RunOnMain(() => found = Roots().Select(root => Find(root, id)).FirstOrDefault(v => v != null));
+            AndroidHost.RunOnMain(() => found = Roots().Select(root => Find(root, name, ref skip)).FirstOrDefault(v => v != null));
             return found ?? throw new InvalidOperationException($"No view #{id} is on the screen.");
         }
 
@@ -286,13 +291,13 @@ namespace LorviNo.Launcher
             }
         }
 
-        private static View Find(View view, string id)
+        private static View Find(View view, string id, ref int skip)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
             {
                 return null;
             }
-            if (AndroidHost.ResourceEntryName(view.Id) == id)
+            if (AndroidHost.ResourceEntryName(view.Id) == id && skip-- == 0)
             {
                 return view;
             }
@@ -300,7 +305,7 @@ namespace LorviNo.Launcher
             {
                 for (var i = 0; i < group.ChildCount; i++)
                 {
-                    var found = Find(group.GetChildAt(i), id);
+                    var found = Find(group.GetChildAt(i), id, ref skip);
                     if (found != null)
                     {
                         return found;

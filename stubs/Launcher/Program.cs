@@ -2,6 +2,7 @@
 // the screen after each action and reads the user's actions from standard input:
 //   screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG
 //   | photo (the picture the app asks for) | swipe ID X1,Y1 X2,Y2 (a finger moved over a view) | quit
+// An ID may end in #N: the N-th view with that id (from 1), e.g. `tap checkbox#2`.
 // Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
 // server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR),
 // --location LAT,LNG (the phone's GPS fix; `locate LAT,LNG` moves it; without it there is no fix).
@@ -22,8 +23,8 @@ namespace LorviNo.Launcher
             if (Option("--data") != null)
             {
                 Environment.SetEnvironmentVariable("LORVINO_DATA_DIR", Option("--data"));
-                Android.Runtime.AndroidHost.DataDirectory = Option("--data");
             }
+            Android.Runtime.AndroidHost.DataDirectory = Xamarin.Essentials.FileSystem.AppDataDirectory;
 
             var host = new LauncherHost(Option("--deny")?.Split(',', StringSplitOptions.RemoveEmptyEntries));
             host.Start();
@@ -92,7 +93,7 @@ namespace LorviNo.Launcher
                             host.Swipe(words[1], points[0], points[1], points[2], points[3]);
                             break;
                         default:
-                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
+                            Console.WriteLine("commands: screen | tap ID[#N] | type ID[#N] TEXT | pick ID N | hold ID[#N] N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
                             continue;
                     }
                 }

@@ -1,9 +1,11 @@
 // Stand-in for Plugin.Permissions (CrossPermissions, PermissionsImplementation and the permission
 // classes): no system prompt exists here, so a request is answered by the host's RequestPolicy
 // (grants by default; a launcher or test may deny), and each answer is kept as the permission's
-// status. A permission never requested has the status Unknown.
+// status, in a file of the host's when it names one, so that it outlasts the process as a grant on
+// Android does. A permission never requested has the status Unknown.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Plugin.Permissions.Abstractions;
@@ -18,6 +20,18 @@ namespace Plugin.Permissions
     public class PermissionsImplementation : IPermissions
     {
         private readonly Dictionary<Permission, PermissionStatus> _statuses = new Dictionary<Permission, PermissionStatus>();
+        private readonly string _file;
+
+        /// <param name="file">The file that keeps the statuses (the host's); none keeps them in memory only.</param>
+        public PermissionsImplementation(string file = null)
+        {
+            _file = file;
+            foreach (var line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+            {
+                var parts = line.Split('=');
+                _statuses[Enum.Parse<Permission>(parts[0])] = Enum.Parse<PermissionStatus>(parts[1]);
+            }
+        }
 
         /// <summary>
         /// The host's answer to a request for a permission.
@@ -42,6 +56,11 @@ namespace Plugin.Permissions
             lock (_statuses)
             {
                 _statuses[permission] = status;
+                if (_file != null)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(_file));
+                    File.WriteAllLines(_file, _statuses.Select(s => s.Key + "=" + s.Value));
+                }
             }
         }
 

@@ -25,7 +25,17 @@ namespace LorviNo.Tests
             var data = Path.Combine(Path.GetTempPath(), "lorvino-app-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(data);
             Environment.SetEnvironmentVariable("LORVINO_DATA_DIR", data);
+            return StartIn(data, deniedPermissions);
+        }
 
+        /// <summary>The app started again in the data folder of the one started last, as a phone restarts it.</summary>
+        public static dynamic Restart()
+        {
+            return StartIn(Environment.GetEnvironmentVariable("LORVINO_DATA_DIR"), new string[0]);
+        }
+
+        private static dynamic StartIn(string data, string[] deniedPermissions)
+        {
             var process = new AppProcess();
             // A collectible context whose object is collected starts unloading, and the app's
             // later assembly loads would then fail: each started process is kept.

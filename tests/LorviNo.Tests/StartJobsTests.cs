@@ -17,11 +17,11 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void Job1_AFreshStartOpensThePermissionsScreen()
+        public void Job1_AFreshStartOpensThePermissionsScreenAndARestartAfterLogInTheMainScreen()
         {
-            var app = AppProcess.Start();
+            WalletJobs.LogIn(_server, "601100200", app => Assert.StartsWith("activity: CoronaBeforeAllPermissionsActivity", (string) app.Screen()));
 
-            Assert.StartsWith("activity: CoronaBeforeAllPermissionsActivity", (string) app.Screen());
+            Assert.StartsWith("activity: MainActivity", (string) AppProcess.Restart().Screen());
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void Job30_TheNationalityIsFoundAndChosenAndMoreOptionsSaveTheLanguage()
+        public void Job30_TheNationalityIsFoundAndChosenAndMoreOptionsOpenTheRulesAndSaveTheLanguage()
         {
             var app = WalletJobs.LogIn(_server, "601100200");
             app.Show("SelectNationalityViewModel");
@@ -90,6 +90,8 @@ namespace LorviNo.Tests
             Assert.DoesNotContain("fragment: SelectNationalityFragment", (string) app.Screen());
 
             app.Tap("moreButton");
+            app.Tap("rulesButton");
+            Assert.Contains("opened outside the app: android.intent.action.VIEW https://portal.example/web/rules", (string) app.Screen());
             app.Tap("languageButton");
             app.Tap("vietnamese");
             app.Tap("nextButton");
