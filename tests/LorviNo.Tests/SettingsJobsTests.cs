@@ -27,6 +27,7 @@ namespace LorviNo.Tests
 
             app.Pick("trainingsRecycler", 0);
             SettingsJobs.WaitFor(app, "\"Zdjęcie musi obejmować całą półkę, być ostre i zrobione bez lampy błyskowej.\"");
+            Assert.Contains("#detailTitle \"Zasady\"", (string) app.Screen());
 
             app.Tap("proceedToTestButton");
             SettingsJobs.WaitFor(app, "fragment: TrainingTestFragment");
@@ -62,18 +63,14 @@ namespace LorviNo.Tests
             {
                 app.Tap("startChatButton");
             }
-            SettingsJobs.WaitFor(app, "#editTextMessage");
+            SettingsJobs.WaitFor(app, "Napisz, jeśli potrzebujesz pomocy z zadaniem.");
             app.Type("editTextMessage", "Czy zadanie 101 jest aktualne?");
             app.Tap("sendButton");
             Assert.Contains("\"Czy zadanie 101 jest aktualne?\"", (string) app.Screen());
-
-            app.Back();
-            app.Tap("chatButton");
-            SettingsJobs.WaitFor(app, "Napisz, jeśli potrzebujesz pomocy z zadaniem.");
         }
 
         [Fact]
-        public void Job26_TheProfileComesFromTheServerBadValuesAreRefusedTheNameAndNotificationsAreSavedAndLogOutRestarts()
+        public void Job26_TheProfileComesFromTheServerBadValuesAreRefusedThePasswordNameTaxDataAndNotificationsAreSavedAndLogOutRestarts()
         {
             var app = SettingsJobs.LogIn(_server);
             app.Tap("menuButton");
@@ -81,11 +78,23 @@ namespace LorviNo.Tests
             Assert.Contains("fragment: UserProfileFragment", (string) app.Screen());
             Assert.Equal("agent@lorvino.test", (string) app.Text("profileSettingValue"));
 
-            app.Show("NewPasswordViewModel");
+            app.Show("ChangePasswordViewModel");
+            app.Type("textInput", "Agent123!");
+            app.Tap("doneButton");
             app.Type("change_password_edit_text", "Nowe123!");
             app.Type("change_password_edit_text_do_repeat", "Nowe124!");
             app.Tap("doneButton");
             Assert.Equal(UserInterface.Password_NotMatch, (string) app.Text("sidebarMessage"));
+            app.Type("change_password_edit_text_do_repeat", "Nowe123!");
+            app.Tap("doneButton");
+
+            app.Show("TaxSettingsInfoViewModel");
+            SettingsJobs.WaitFor(app, "\"URZĄD SKARBOWY WARSZAWA-ŚRÓDMIEŚCIE\"");
+            Assert.Contains("informationObserverRecyclerView 23 items", (string) app.Screen());
+            app.Type("settingValue", "Maria");
+            app.Tap("backButton");
+            app.Show("TaxSettingsInfoViewModel");
+            SettingsJobs.WaitFor(app, "EditText #settingValue \"Maria\"");
 
             app.Show("ChangeNameViewModel");
             app.Type("editText", "Anna Kowalczyk");
@@ -110,6 +119,13 @@ namespace LorviNo.Tests
             app.Tap("logoutButton");
             app.Answer("ok");
             SettingsJobs.WaitFor(app, "activity: CoronaBeforeAllPermissionsActivity");
+
+            app.Open("LoginUsingEmailActivity");
+            app.Type("editTextEmail", "agent");
+            app.Tap("nextButton");
+            app.Type("editText", "Nowe123!");
+            app.Tap("loginButton");
+            SettingsJobs.WaitFor(app, "activity: MainActivity");
         }
 
         [Fact]

@@ -26,8 +26,6 @@ namespace LorviNo.Core.Models.Settings
                     obj.Value = false;
                 }
             }
-
-            CustomValueChanged?.Invoke(Value);
         }
 
         private readonly MvxObservableCollection<ISettingInfo> _settingsInformations;
@@ -52,8 +50,6 @@ namespace LorviNo.Core.Models.Settings
 
                 if (oldValue != value)
                 {
-                    // Runs on every actual change. When the value becomes true, ValueChanged has
-                    // already invoked this once, so it can fire twice.
                     CustomValueChanged?.Invoke(value);
                 }
             }

@@ -211,8 +211,8 @@ namespace LorviNo.Core.ViewModels.Chat {
             ReloadGallery();
             FilterChatMessages();
 
-            // AllMessagesLoaded is reset after this call, but the call checks it at its start,
-            // before its first await, so a true left from earlier still skips this first load.
+            // AllMessagesLoaded is reset after this call, but once connected the call checks it
+            // at its start, before any await, so a true left from earlier still skips this load.
             LoadPreviousMessages();
             AllMessagesLoaded = false;
             base.Prepare(parameter);
@@ -234,7 +234,7 @@ namespace LorviNo.Core.ViewModels.Chat {
         /// </summary>
         public async void LoadPreviousMessages() {
             if (!_chatService.IsConnected) {
-                return;
+                await _chatService.ConnectAsync();
             }
 
             if (AllMessagesLoaded) {

@@ -32,6 +32,11 @@ namespace LorviNo.Core.ViewModels.Settings
                     _settingsService)
                 .BuildCommand();
 
+        public override void Prepare(string parameter)
+        {
+            OldPassword = parameter;
+        }
+
         public string OldPassword { get; set; }
 
         public string Password { get; set; }
