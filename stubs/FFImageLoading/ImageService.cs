@@ -1,6 +1,6 @@
 // Stand-in for FFImageLoading's ImageService and its configuration (FFImageLoading,
 // FFImageLoading.Config): it hands out load tasks and runs them at once, or holds them while work
-// is paused. Nothing is fetched over the network.
+// is paused. URLs are fetched with the configuration's HttpClient.
 using System.Collections.Generic;
 using System.Net.Http;
 using FFImageLoading.Config;

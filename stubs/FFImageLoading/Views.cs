@@ -32,7 +32,7 @@ namespace FFImageLoading.Views
         {
         }
 
-        /// <summary>The path or URL of the last load put into the view; nothing is fetched.</summary>
+        /// <summary>The path or URL of the last load put into the view.</summary>
         public string RequestedPath { get; private set; }
 
         /// <summary>A new load replaces the one still waiting for this view.</summary>

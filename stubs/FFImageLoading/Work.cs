@@ -1,9 +1,12 @@
 // Stand-in for FFImageLoading's load tasks (FFImageLoading.Work): a task names its image (a
 // compiled resource "res:name.png", a local file or a URL) and the callbacks to run. A resource
-// or an existing file loads; a URL is not fetched and fails like a load with no network, and so
-// does a missing file. Transformations and down-sampling are taken and not applied.
+// or an existing file loads; a URL is downloaded with the configured HttpClient into the disk
+// cache (the app's cache folder) and loads from there; a failed download or a missing file fails.
+// Transformations and down-sampling are taken and not applied.
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using Android.Content;
 using Android.Graphics;
 using FFImageLoading.Views;
@@ -119,20 +122,19 @@ namespace FFImageLoading.Work
         {
             var information = new ImageInformation();
             Exception failure = null;
+            var file = Source == ImageSource.Url ? Download(out failure) : Path;
             if (Source == ImageSource.CompiledResource)
             {
                 Show(imageView, Path);
             }
-            else if (Source == ImageSource.Filepath && File.Exists(Path))
+            else if (file != null && File.Exists(file))
             {
-                information.FilePath = Path;
-                Show(imageView, Path);
+                information.FilePath = file;
+                Show(imageView, file);
             }
             else
             {
-                failure = Source == ImageSource.Url
-                    ? new IOException("Not fetched: the image stand-in loads nothing over the network (" + Path + ")")
-                    : new FileNotFoundException("No image file at " + Path, Path);
+                failure ??= new FileNotFoundException("No image file at " + Path, Path);
                 Show(imageView, ErrorPlaceholderPath);
             }
             if (failure == null)
@@ -145,6 +147,25 @@ namespace FFImageLoading.Work
                 _error?.Invoke(failure);
             }
             _finish?.Invoke(task);
+        }
+
+        /// <summary>Fetches the URL into a cache file named after it, or gives null and the failure.</summary>
+        private string Download(out Exception failure)
+        {
+            failure = null;
+            try
+            {
+                var bytes = ImageService.Instance.Config.HttpClient.GetByteArrayAsync(Path).GetAwaiter().GetResult();
+                var file = System.IO.Path.Combine(Android.App.Application.Context.CacheDir.AbsolutePath, Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(Path))));
+                File.WriteAllBytes(file, bytes);
+                return file;
+            }
+            catch (Exception e)
+            {
+                // As FFImageLoading does, any failure of the load goes to the Error callback.
+                failure = e;
+                return null;
+            }
         }
 
         internal static ImageSource SourceOf(string path)

@@ -245,7 +245,7 @@ namespace LorviNo.Launcher
                 }
                 foreach (var marker in Map()?.Markers ?? new List<Marker>())
                 {
-                    screen.AppendLine($"marker: \"{marker.Title}\" at {marker.Position.Latitude:0.####},{marker.Position.Longitude:0.####}");
+                    screen.AppendLine($"marker: \"{marker.Title}\" at {marker.Position.Latitude:0.####},{marker.Position.Longitude:0.####}{(marker.Rotation != 0 ? $" rotation {marker.Rotation:0.#}" : string.Empty)}");
                 }
             });
             foreach (var dialog in UserDialogs.ShownDialogs)

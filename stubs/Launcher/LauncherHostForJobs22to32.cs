@@ -5,11 +5,14 @@
 // the first push hands the app's Firebase messaging service the device's token, as Firebase does
 // once it has one, and then each push is delivered as a message to that service and, through App
 // Center, to the app's subscribers. The notifications that the app posts are listed back.
+// Stand-in for the phone's motion sensors: a reading of the accelerometer or the magnetic field
+// sensor goes to the host's sensor manager, which reports it to the app.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.Hardware;
 using Android.Runtime;
 using Firebase.Messaging;
 using Microsoft.AppCenter.Push;
@@ -40,6 +43,16 @@ namespace LorviNo.Launcher
             });
             WaitFor(() => row.CurrentPoints != 0, TimeSpan.FromSeconds(5));
             AndroidHost.RunOnMain(() => row.ProgressItemSelectedCommand.Execute(row.ProgressItems[0]));
+            Settle();
+        }
+
+        /// <summary>A reading of the accelerometer (m/s²) or the magnetic field sensor (µT).</summary>
+        public void Sense(string sensor, float x, float y, float z)
+        {
+            var type = sensor == "accelerometer" ? SensorType.Accelerometer
+                : sensor == "magnetic" ? SensorType.MagneticField
+                : throw new ArgumentException("The phone senses accelerometer or magnetic readings.");
+            ((SensorManager) AndroidHost.Application.GetSystemService(Context.SensorService)).Deliver(type, x, y, z);
             Settle();
         }
 

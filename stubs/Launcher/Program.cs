@@ -1,7 +1,8 @@
 // Stand-in for the phone that runs the app, as a console: it starts the app (LauncherHost), prints
 // the screen after each action and reads the user's actions from standard input:
 //   screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG
-//   | photo (the picture the app asks for) | swipe ID X1,Y1 X2,Y2 (a finger moved over a view) | quit
+//   | photo (the picture the app asks for) | swipe ID X1,Y1 X2,Y2 (a finger moved over a view)
+//   | sense accelerometer|magnetic X,Y,Z (a reading of the phone's sensor) | quit
 // Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
 // server; else LORVINO_API_URL), --data DIR (the app's data folder; else LORVINO_DATA_DIR),
 // --location LAT,LNG (the phone's GPS fix; `locate LAT,LNG` moves it; without it there is no fix).
@@ -87,12 +88,16 @@ namespace LorviNo.Launcher
                         case "photo":
                             host.Photo();
                             break;
+                        case "sense":
+                            var reading = words[2].Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                            host.Sense(words[1], reading[0], reading[1], reading[2]);
+                            break;
                         case "swipe":
                             var points = words[2].Split(' ', ',').Select(p => float.Parse(p, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                             host.Swipe(words[1], points[0], points[1], points[2], points[3]);
                             break;
                         default:
-                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | quit");
+                            Console.WriteLine("commands: screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | sense accelerometer|magnetic X,Y,Z | quit");
                             continue;
                     }
                 }

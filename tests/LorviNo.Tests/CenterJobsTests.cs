@@ -7,10 +7,10 @@ using Xunit;
 namespace LorviNo.Tests
 {
     /// <summary>
-    /// Jobs 22, 29 and 31 (achievements, the command center, push notifications), from the app's
-    /// start on the launcher's host, against the back-end stand-in. The agent (601100200) has 5200
-    /// experience points on the server and holds the reserved tasks of the seed; his worker holds
-    /// "Gazetka promocyjna".
+    /// Jobs 22, 29, 31 and 32 (achievements, the command center, push notifications, sensors),
+    /// from the app's start on the launcher's host, against the back-end stand-in. The agent
+    /// (601100200) has 5200 experience points on the server and holds the reserved tasks of the
+    /// seed; his worker holds "Gazetka promocyjna".
     /// </summary>
     public class CenterJobsTests : IClassFixture<BackendServer>
     {
@@ -57,6 +57,17 @@ namespace LorviNo.Tests
             Assert.Contains("notification: LorviNo: Nowe zadanie w pobliżu", shown);
             Assert.True(app.WaitFor((Func<bool>) (() => _server.LastLine($"Push hub: device {(string) app.PushToken} ") != null)));
             Assert.EndsWith("registered for user 1", _server.LastLine($"Push hub: device {(string) app.PushToken} "));
+        }
+
+        [Fact]
+        public void Job32_AccelerometerAndMagneticReadingsTurnTheSelfMarkerToTheHeading()
+        {
+            var app = TaskJobs.LogIn(_server, "601100200");
+            // The phone lies flat with magnetic north along its x axis, so its top points west; the
+            // app keeps 5 % of each reading, so gravity is given twice over to stay above free fall.
+            app.Sense("accelerometer", 0f, 0f, 20f);
+            app.Sense("magnetic", 20f, 0f, -40f);
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("marker: \"\" at 52.2297,21.0122 rotation 270")), TimeSpan.FromSeconds(20)));
         }
     }
 

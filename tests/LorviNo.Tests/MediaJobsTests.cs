@@ -78,6 +78,9 @@ namespace LorviNo.Tests
             app.Pick("recycler_view", MediaJobs.ListPosition(app, "#view_task_text \"Zdjęcia do oceny\""));
             app.Pick("recycler_view", MediaJobs.ListPosition(app, "#taskTitle \"Ekspozycja napojów\""));
             MediaJobs.WaitFor(app, "#infoText \"Lewiatan, Jan Kowalski,");
+            app.Tap("drawButton");
+            Assert.DoesNotContain("#drawingControls (gone)", (string) app.Screen());
+            app.Tap("drawButton");
 
             app.Swipe("root", 100f, 300f, 500f, 300f);
             MediaJobs.WaitFor(app, "#infoText \"\"");

@@ -77,6 +77,8 @@ namespace LorviNo.Tests
             var history = (string) app.Screen();
             Assert.Contains("#fuelHistoryName \"Ceny paliw – luty\"", history);
             Assert.Contains("#fuelHistoryName \"Ceny paliw – styczeń\"", history);
+            app.Tap("layout_fuel_price_root");
+            Assert.Contains("#fuelPrice \"6.95\"", (string) app.Screen());
         }
     }
 

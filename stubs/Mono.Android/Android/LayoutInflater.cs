@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android's Android.Views.LayoutInflater: it builds a layout's views from the
 // layout's XML file (the host's resource table gives the file of each layout id), creating each
-// element's view type with its (Context, IAttributeSet) constructor and setting the common
-// attributes (id, text, hint, visibility, enabled, checked).
+// element's view type with its (Context, IAttributeSet) constructor, setting the common attributes
+// (id, text, hint, visibility, enabled, checked) and giving each child its layout parameters.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -112,7 +112,8 @@ namespace Android.Views
                     var childView = Create(child);
                     if (childView != null)
                     {
-                        group.AddView(childView);
+                        // As Android does, each child takes layout parameters from its element.
+                        group.AddView(childView, new ViewGroup.LayoutParams(_context, childView.Attributes));
                     }
                 }
             }

@@ -1,8 +1,9 @@
 // Stand-in for the smaller parts of Mono.Android the app calls: Android.Resource and
 // Android.Manifest constants, media (players and recorders that keep their state, the audio
 // manager), the camera APIs (no camera: opening one fails as on a device without it), sensors
-// (none), locations, telephony, the clipboard, the media store and settings, web views that
-// keep the page they were asked to load, cursors and render scripts.
+// (an accelerometer and a magnetic field sensor that report the readings the phone gives them),
+// locations, telephony, the clipboard, the media store and settings, web views that keep the page
+// they were asked to load, cursors and render scripts.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -736,26 +737,123 @@ namespace Android.Hardware
         void OnSensorChanged(SensorEvent e);
     }
 
-    /// <summary>The host has no sensors: GetDefaultSensor answers null.</summary>
+    /// <summary>
+    /// The host's sensors: an accelerometer and a magnetic field sensor, no others. A reading that
+    /// the phone gives one of them (Deliver) reaches, on the main looper, the listeners registered
+    /// for it then; while none is, the latest reading waits and reaches the next one to register.
+    /// </summary>
     public class SensorManager : Java.Lang.Object
     {
         public const float GravityEarth = 9.80665f;
 
-        public Sensor GetDefaultSensor(SensorType type) => null;
+        private readonly Dictionary<SensorType, Sensor> _sensors = new Dictionary<SensorType, Sensor>
+        {
+            [SensorType.Accelerometer] = new Sensor { Type = SensorType.Accelerometer },
+            [SensorType.MagneticField] = new Sensor { Type = SensorType.MagneticField },
+        };
+        private readonly List<(ISensorEventListener Listener, Sensor Sensor)> _listeners = new List<(ISensorEventListener, Sensor)>();
+        private readonly Dictionary<Sensor, float[]> _waiting = new Dictionary<Sensor, float[]>();
 
-        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay rateUs) => sensor != null;
+        public Sensor GetDefaultSensor(SensorType type) => _sensors.TryGetValue(type, out var sensor) ? sensor : null;
+
+        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay rateUs)
+        {
+            if (sensor == null)
+            {
+                return false;
+            }
+            lock (_listeners)
+            {
+                if (!_listeners.Contains((listener, sensor)))
+                {
+                    _listeners.Add((listener, sensor));
+                }
+            }
+            Report(sensor);
+            return true;
+        }
 
         public void UnregisterListener(ISensorEventListener listener)
         {
+            lock (_listeners)
+            {
+                _listeners.RemoveAll(l => l.Listener == listener);
+            }
         }
 
         public void UnregisterListener(ISensorEventListener listener, Sensor sensor)
         {
+            lock (_listeners)
+            {
+                _listeners.Remove((listener, sensor));
+            }
         }
 
-        public static bool GetRotationMatrix(float[] r, float[] i, float[] gravity, float[] geomagnetic) => false;
+        /// <summary>A reading of the sensor of that type, in the device's axes (x right, y up the
+        /// screen, z out of it).</summary>
+        public void Deliver(SensorType type, params float[] values)
+        {
+            lock (_listeners)
+            {
+                _waiting[_sensors[type]] = values;
+            }
+            Report(_sensors[type]);
+        }
 
-        public static float[] GetOrientation(float[] r, float[] values) => values;
+        private void Report(Sensor sensor) => new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+        {
+            ISensorEventListener[] listeners;
+            float[] values;
+            lock (_listeners)
+            {
+                listeners = _listeners.FindAll(l => l.Sensor == sensor).ConvertAll(l => l.Listener).ToArray();
+                if (listeners.Length == 0 || !_waiting.Remove(sensor, out values))
+                {
+                    return;
+                }
+            }
+            foreach (var listener in listeners)
+            {
+                listener.OnSensorChanged(new SensorEvent { Sensor = sensor, Values = new List<float>(values) });
+            }
+        });
+
+        /// <summary>
+        /// The rotation matrix (3x3, by rows) from the device's axes to the world's (x east, y
+        /// north, z up), from gravity and the geomagnetic field in the device's axes: its rows are
+        /// east (field x gravity), north (gravity x east) and up. False, leaving it as it was, when
+        /// the device is in free fall (gravity under a tenth of Earth's) or the field gives no
+        /// east. The inclination matrix is not computed.
+        /// </summary>
+        public static bool GetRotationMatrix(float[] r, float[] i, float[] gravity, float[] geomagnetic)
+        {
+            var a = gravity;
+            var e = geomagnetic;
+            var h = new[] { e[1] * a[2] - e[2] * a[1], e[2] * a[0] - e[0] * a[2], e[0] * a[1] - e[1] * a[0] };
+            var normA = (float)Math.Sqrt(a[0] * a[0] + a[1] * a[1] + a[2] * a[2]);
+            var normH = (float)Math.Sqrt(h[0] * h[0] + h[1] * h[1] + h[2] * h[2]);
+            if (normA < 0.1f * GravityEarth || normH < 0.1f)
+            {
+                return false;
+            }
+            var up = new[] { a[0] / normA, a[1] / normA, a[2] / normA };
+            var east = new[] { h[0] / normH, h[1] / normH, h[2] / normH };
+            var north = new[] { up[1] * east[2] - up[2] * east[1], up[2] * east[0] - up[0] * east[2], up[0] * east[1] - up[1] * east[0] };
+            east.CopyTo(r, 0);
+            north.CopyTo(r, 3);
+            up.CopyTo(r, 6);
+            return true;
+        }
+
+        /// <summary>Azimuth (the device's y axis from north, towards east), pitch and roll, in
+        /// radians, from a rotation matrix.</summary>
+        public static float[] GetOrientation(float[] r, float[] values)
+        {
+            values[0] = (float)Math.Atan2(r[1], r[4]);
+            values[1] = (float)Math.Asin(-r[7]);
+            values[2] = (float)Math.Atan2(-r[6], r[8]);
+            return values;
+        }
 
         public static void GetRotationMatrixFromVector(float[] r, float[] rotationVector)
         {

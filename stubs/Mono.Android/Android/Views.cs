@@ -1091,9 +1091,17 @@ namespace Android.Views
             {
             }
 
+            /// <summary>The layout_width and layout_height of a layout element: match_parent (or
+            /// fill_parent), else wrap_content, which the layouts here leave out.</summary>
             public LayoutParams(Context c, IAttributeSet attrs)
-                : this(WrapContent, WrapContent)
+                : this(Dimension(attrs, "layout_width"), Dimension(attrs, "layout_height"))
             {
+            }
+
+            private static int Dimension(IAttributeSet attrs, string name)
+            {
+                var value = attrs?.GetAttributeValue("http://schemas.android.com/apk/res/android", name);
+                return value == "match_parent" || value == "fill_parent" ? MatchParent : WrapContent;
             }
 
             public int Width { get; set; }
