@@ -355,6 +355,10 @@ namespace LorviNo.Launcher
             {
                 line.Append($" {recycler.GetAdapter()?.ItemCount ?? 0} items");
             }
+            if (view is Android.Webkit.WebView web)
+            {
+                line.Append(" page ").Append(web.Url);
+            }
             screen.AppendLine(line.ToString());
             if (view is AdapterView adapterView)
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 using LorviNo.Core.Resources;
 using Xunit;
 
@@ -106,17 +108,39 @@ namespace LorviNo.Tests
         }
 
         [Fact]
-        public void AnEanScannedOnAnEanListStepIsAddedOnlyAfterItsDataIsCompletedOnTheEanTasksScreen()
+        public async Task AnEanScannedOnAnEanListStepIsAddedOnlyAfterItsNameIsTypedAndTheListsAndProductsAnswersReachTheServer()
         {
             var app = Start("Skanowanie dostawy", "#eanListRecycler");
 
             app.Tap("scanButton");
             app.Scan("5900000000042");
-            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: EanTasksActivity"))));
+            MediaJobs.WaitFor(app, "activity: EanTasksActivity");
             app.Back();
             var list = (string) app.Screen();
             Assert.StartsWith("activity: MainActivity", list);
             Assert.Contains("#eanListRecycler 0 items", list);
+
+            app.Tap("scanButton");
+            app.Scan("5900000000042");
+            MediaJobs.WaitFor(app, "activity: EanTasksActivity");
+            app.Type("itemTaskEanParameterHeader", "Sok jabłkowy");
+            app.Tap("completeButton");
+            MediaJobs.WaitFor(app, "#eanListRecycler 1 items");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#productListRecycler 2 items");
+            foreach (var product in new[] { 0, 1 })
+            {
+                app.Pick("productListRecycler", product);
+                MediaJobs.WaitFor(app, "activity: EanTasksActivity");
+                app.Tap("completeButton");
+                MediaJobs.WaitFor(app, "activity: MainActivity");
+            }
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#finishTaskButton \"");
+
+            var steps = await StepJobs.ServerSteps(133, 1331);
+            Assert.True(steps.Single(s => s.CommandId == 13302).Data.IsCompleted);
+            Assert.Contains("\"Sok jabłkowy 1 l\"", steps.Single(s => s.CommandId == 13303).Answer);
         }
 
         /// <summary>Logs the agent in, opens the task and starts it, until the screen shows what the started task shows.</summary>

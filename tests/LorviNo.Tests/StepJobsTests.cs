@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross;
+using LorviNo.Core.Configuration.Modules;
+using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Tasks;
+using LorviNo.Networking.ApiInterfaces;
+using LorviNo.Networking.Models.Responses.Tasks;
 using Xunit;
 using static LorviNo.Tests.TestSupport;
 
@@ -112,10 +117,43 @@ namespace LorviNo.Tests
             app.Tap("finishTaskButton");
             MediaJobs.WaitFor(app, $"#sidebarTitle \"{UserInterface.FinishedTask}\"");
         }
+
+        [Fact]
+        public async Task AChosenNationalityIsItsStepsAnswerOnTheServerAndALinkOpensItsPageInTheAppsWebView()
+        {
+            // The seed keeps task 103 free; the app starts a task that it found reserved.
+            CoreApp.Start();
+            await LogIn("agent", "Agent123!");
+            await Mvx.IoCProvider.Resolve<ITasksService>().ReserveTask(103, 1004, Geolocation.NullLocation);
+            var app = TaskJobs.LogIn(_server, "601100200");
+            TaskJobs.Open(app, "Badanie obsługi klienta");
+            app.Tap("startTaskButton");
+            MediaJobs.WaitFor(app, "#proceedButton ");
+
+            app.Pick("taskInfoCommandsList", 5);
+            app.Tap("selectedNationality");
+            app.Pick("nationalitiesRecycler", 0);
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#link \"Otwórz regulamin\"");
+            app.Tap("link");
+            MediaJobs.WaitFor(app, "#webView page https://www.lorvino.test/regulamin");
+
+            var steps = await StepJobs.ServerSteps(103, 1004);
+            Assert.Equal("AFG", steps.Single(s => s.CommandId == 10305).Answer);
+        }
     }
 
     internal static class StepJobs
     {
+        /// <summary>The steps of the task at the location as the server gives them to the agent, with his answers.</summary>
+        public static async Task<List<TaskCommandResponse>> ServerSteps(int taskId, int locationId)
+        {
+            CoreApp.Start();
+            await LogIn("agent", "Agent123!");
+            return (await Mvx.IoCProvider.Resolve<IRestService>().Execute<ITasksApi, List<TaskCommandResponse>>(
+                api => api.GetTaskDetails(taskId, locationId, 0, 0, 0, null, default))).Results;
+        }
+
         /// <summary>Waits until the step of that title is open: its description line follows its title.</summary>
         public static void WaitForStep(dynamic app, string title)
         {

@@ -370,6 +370,14 @@ namespace Android.Runtime
                     next.PerformResume();
                     next.State = ActivityState.Resumed;
                 }
+                // As on Android, a finished activity that was shown is stopped and destroyed only
+                // once the activity now on top has gone idle (or after the system's 10 s timeout).
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    WaitForIdle(TimeSpan.FromSeconds(10));
+                    Post(() => Destroy(activity, false));
+                });
+                return;
             }
             else if (activity.Caller != null && activity.RequestCode >= 0 && !activity.Caller.IsDestroyed)
             {

@@ -50,7 +50,7 @@ namespace LorviNo.Core.Models.Tasks.Command
 
         public string SourceDataUrl { get; set; }
 
-        public List<EanAdditionalParameter> AdditionalParameters { get; set; }
+        public List<EanAdditionalParameter> AdditionalParameters { get; set; } = new List<EanAdditionalParameter>();
 
         public bool HasPrice { get; set; }
 
