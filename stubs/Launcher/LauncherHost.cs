@@ -113,6 +113,10 @@ namespace LorviNo.Launcher
             }
 
             var view = Find(id);
+            if (view is ViewGroup shown && !(view is AdapterView) && !(view is ViewPager) && shown.GetChildAt(position) == null)
+            {
+                throw new InvalidOperationException($"#{id} has no item {position}.");
+            }
             AndroidHost.RunOnMain(() =>
             {
                 switch (view)
