@@ -87,31 +87,41 @@ namespace AndroidX.RecyclerView.Widget
 
         public void ClearOnScrollListeners() => _scrollListeners.Clear();
 
-        public virtual void ScrollToPosition(int position) => ScrollBy(position);
+        public virtual void ScrollToPosition(int position) => ScrollBy(position, false);
 
-        public virtual void SmoothScrollToPosition(int position) => ScrollBy(position);
+        public virtual void SmoothScrollToPosition(int position) => ScrollBy(position, true);
 
-        public void SmoothScrollBy(int dx, int dy) => Scrolled(dx, dy);
+        public void SmoothScrollBy(int dx, int dy) => Scrolled(dx, dy, true);
 
-        private void ScrollBy(int position)
+        private void ScrollBy(int position, bool smooth)
         {
             if (_layout != null)
             {
                 _layout.FirstVisible = Math.Max(0, Math.Min(position, (_adapter?.ItemCount ?? 1) - 1));
             }
-            Scrolled(0, 0);
+            Scrolled(0, 0, smooth);
         }
 
-        internal void Scrolled(int dx, int dy)
+        /// <summary>A smooth scroll settles and goes idle; a jump (ScrollToPosition) only reports onScrolled.</summary>
+        internal void Scrolled(int dx, int dy, bool smooth)
         {
             foreach (var listener in _scrollListeners.ToList())
             {
-                listener.OnScrollStateChanged(this, ScrollStateSettling);
+                if (smooth)
+                {
+                    listener.OnScrollStateChanged(this, ScrollStateSettling);
+                }
                 listener.OnScrolled(this, dx, dy);
-                listener.OnScrollStateChanged(this, ScrollStateIdle);
+                if (smooth)
+                {
+                    listener.OnScrollStateChanged(this, ScrollStateIdle);
+                }
             }
             Scroll?.Invoke(this, new ScrollEventArgs(dx, dy));
-            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(ScrollStateIdle));
+            if (smooth)
+            {
+                ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(ScrollStateIdle));
+            }
         }
 
         public int GetChildAdapterPosition(Android.Views.View child) => _holders.FindIndex(h => h.ItemView == child);

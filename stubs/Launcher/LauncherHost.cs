@@ -59,6 +59,11 @@ namespace LorviNo.Launcher
             CrossPermissions.Current = new PermissionsImplementation(System.IO.Path.Combine(AndroidHost.DataDirectory, "permissions")) { RequestPolicy = AnswerPrompt };
             // Xamarin.Essentials' Browser opens a page on Android by an ACTION_VIEW intent.
             Xamarin.Essentials.Browser.PageOpened += uri => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(uri)));
+            // Its Email, PhoneDialer and AppInfo.ShowSettingsUI open the mail app, the dialer and the app's settings screen by intents.
+            Xamarin.Essentials.Email.MessageComposed += message => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionSendto, Android.Net.Uri.Parse("mailto:" + string.Join(",", message.To)))
+                .PutExtra(Android.Content.Intent.ExtraEmail, message.To.ToArray()).PutExtra(Android.Content.Intent.ExtraSubject, message.Subject).PutExtra(Android.Content.Intent.ExtraText, message.Body));
+            Xamarin.Essentials.PhoneDialer.NumberDialed += number => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number)));
+            Xamarin.Essentials.AppInfo.SettingsShown += () => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + AndroidHost.PackageName)));
             AndroidHost.DeniedPermissions.Clear();
             foreach (var name in _denied.Where(AndroidPermissions.ContainsKey))
             {
@@ -86,10 +91,23 @@ namespace LorviNo.Launcher
             return denied ? PermissionStatus.Denied : PermissionStatus.Granted;
         }
 
+        /// <summary>Taps the view; a touch on a disabled view does nothing, and the launcher says so.</summary>
         public void Tap(string id)
         {
             var view = Find(id);
-            AndroidHost.RunOnMain(() => view.PerformClick());
+            var enabled = false;
+            AndroidHost.RunOnMain(() =>
+            {
+                enabled = view.Enabled;
+                if (enabled)
+                {
+                    view.PerformClick();
+                }
+            });
+            if (!enabled)
+            {
+                throw new InvalidOperationException($"#{id} is disabled: the tap does nothing.");
+            }
             Settle();
         }
 

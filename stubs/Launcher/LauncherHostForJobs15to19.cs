@@ -1,6 +1,7 @@
 // Stand-in for the phone's camera and gallery and for a finger on the screen: the launcher answers
 // the app's requests for a picture (MvvmCross's picture chooser) with a small picture made now with
-// SkiaSharp, and moves a finger over a view (down, moves, up), as a drawing or a swipe does.
+// SkiaSharp, moves a finger over a view (down, moves, up), as a drawing or a swipe does, and
+// touches a link in a view's text.
 using System;
 using System.IO;
 using System.Linq;
@@ -67,6 +68,44 @@ namespace LorviNo.Launcher
                         fromX + (toX - fromX) * step / 4, fromY + (toY - fromY) * step / 4, 0));
                 }
                 target.DispatchTouchEvent(MotionEvent.Obtain(time, time + 100, MotionEventActions.Up, toX, toY, 0));
+            });
+            Settle();
+        }
+
+        /// <summary>
+        /// Touches the link at that place (from 1, from the text's start) of a view's text: a finger
+        /// down and up on it, which the view hands to its movement method.
+        /// </summary>
+        public void Link(string id, int number)
+        {
+            var view = Find(id) as Android.Widget.TextView ?? throw new InvalidOperationException($"#{id} shows no text.");
+            Android.Text.Style.ClickableSpan link = null;
+            var offset = -1;
+            AndroidHost.RunOnMain(() =>
+            {
+                var text = view.TextFormatted as Android.Text.ISpanned;
+                link = text?.GetSpans(0, view.Text.Length, null).OfType<Android.Text.Style.ClickableSpan>().OrderBy(text.GetSpanStart).ElementAtOrDefault(number - 1);
+                if (link != null)
+                {
+                    // The place nearest the link's middle where it, and no link set before it, takes the touch.
+                    var start = text.GetSpanStart(link);
+                    var end = Math.Min(text.GetSpanEnd(link), view.Text.Length);
+                    offset = Enumerable.Range(start, Math.Max(0, end - start + 1)).OrderBy(o => Math.Abs(2 * o - start - end))
+                        .Where(o => text.GetSpans(o, o, null).OfType<Android.Text.Style.ClickableSpan>().FirstOrDefault() == link).DefaultIfEmpty(-1).First();
+                }
+            });
+            if (link == null || offset < 0)
+            {
+                throw new InvalidOperationException(link == null ? $"#{id} has no link {number}." : $"#{id}'s link {number} lies under another link.");
+            }
+            AndroidHost.RunOnMain(() =>
+            {
+                var line = view.Text.Substring(0, offset).Count(c => c == '\n');
+                float x = offset - view.Layout.GetLineStart(line) + view.TotalPaddingLeft - view.ScrollX;
+                float y = line * view.LineHeight + view.TotalPaddingTop - view.ScrollY;
+                var time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                view.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, 0));
+                view.DispatchTouchEvent(MotionEvent.Obtain(time, time + 100, MotionEventActions.Up, x, y, 0));
             });
             Settle();
         }

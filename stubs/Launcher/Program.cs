@@ -2,6 +2,7 @@
 // the screen after each action and reads the user's actions from standard input:
 //   screen | tap ID | type ID TEXT | pick ID N | hold ID N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG
 //   | photo (the picture the app asks for) | swipe ID X1,Y1 X2,Y2 (a finger moved over a view)
+//   | link ID N (a touch on the N-th link of a view's text)
 //   | sense accelerometer|magnetic X,Y,Z (a reading of the phone's sensor) | quit
 // An ID may end in #N: the N-th view with that id (from 1), e.g. `tap checkbox#2`.
 // Options: --deny Location,Camera,... (permission prompts answered with no), --api URL (the
@@ -93,12 +94,15 @@ namespace LorviNo.Launcher
                             var reading = words[2].Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                             host.Sense(words[1], reading[0], reading[1], reading[2]);
                             break;
+                        case "link":
+                            host.Link(words[1], int.Parse(words[2]));
+                            break;
                         case "swipe":
                             var points = words[2].Split(' ', ',').Select(p => float.Parse(p, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                             host.Swipe(words[1], points[0], points[1], points[2], points[3]);
                             break;
                         default:
-                            Console.WriteLine("commands: screen | tap ID[#N] | type ID[#N] TEXT | pick ID N | hold ID[#N] N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | sense accelerometer|magnetic X,Y,Z | quit");
+                            Console.WriteLine("commands: screen | tap ID[#N] | type ID[#N] TEXT | pick ID N | hold ID[#N] N | link ID[#N] N | scan CODE | answer ok|cancel|BUTTON|TEXT | back | open ACTIVITY | show VIEWMODEL | locate LAT,LNG | sense accelerometer|magnetic X,Y,Z | quit");
                             continue;
                     }
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using LorviNo.Core.Resources;
 using Xunit;
 
@@ -66,7 +67,7 @@ namespace LorviNo.Tests
             SettingsJobs.WaitFor(app, "Napisz, jeśli potrzebujesz pomocy z zadaniem.");
             app.Type("editTextMessage", "Czy zadanie 101 jest aktualne?");
             app.Tap("sendButton");
-            Assert.Contains("\"Czy zadanie 101 jest aktualne?\"", (string) app.Screen());
+            Assert.Single(Regex.Matches((string) app.Screen(), "\"Czy zadanie 101 jest aktualne\\?\""));
         }
 
         [Fact]
@@ -158,6 +159,9 @@ namespace LorviNo.Tests
             app.Show("SignInViewModel");
             app.Tap("rulesText");
             Assert.Contains("opened outside the app: android.intent.action.VIEW http://www.lorvino.com/privacy-policy/", (string) app.Screen());
+            app.Open("CoronaInstructionsActivity");
+            app.Link("rules", 2);
+            Assert.Contains("opened outside the app: android.intent.action.VIEW https://portal.example/web/privacy-policy", (string) app.Screen());
         }
     }
 

@@ -36,6 +36,8 @@ namespace LorviNo.Tests
             var screen = (string) app.Screen();
             Assert.StartsWith("activity: CoronaBeforeLocationPermissionsActivity", screen);
             Assert.Contains("permission asked: Location: denied", screen);
+            app.Answer("ok");
+            Assert.Contains("opened outside the app: android.settings.APPLICATION_DETAILS_SETTINGS package:lorvino.droid", (string) app.Screen());
         }
 
         [Fact]

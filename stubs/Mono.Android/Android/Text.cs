@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Text namespace and its Method and Style parts: editable
 // and spannable text that keep their characters and spans, text watchers and their event
-// arguments, HTML (kept as text without tags), input types, movement and transformation methods.
+// arguments, HTML (kept as text without tags, its links as URL spans), input types, movement
+// (a link movement method clicks the touched link) and transformation methods.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -161,8 +162,9 @@ namespace Android.Text
 
         public void RemoveSpan(Java.Lang.Object what) => _spans.RemoveAll(s => s.What == what);
 
+        /// <summary>The spans over the range; an empty range (a place) takes those that start, end or run there.</summary>
         public Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type)
-            => _spans.Where(s => s.Start < end && s.End > start).Select(s => s.What).ToArray();
+            => _spans.Where(s => start == end ? s.Start <= start && s.End >= start : s.Start < end && s.End > start).Select(s => s.What).ToArray();
 
         public T[] GetSpans<T>(int start, int end) => _spans.Where(s => s.Start < end && s.End > start).Select(s => s.What).OfType<T>().ToArray();
 
@@ -244,7 +246,24 @@ namespace Android.Text
 
     public static partial class Html
     {
-        public static ISpanned FromHtml(string source) => new SpannableString(Strip(source));
+        /// <summary>The text without its tags; each link (a href) becomes a URLSpan over its text.</summary>
+        public static ISpanned FromHtml(string source)
+        {
+            var text = "";
+            var links = new List<(string Url, int Start, int End)>();
+            var at = 0;
+            foreach (Match anchor in Regex.Matches(source ?? "", "<a\\s[^>]*href=\"([^\"]*)\"[^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            {
+                text += Strip(source.Substring(at, anchor.Index - at));
+                var start = text.Length;
+                text += Strip(anchor.Groups[2].Value);
+                links.Add((System.Net.WebUtility.HtmlDecode(anchor.Groups[1].Value), start, text.Length));
+                at = anchor.Index + anchor.Length;
+            }
+            var spanned = new SpannableString(text + Strip(source?.Substring(at)));
+            links.ForEach(link => spanned.SetSpan(new Style.URLSpan(link.Url), link.Start, link.End, SpanTypes.ExclusiveExclusive));
+            return spanned;
+        }
 
         public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source);
 
@@ -323,6 +342,7 @@ namespace Android.Text.Method
 {
     public interface IMovementMethod : IJavaObject
     {
+        bool OnTouchEvent(TextView widget, ISpannable text, MotionEvent e);
     }
 
     public interface ITransformationMethod : IJavaObject
@@ -336,6 +356,7 @@ namespace Android.Text.Method
 
     public class BaseMovementMethod : Java.Lang.Object, IMovementMethod
     {
+        public virtual bool OnTouchEvent(TextView widget, ISpannable text, MotionEvent e) => false;
     }
 
     public class ScrollingMovementMethod : BaseMovementMethod
@@ -347,7 +368,27 @@ namespace Android.Text.Method
     {
         public static new IMovementMethod Instance { get; } = new LinkMovementMethod();
 
-        public virtual bool OnTouchEvent(TextView widget, ISpannable buffer, MotionEvent e) => false;
+        /// <summary>A finger down or up on a clickable span takes the touch; up clicks it.</summary>
+        public override bool OnTouchEvent(TextView widget, ISpannable buffer, MotionEvent e)
+        {
+            if (e.Action != MotionEventActions.Up && e.Action != MotionEventActions.Down)
+            {
+                return base.OnTouchEvent(widget, buffer, e);
+            }
+            // The touched character: the point less the padding, plus the scroll, on the layout.
+            var line = widget.Layout.GetLineForVertical((int)e.GetY() - widget.TotalPaddingTop + widget.ScrollY);
+            var offset = widget.Layout.GetOffsetForHorizontal(line, (int)e.GetX() - widget.TotalPaddingLeft + widget.ScrollX);
+            var link = buffer.GetSpans(offset, offset, Java.Lang.Class.FromType(typeof(Style.ClickableSpan))).OfType<Style.ClickableSpan>().FirstOrDefault();
+            if (link == null)
+            {
+                return base.OnTouchEvent(widget, buffer, e);
+            }
+            if (e.Action == MotionEventActions.Up)
+            {
+                link.OnClick(widget);
+            }
+            return true;
+        }
     }
 
     public class ReplacementTransformationMethod : Java.Lang.Object, ITransformationMethod

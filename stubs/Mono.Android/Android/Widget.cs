@@ -144,6 +144,13 @@ namespace Android.Widget
 
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
+        /// <summary>The view's own handling of a touch, then its movement method's (a link movement method clicks the touched link).</summary>
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            var handled = base.OnTouchEvent(e);
+            return MovementMethod != null && Enabled && TextFormatted is ISpannable text ? MovementMethod.OnTouchEvent(this, text, e) | handled : handled;
+        }
+
         protected virtual void ChangeText(string value, Java.Lang.ICharSequence formatted)
         {
             value ??= "";
