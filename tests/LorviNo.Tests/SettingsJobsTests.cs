@@ -132,6 +132,10 @@ namespace LorviNo.Tests
         public void Job27_ASecondAccountIsListedAndTheAccountsAreSwitched()
         {
             var app = SettingsJobs.LogIn(_server);
+            app.Tap("chatButton");
+            SettingsJobs.WaitFor(app, "#startChatButton");
+            app.Tap("startChatButton");
+            SettingsJobs.WaitFor(app, "Napisz, jeśli potrzebujesz pomocy z zadaniem.");
             app.Show("MultiAccountViewModel");
             Assert.Contains("accountsRecycler 1 items", (string) app.Screen());
 
@@ -143,6 +147,9 @@ namespace LorviNo.Tests
             SettingsJobs.WaitFor(app, "activity: MainActivity");
             app.Show("UserProfileViewModel");
             SettingsJobs.WaitFor(app, "\"worker@lorvino.test\"");
+            app.Tap("chatButton");
+            SettingsJobs.WaitFor(app, "\"Witaj w zespole!\"");
+            Assert.DoesNotContain("Napisz, jeśli potrzebujesz pomocy z zadaniem.", (string) app.Screen());
 
             app.Show("MultiAccountViewModel");
             Assert.Contains("accountsRecycler 2 items", (string) app.Screen());

@@ -20,6 +20,8 @@ namespace LorviNo.Droid.Services.SignalR
 
         private HubConnection _connection;
 
+        private string _accessToken;
+
         public DroidChatService()
         {
             _builder = new HubConnectionBuilder();
@@ -27,6 +29,13 @@ namespace LorviNo.Droid.Services.SignalR
 
         protected override async Task SendAsync(string methodName, object content, CancellationToken cancellationToken = default)
         {
+            // The connection carries the token it was built with: after a switch of account or
+            // another log-in it is built again for the current one.
+            if (_accessToken != Settings.Authorization?.AccessToken)
+            {
+                IsConnected = false;
+            }
+
             await base.SendAsync(methodName, content, cancellationToken);
 
             await _connection.InvokeAsync(methodName, content, cancellationToken).ContinueWith(task =>
@@ -60,7 +69,8 @@ namespace LorviNo.Droid.Services.SignalR
             _builder = new HubConnectionBuilder();
             // The access token is read when the connection is built, so a reconnect picks up the
             // current token; if Authorization is null the query value is empty.
-            _connection = _builder.WithUrl($"{ApiConfiguration.ApiUrl}/chat/message?signalRTokenHeader={Settings.Authorization?.AccessToken}", HttpTransportType.WebSockets, options =>
+            _accessToken = Settings.Authorization?.AccessToken;
+            _connection = _builder.WithUrl($"{ApiConfiguration.ApiUrl}/chat/message?signalRTokenHeader={_accessToken}", HttpTransportType.WebSockets, options =>
                 {
                     options.HttpMessageHandlerFactory = factory => new AuthClientHandler(factory);
                 })
@@ -97,8 +107,8 @@ namespace LorviNo.Droid.Services.SignalR
         }
 
         /// <summary>
-        /// Every call builds a fresh connection; a connection whose StartAsync fails is left
-        /// unstarted and IsConnected is not set.
+        /// Every call builds a fresh connection and closes the previous one; a connection whose
+        /// StartAsync fails is left unstarted and IsConnected is not set.
         /// </summary>
         public override async Task ConnectAsync(bool keepConnected = true)
         {
@@ -107,6 +117,7 @@ namespace LorviNo.Droid.Services.SignalR
                 // Unhooking the old connection stops its later Closed event from starting a
                 // second, parallel reconnect.
                 _connection.Closed -= ConnectionOnClosed;
+                await _connection.DisposeAsync();
             }
 
             CreateNewConnection();
