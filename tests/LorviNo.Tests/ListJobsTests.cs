@@ -140,7 +140,7 @@ namespace LorviNo.Tests
 
             var steps = await StepJobs.ServerSteps(133, 1331);
             Assert.True(steps.Single(s => s.CommandId == 13302).Data.IsCompleted);
-            Assert.Contains("\"Sok jabłkowy 1 l\"", steps.Single(s => s.CommandId == 13303).Answer);
+            Assert.All(new[] { "\"Woda mineralna 1,5 l\"", "\"Sok jabłkowy 1 l\"" }, name => Assert.Contains(name, steps.Single(s => s.CommandId == 13303).Answer));
         }
 
         /// <summary>Logs the agent in, opens the task and starts it, until the screen shows what the started task shows.</summary>

@@ -51,6 +51,16 @@ namespace LorviNo.Tests
             Assert.StartsWith("activity: CoronaInstructionsActivity", screen);
             Assert.Contains("\"(vi) ", screen);
             Assert.DoesNotContain($"\"{UserInterface.Corona_Next}\"", screen);
+
+            // Logged in and started again straight into the main screen, its menu keeps that language.
+            app.Tap("nextButton");
+            app.Type("number", "601100200");
+            app.Type("number", _server.NewSmsCode("48601100200", () => app.Tap("sendButton")));
+            app.Tap("confirmButton");
+            app.WaitFor((Func<bool>) (() => ((string) app.Screen()).StartsWith("activity: MainActivity")));
+            var main = AppProcess.Restart();
+            main.Tap("menuButton");
+            Assert.Contains("#menuItemName \"(vi) ", (string) main.Screen());
         }
 
         [Fact]

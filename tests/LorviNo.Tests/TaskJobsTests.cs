@@ -58,6 +58,12 @@ namespace LorviNo.Tests
             System.Threading.Thread.Sleep(3000);
             app.Tap("startTaskButton");
             System.Threading.Thread.Sleep(3000);
+            // The reserved task reopens from the map panel, after another (the selected one ignores taps).
+            app.Tap("backButton");
+            TaskJobs.Open(app, "Zdjęcie witryny");
+            app.Tap("backButton");
+            TaskJobs.Open(app, "Badanie obsługi klienta");
+            System.Threading.Thread.Sleep(3000);
             app.Tap("startTaskButton");
             Assert.Equal(UserInterface.TaskInfo_AbandonPopupTitle, (string) app.Text("title"));
 

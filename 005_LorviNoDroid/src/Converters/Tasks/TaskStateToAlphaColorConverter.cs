@@ -40,6 +40,7 @@ namespace LorviNo.Droid.Converters.Tasks
                 case TaskState.Reservation:
                 case TaskState.ReservationActive:
                 case TaskState.NowPossible:
+                case TaskState.YouCanGoTitle:
                     result = new Color(_reservationColor);
                     break;
                 
@@ -49,6 +50,7 @@ namespace LorviNo.Droid.Converters.Tasks
                 
                 case TaskState.Available:
                 case TaskState.ReservationAvailable:
+                case TaskState.ReceiventSelected:
                     result = new Color(_availableColor);
                     break;
                 
@@ -75,7 +77,8 @@ namespace LorviNo.Droid.Converters.Tasks
                     break;
                 
                 // Unlisted states throw rather than returning a default tint. The location states
-                // that the task button acts on (reserve, start, resume) share their task states' tints.
+                // that the task button acts on (reserve, go, start, resume) and the one a cancel sets
+                // share their task states' tints.
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value), value, null);
             }

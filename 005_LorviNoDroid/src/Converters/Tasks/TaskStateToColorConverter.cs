@@ -56,8 +56,8 @@ namespace LorviNo.Droid.Converters.Tasks
             else
             {
                 // AvailableSoon has no case here, so in this branch it throws. The reduced branch
-                // above does not. The location states that the task button acts on (reserve,
-                // start, resume) share their task states' colours.
+                // above does not. The location states that the task button acts on (reserve, go,
+                // start, resume) and the one a cancel sets share their task states' colours.
                 switch (value)
                 {
                     case TaskState.Disabled:
@@ -66,6 +66,7 @@ namespace LorviNo.Droid.Converters.Tasks
 
                     case TaskState.Available:
                     case TaskState.ReservationAvailable:
+                    case TaskState.ReceiventSelected:
 
                         return new Color(_availableColor);
 
@@ -89,6 +90,7 @@ namespace LorviNo.Droid.Converters.Tasks
                     case TaskState.Reservation:
                     case TaskState.ReservationActive:
                     case TaskState.NowPossible:
+                    case TaskState.YouCanGoTitle:
                         return new Color(_reservationColor);
 
                     default:

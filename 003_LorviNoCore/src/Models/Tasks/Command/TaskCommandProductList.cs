@@ -149,7 +149,7 @@ namespace LorviNo.Core.Models.Tasks.Command
         private void EanViewModelResult(EanAdditionalInfoMessage message)
         {
             // The item is marked before its response is stored; a repeated result for the same
-            // product replaces the stored response, but the counter below still goes up.
+            // product replaces the stored response.
             MarkItemAsCompleted(message.ProductId);
             AddResponse(message, message.ProductId, message.ProductName);
         }
@@ -161,13 +161,9 @@ namespace LorviNo.Core.Models.Tasks.Command
             {
                 clickedItem.IsCompleted = true;
             }
-            // The counter rises by two per call, here and in the pre-increment below, and the test
-            // is "Count >= counter". With 3 products the first result gives counter 2 and 3 >= 2,
-            // so IsCompleted is set after the first result. With an empty list, 0 >= 2 fails and
-            // it is never set.
-            _countOfComloCoplitedItems += 1;
+            _countOfComloCoplitedItems = EanListItemsCollection.Count(x => x.IsCompleted);
 
-            if (EanListItemsCollection.Count >= ++_countOfComloCoplitedItems)
+            if (_countOfComloCoplitedItems >= EanListItemsCollection.Count)
             {
                 IsCompleted = true;
             }
