@@ -34,7 +34,6 @@ namespace LorviNo.Core.Models.Tasks.Command
         /// same product.
         /// </summary>
         private readonly List<ResponseProductData> _response = new List<ResponseProductData>();
-        private int _countOfComloCoplitedItems;
         private IList<ProductData> _products;
         private bool _databaseIsValid;
         private bool _isDatabaseLoading;
@@ -161,9 +160,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             {
                 clickedItem.IsCompleted = true;
             }
-            _countOfComloCoplitedItems = EanListItemsCollection.Count(x => x.IsCompleted);
-
-            if (_countOfComloCoplitedItems >= EanListItemsCollection.Count)
+            if (EanListItemsCollection.All(x => x.IsCompleted))
             {
                 IsCompleted = true;
             }
