@@ -674,6 +674,7 @@ namespace AndroidX.SwipeRefreshLayout.Widget
     public class SwipeRefreshLayout : ViewGroup
     {
         private IOnRefreshListener _listener;
+        private float _downY;
 
         public SwipeRefreshLayout(Context context) : base(context) { }
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -690,6 +691,23 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 
         public void SetColorSchemeColors(params int[] colors)
         {
+        }
+
+        /// <summary>
+        /// A finger drawn downwards over the layout pulls it: lifted lower than it went down, it
+        /// refreshes, unless the layout is disabled or already refreshing.
+        /// </summary>
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            if (e.Action == MotionEventActions.Down)
+            {
+                _downY = e.GetY();
+            }
+            else if (e.Action == MotionEventActions.Up && e.GetY() > _downY && !Refreshing)
+            {
+                PerformRefresh();
+            }
+            return Enabled;
         }
 
         /// <summary>A pull to refresh: the spinner shows and the refresh handlers run.</summary>

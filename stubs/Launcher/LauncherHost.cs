@@ -20,6 +20,7 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
+using Google.Android.Material.Snackbar;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 
@@ -153,7 +154,7 @@ namespace LorviNo.Launcher
             Settle();
         }
 
-        /// <summary>Answers the dialog shown last: "ok", "cancel", a button's text, or the text typed into a prompt.</summary>
+        /// <summary>Answers the dialog shown last: a button's text presses that button; else "ok", "cancel", or the text typed into a prompt.</summary>
         public void Answer(string answer)
         {
             var alert = AndroidHost.ShownDialogs.OfType<AlertDialog>().LastOrDefault();
@@ -169,17 +170,19 @@ namespace LorviNo.Launcher
             }
 
             var dialog = UserDialogs.ShownDialogs.LastOrDefault() ?? throw new InvalidOperationException("No dialog is shown.");
-            if (string.Equals(answer, "cancel", StringComparison.OrdinalIgnoreCase))
+            var pressed = new[] { dialog.OkText, dialog.CancelText, dialog.DestructiveText }.Concat(dialog.Buttons)
+                .FirstOrDefault(b => string.Equals(b, answer, StringComparison.OrdinalIgnoreCase));
+            if (pressed != null ? pressed == dialog.CancelText : string.Equals(answer, "cancel", StringComparison.OrdinalIgnoreCase))
             {
                 dialog.Cancel();
             }
-            else if (dialog.Buttons.Contains(answer))
+            else if (pressed != null && pressed != dialog.OkText)
             {
-                dialog.Choose(answer);
+                dialog.Choose(pressed);
             }
             else
             {
-                dialog.Ok(string.Equals(answer, "ok", StringComparison.OrdinalIgnoreCase) ? null : answer);
+                dialog.Ok(pressed != null || string.Equals(answer, "ok", StringComparison.OrdinalIgnoreCase) ? null : answer);
             }
             Settle();
         }
@@ -283,6 +286,10 @@ namespace LorviNo.Launcher
             foreach (var toast in Toast.Shown)
             {
                 screen.AppendLine($"toast: \"{toast}\"");
+            }
+            foreach (var snackbar in Snackbar.Shown)
+            {
+                screen.AppendLine($"snackbar: \"{snackbar.Text}\"");
             }
             lock (_prompts)
             {

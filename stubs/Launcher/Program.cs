@@ -106,9 +106,11 @@ namespace LorviNo.Launcher
                             continue;
                     }
                 }
-                catch (Exception e) when (e is InvalidOperationException || e is IndexOutOfRangeException || e is ArgumentException || e is FormatException)
+                catch (Exception e) when (e is InvalidOperationException || e is IndexOutOfRangeException || e is ArgumentException || e is FormatException
+                    || e is System.Reflection.TargetInvocationException)
                 {
-                    Console.WriteLine(e.Message);
+                    // An action that failed on the main looper comes wrapped: its own message is told.
+                    Console.WriteLine((e is System.Reflection.TargetInvocationException ? e.InnerException : e).Message);
                     continue;
                 }
                 Console.Write(host.Screen());

@@ -69,6 +69,20 @@ namespace LorviNo.Tests
             app.Sense("magnetic", 20f, 0f, -40f);
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("marker: \"\" at 52.2297,21.0122 rotation 270")), TimeSpan.FromSeconds(20)));
         }
+
+        [Fact]
+        public void Job29_WithNoTasksListedThePullsShowTheNoTasksTextWhoseDialogMailsTheSupport()
+        {
+            // With no GPS fix the list waits for one: a pull reloads, a second within 60 s finds it empty.
+            var app = WalletJobs.LogIn(_server, "601100200");
+            app.Tap("listButton");
+            app.Swipe("swipeRefreshLayout", 0f, 0f, 0f, 300f);
+            app.Swipe("swipeRefreshLayout", 0f, 0f, 0f, 300f);
+            Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains($"#noTasksText \"{UserInterface.AgentList_NoTaskQuestion}\""))));
+            app.Tap("noTasksText");
+            app.Answer(UserInterface.AgentList_ClickHere);
+            Assert.Contains("opened outside the app: android.intent.action.SENDTO mailto:support@helpdesk.example", (string) app.Screen());
+        }
     }
 
     /// <summary>The achievement levels that the user's points leave, and the progress toward the next one.</summary>

@@ -36,7 +36,11 @@ namespace LorviNo.Tests
             var screen = (string) app.Screen();
             Assert.StartsWith("activity: CoronaBeforeLocationPermissionsActivity", screen);
             Assert.Contains("permission asked: Location: denied", screen);
-            app.Answer("ok");
+            // The dialog's negative button reads "OK": it keeps the user there; its settings button opens them.
+            app.Answer("OK");
+            Assert.DoesNotContain("opened outside the app", (string) app.Screen());
+            app.Tap("nextButton");
+            app.Answer(UserInterface.Corona_Dialog_Settings);
             Assert.Contains("opened outside the app: android.settings.APPLICATION_DETAILS_SETTINGS package:lorvino.droid", (string) app.Screen());
         }
 

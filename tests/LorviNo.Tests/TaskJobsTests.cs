@@ -30,6 +30,13 @@ namespace LorviNo.Tests
             app.Tap("listButton");
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#view_task_text \"W pobliżu\""))));
             Assert.True(TaskJobs.Row(app, "Kontrola półki – napoje") < TaskJobs.Row(app, "Ceny paliw"));
+            // The worker gives "Gazetka promocyjna" back on the server: a pull lists it.
+            using var http = new System.Net.Http.HttpClient { BaseAddress = new Uri(_server.Url) };
+            var token = http.PostAsync("api/token", new System.Net.Http.StringContent("{\"grantType\":\"password\",\"login\":\"worker\",\"password\":\"Worker123!\"}")).Result.Content.ReadAsStringAsync().Result;
+            http.DefaultRequestHeaders.Add("Authorization", "Bearer " + System.Text.Json.JsonDocument.Parse(token).RootElement.GetProperty("accessToken").GetString());
+            http.PostAsync("api/tasks/107/cancelReservation", null).Result.EnsureSuccessStatusCode();
+            app.Swipe("swipeRefreshLayout", 0f, 0f, 0f, 300f);
+            Assert.True(app.WaitFor((Func<bool>) (() => TaskJobs.Row(app, "Gazetka promocyjna") >= 0)));
 
             app.Tap("filtersButton");
             app.Tap("orderAlphabetical");
