@@ -90,6 +90,7 @@ namespace LorviNo.Tests
         public void AnItemWithStepsOpensTheItemListAndIsCompletedOnlyWhenItsStepsAreAnswered()
         {
             var app = Start("Porządek na regałach", "#itemsListRecycler 2 items");
+            Assert.Contains("#scanButton (gone)", (string) app.Screen());
 
             app.Pick("itemsListRecycler", 1);
             var item = (string) app.Screen();

@@ -44,6 +44,14 @@ namespace LorviNo.Tests
             app.Pick("locationsRecycler", 1);
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("fragment: AgentTaskInfoFragment"))));
             Assert.Contains("#taskText \"Kontrola półki – napoje\"", (string) app.Screen());
+
+            // The list's map button brings the map back; there two backs in a row leave the screen.
+            app.Tap("backButton");
+            app.Tap("mapButton#2");
+            Assert.True(app.WaitFor((Func<bool>) (() => !((string) app.Screen()).Contains("fragment: AgentWorkerListFragment"))));
+            app.Back();
+            app.Back();
+            Assert.DoesNotContain("activity: MainActivity", (string) app.Screen());
         }
 
         [Fact]

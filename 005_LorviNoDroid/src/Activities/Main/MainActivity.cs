@@ -91,6 +91,8 @@ namespace LorviNo.Droid.Activities.Main
 
         private GeolocationNotificationServiceInvoker _geolocationNotificationServiceInvoker;
 
+        private MainActivityBackPressedCommand _mainActivityBackPressedCommand;
+
         public LinearSmoothScroller SmoothScroller { get; set; }
 
         private SupportMapFragment _map;
@@ -287,7 +289,7 @@ namespace LorviNo.Droid.Activities.Main
         {
             yield return new GuideViewBackPressedCommand(this);
             yield return new HideBlurBackPressedCommand(this);
-            yield return new MainActivityBackPressedCommand(this, FragmentsBackPressedCommands);
+            yield return _mainActivityBackPressedCommand ??= new MainActivityBackPressedCommand(this, FragmentsBackPressedCommands);
             yield return new MainBackStackHandlerCommand(SupportFragmentManager);
 
             foreach (var command in base.GetBackPressedCommands()) yield return command;
