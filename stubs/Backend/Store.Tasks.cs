@@ -59,7 +59,7 @@ namespace LorviNo.Backend
                 var tasks = _tasks
                     .Where(t => t.HolderId == user.Id && t.State != TaskPhase.Available)
                     .OrderByDescending(t => t.FinishedAt ?? t.StartedAt ?? t.ReservedAt)
-                    .Select(t => ToLight(t, user, null, null))
+                    .Select(t => ToLight(t, user, null, null, true))
                     .ToList();
                 return Reply.Ok(ToTasksResponse(user, tasks));
             }
@@ -1017,9 +1017,11 @@ namespace LorviNo.Backend
         /// <summary>
         /// The task as one user sees it. Its locations carry the states that the task screen's
         /// button acts on: ReservationAvailable (reserve), NowPossible (reserved: start), CanResume
-        /// (started), TrainingNeeded, Occupied (held by someone else) and Finished.
+        /// (started), TrainingNeeded, Occupied (held by someone else) and Finished. The command
+        /// center's list of held tasks (held) reads Accepted (reserved) and InProgress (started)
+        /// instead, as TaskModelLight.GetState and its rows' buttons do.
         /// </summary>
-        private TaskModelLightResponse ToLight(TaskRecord task, UserRecord user, double? latitude, double? longitude)
+        private TaskModelLightResponse ToLight(TaskRecord task, UserRecord user, double? latitude, double? longitude, bool held = false)
         {
             var needsTraining = task.RequiredTrainings.Any(id => !HasTraining(user, id));
             var mine = task.HolderId == user.Id;
@@ -1043,6 +1045,11 @@ namespace LorviNo.Backend
                 if (location.Id != task.LocationId)
                 {
                     return TaskState.Occupied;
+                }
+
+                if (held)
+                {
+                    return task.State == TaskPhase.Reserved ? TaskState.Accepted : TaskState.InProgress;
                 }
 
                 return task.State == TaskPhase.Reserved ? TaskState.NowPossible : TaskState.CanResume;

@@ -37,12 +37,21 @@ namespace LorviNo.Tests
         public void Job29_TheAgentsCommandCenterAndTaskHistoryListTheTasksTheServerHoldsForHim()
         {
             var app = TaskJobs.LogIn(_server, "601100200");
+            TaskJobs.Open(app, "Audyt regału – soki");
+            MediaJobs.StartAt(app, "yesOption");
+            // The selected task ignores a second selection: another one is selected before the center.
+            app.Tap("backButton");
+            TaskJobs.Open(app, "Przymierzalnie");
             app.Show("AgentCommandCenterViewModel");
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#taskTitle \"Audyt regału – soki\""))));
             var center = (string) app.Screen();
             Assert.Contains("fragment: AgentCommandCenterFragment", center);
             Assert.Contains("#taskTitle \"Liczenie półek\"", center);
             Assert.DoesNotContain("Gazetka promocyjna", center);
+            // Reserved and started rows read the active button; the started one opens its details.
+            Assert.DoesNotContain(UserInterface.TaskModelLight_buttonUnavailable, center);
+            app.Pick("myTasksRecycler", 0);
+            MediaJobs.WaitFor(app, "#taskText \"Audyt regału – soki\"");
 
             app.Show("AgentWorkerTaskHistoryViewModel");
             Assert.True(app.WaitFor((Func<bool>) (() => ((string) app.Screen()).Contains("#recentTaskAddress \"ul. Grochowska 100, Warszawa\""))));

@@ -16,6 +16,7 @@ using MvvmCross.ViewModels;
 using LorviNo.Core.Configuration;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Services;
+using LorviNo.Core.Services.Location;
 using LorviNo.Core.Services.Wifi;
 using LorviNo.Core.Utils;
 using Xamarin.Essentials;
@@ -25,9 +26,9 @@ namespace LorviNo.Tests
     /// <summary>
     /// The app's container built from its own modules (008's ContainerDependencyModulesProvider),
     /// with the MvvmCross services its setup adds; the Android part's platform module is left out,
-    /// and of its services only the Wi-Fi list (empty), a location watcher that never reports a
-    /// fix, the picture chooser and the utilities of an Android phone, which the task calls and
-    /// screens use, are given here. Navigation is recorded, not shown.
+    /// and of its services only the Wi-Fi list (empty), a location watcher that reports a fix in the
+    /// centre of Warsaw, the picture chooser and the utilities of an Android phone, which the task
+    /// calls and screens use, are given here. Navigation is recorded, not shown.
     /// </summary>
     internal sealed class CoreApp
     {
@@ -47,7 +48,7 @@ namespace LorviNo.Tests
                 builder.RegisterType<MvxPictureChooserTask>().As<IMvxPictureChooserTask>();
                 builder.RegisterType<AndroidPhone>().As<IUtilitiesService>().SingleInstance();
                 builder.RegisterType<RecordingNavigation>().As<IMvxNavigationService>().AsSelf().SingleInstance();
-                builder.RegisterType<NoLocation>().As<IMvxLocationWatcher>().SingleInstance();
+                builder.RegisterType<WarsawLocation>().As<IMvxLocationWatcher>().SingleInstance();
                 builder.RegisterType<MvxMessengerHub>().As<IMvxMessenger>().SingleInstance();
                 builder.RegisterType<MvxMainThreadDispatcher>().As<IMvxMainThreadDispatcher>().As<IMvxMainThreadAsyncDispatcher>().SingleInstance();
                 builder.Register(c => new MvxFileStore(new MvxFileConfiguration(Path.Combine(FileSystem.AppDataDirectory, "files"))))
@@ -116,10 +117,11 @@ namespace LorviNo.Tests
             public Task<string> GetAdID() => Task.FromResult(string.Empty);
         }
 
-        private sealed class NoLocation : MvxLocationWatcher
+        private sealed class WarsawLocation : MvxLocationWatcher
         {
             protected override void PlatformSpecificStart(MvxLocationOptions options)
             {
+                SendLocation(new MvxGeoLocation { Coordinates = new MvxCoordinates { Latitude = 52.2297, Longitude = 21.0122 } });
             }
 
             protected override void PlatformSpecificStop()
@@ -138,6 +140,12 @@ namespace LorviNo.Tests
             // task's steps asked for before that fail; the app opens its first task long after.
             var commandsUtil = provider.Resolve<ICommandsUtil>();
             SpinWait.SpinUntil(() => MappersReady(commandsUtil), TimeSpan.FromSeconds(30));
+
+            // The phone's fix, which the main screen starts on the phone: a started task's screen
+            // measures the way from it to the task's location.
+            var location = provider.Resolve<IGeolocationService>();
+            location.Start();
+            location.WaitTillAnyLocationProvided().Wait();
         }
 
         private static bool MappersReady(ICommandsUtil commandsUtil)

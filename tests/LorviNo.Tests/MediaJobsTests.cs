@@ -30,6 +30,9 @@ namespace LorviNo.Tests
         public void Job15_TheOcrScreenShowsTheEnginesLicenceRefusal()
         {
             var app = TaskJobs.LogIn(_server, "601100200");
+            TaskJobs.Open(app, "Ceny paliw");
+            Assert.Contains("#commandTitle \"Ceny z pylonu\"", (string) app.Screen());
+            app.Tap("backButton");
             TaskJobs.Open(app, "Ceny paliw – Orlen");
             MediaJobs.StartAt(app, "rtrScanButton");
 

@@ -169,6 +169,9 @@ namespace LorviNo.Tests
             app.Open("CoronaInstructionsActivity");
             app.Link("rules", 2);
             Assert.Contains("opened outside the app: android.intent.action.VIEW https://portal.example/web/privacy-policy", (string) app.Screen());
+            app.Link("step_1", 1);
+            app.Link("step_1", 2);
+            Assert.EndsWith("web/rules\nopened outside the app: android.intent.action.VIEW https://portal.example/web/privacy-policy", ((string) app.Screen()).TrimEnd());
         }
     }
 

@@ -46,7 +46,6 @@ namespace LorviNo.Tests
             app.Pick("optionsRecycler", 1);
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#priceEditText");
-            app.Type("priceEditText", "1299");
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#countOptions");
             app.Pick("countOptions", 3);
@@ -78,7 +77,13 @@ namespace LorviNo.Tests
             StepJobs.WaitForStep(app, "Zwrot za zakup");
             app.Type("refundEditText", "2550");
             app.Tap("proceedButton");
-            MediaJobs.WaitFor(app, "#TaskCommandGroup_groupRecyclerView");
+            // The price left empty: the summary lists the answered steps and sends back to it.
+            MediaJobs.WaitFor(app, "#TaskCommandGroup_groupRecyclerView 13 items");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#priceEditText");
+            app.Type("priceEditText", "1299");
+            app.Tap("proceedButton");
+            MediaJobs.WaitFor(app, "#tasksCompletedTitle \"15/15\"");
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#finishTaskButton \"");
             app.Tap("finishTaskButton");

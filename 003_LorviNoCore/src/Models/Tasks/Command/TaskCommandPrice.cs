@@ -33,7 +33,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             set
             {
                 // Leading zeros are dropped before formatting, so "007" becomes "7".
-                Model.Input = value.TrimStart('0');
+                Model.Input = value?.TrimStart('0');
                 Price = Model.Input.FormatAsPrice();
                 OnPropertyChanged("Input");
             }
