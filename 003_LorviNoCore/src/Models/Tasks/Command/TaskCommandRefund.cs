@@ -32,7 +32,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             get => Model.Input;
             set
             {
-                Model.Input = value.TrimStart('0');
+                Model.Input = value?.TrimStart('0');
                 Price = Model.Input.FormatAsPrice();
                 OnPropertyChanged("Input");
             }
