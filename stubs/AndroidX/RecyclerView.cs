@@ -155,6 +155,19 @@ namespace AndroidX.RecyclerView.Widget
         /// <summary>The item views, one per adapter item.</summary>
         public IReadOnlyList<ViewHolder> ViewHolders => _holders.ToList();
 
+        /// <summary>
+        /// Item views reach the window with their list: a list that is not in the window (one a
+        /// rebuilt row left behind) lays out no items, as on Android.
+        /// </summary>
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            foreach (var holder in _holders)
+            {
+                _adapter.OnViewAttachedToWindow(holder);
+            }
+        }
+
         internal void Rebuild()
         {
             RemoveAllViews();
@@ -178,7 +191,10 @@ namespace AndroidX.RecyclerView.Widget
                     parent.RemoveView(holder.ItemView);
                 }
                 AddView(holder.ItemView);
-                _adapter.OnViewAttachedToWindow(holder);
+                if (IsAttachedToWindow)
+                {
+                    _adapter.OnViewAttachedToWindow(holder);
+                }
                 foreach (var decoration in _decorations)
                 {
                     decoration.GetItemOffsets(new Rect(), holder.ItemView, this, new State());

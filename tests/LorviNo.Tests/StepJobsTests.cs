@@ -84,6 +84,7 @@ namespace LorviNo.Tests
             app.Type("priceEditText", "1299");
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#tasksCompletedTitle \"15/15\"");
+            MediaJobs.WaitFor(app, "#TaskCommandGroup_groupRecyclerView 13 items");
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#finishTaskButton \"");
             app.Tap("finishTaskButton");
