@@ -64,6 +64,9 @@ namespace LorviNo.Launcher
             Xamarin.Essentials.Email.MessageComposed += message => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionSendto, Android.Net.Uri.Parse("mailto:" + string.Join(",", message.To)))
                 .PutExtra(Android.Content.Intent.ExtraEmail, message.To.ToArray()).PutExtra(Android.Content.Intent.ExtraSubject, message.Subject).PutExtra(Android.Content.Intent.ExtraText, message.Body));
             Xamarin.Essentials.PhoneDialer.NumberDialed += number => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number)));
+            // Plugin.ExternalMaps opens the maps app by an ACTION_VIEW intent with a geo: URI of the place.
+            ((Plugin.ExternalMaps.ExternalMapsImplementation) Plugin.ExternalMaps.CrossExternalMaps.Current).NavigationRequested += place => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView,
+                Android.Net.Uri.Parse(FormattableString.Invariant($"geo:{place.Latitude},{place.Longitude}?q={place.Latitude},{place.Longitude}({Uri.EscapeDataString(place.Name ?? string.Empty)})"))));
             Xamarin.Essentials.AppInfo.SettingsShown += () => AndroidHost.Application.StartActivity(new Android.Content.Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + AndroidHost.PackageName)));
             AndroidHost.DeniedPermissions.Clear();
             foreach (var name in _denied.Where(AndroidPermissions.ContainsKey))

@@ -85,6 +85,7 @@ namespace LorviNo.Tests
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#tasksCompletedTitle \"15/15\"");
             MediaJobs.WaitFor(app, "#TaskCommandGroup_groupRecyclerView 13 items");
+            MediaJobs.WaitFor(app, "#footerTitle ");
             app.Tap("proceedButton");
             MediaJobs.WaitFor(app, "#finishTaskButton \"");
             app.Tap("finishTaskButton");

@@ -142,7 +142,7 @@ namespace LorviNo.Core.Models.Tasks.Command
 
         public BaseTaskCommandPresentationModel BaseModel { get; private set; } = new BaseTaskCommandPresentationModel();
 
-        [Newtonsoft.Json.JsonIgnore]
+        [Newtonsoft.Json.JsonConverter(typeof(Helpers.TaskReferenceJsonConverter))]
         public virtual WeakReference<TaskModelLight> ContainingTask { get; set; }
 
         public virtual void CommandsInitialized()
