@@ -223,7 +223,10 @@ namespace AndroidX.RecyclerView.Widget
                     RemoveView(_holders[i].ItemView);
                     _holders[i] = holder;
                     AddView(holder.ItemView, i);
-                    _adapter.OnViewAttachedToWindow(holder);
+                    if (IsAttachedToWindow)
+                    {
+                        _adapter.OnViewAttachedToWindow(holder);
+                    }
                 }
                 _adapter.OnBindViewHolder(holder, i, new List<Java.Lang.Object>());
             }
