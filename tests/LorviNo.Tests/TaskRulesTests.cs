@@ -136,9 +136,10 @@ namespace LorviNo.Tests
             var header = await OpenTask(102);
             Assert.Equal(TaskState.ReservationAvailable, header.TaskState);
             header.StartTaskCommand.Execute(null);
-            Assert.True(await Eventually(() => header.TaskState == TaskState.YouCanGoTitle), "not reserved");
+            // The state is set before the message is published, so the message is awaited.
+            Assert.True(await Eventually(() => changes.Messages.Any(m => m.Id == 102 && m.TaskState == TaskState.YouCanGoTitle)), "not reserved");
+            Assert.Equal(TaskState.YouCanGoTitle, header.TaskState);
             Assert.Equal(TaskState.YouCanGoTitle, header.CurrentTask.SelectedLocationTaskState);
-            Assert.Contains(changes.Messages, m => m.Id == 102 && m.TaskState == TaskState.YouCanGoTitle);
 
             // The reserving run may still be finishing, and a tap while it runs is ignored.
             Assert.True(await TapUntil(header.StartTaskCommand, () => popups.Messages.Count > 0));
@@ -147,9 +148,9 @@ namespace LorviNo.Tests
             header = await OpenTask(102);
             Assert.Equal(TaskState.NowPossible, header.TaskState);
             header.StartTaskCommand.Execute(null);
-            Assert.True(await Eventually(() => header.TaskState == TaskState.CanResume), "not started");
+            Assert.True(await Eventually(() => starts.Messages.Any(m => m.TaskId == 102 && m.LocationId == 1003)), "not started");
+            Assert.Equal(TaskState.CanResume, header.TaskState);
             Assert.Equal(1003, header.CurrentTask.StartedLocationId);
-            Assert.Contains(starts.Messages, m => m.TaskId == 102 && m.LocationId == 1003);
 
             var shown = popups.Messages.Count;
             Assert.True(await TapUntil(header.StartTaskCommand, () => popups.Messages.Count > shown));
