@@ -83,6 +83,18 @@ namespace LorviNo.Tests
             Assert.Equal(balance + 8.0, (await wallet.GetTransactions()).Results.Balance, 2);
         }
 
+        [Fact]
+        public async Task ARefreshedTokenIsTheOneTheNextRefreshSends()
+        {
+            await LogIn("agent", "Agent123!");
+            var authentication = Mvx.IoCProvider.Resolve<IAuthenticationService>();
+
+            var first = await authentication.RefreshToken();
+            Assert.True(first.IsSuccess, first.FormattedErrorMessages);
+            var second = await authentication.RefreshToken();
+            Assert.True(second.IsSuccess, second.FormattedErrorMessages);
+        }
+
         private static async Task LogIn(string login, string password)
         {
             var response = await Mvx.IoCProvider.Resolve<IAuthenticationService>().GetToken(login, password, AuthType.Standard);

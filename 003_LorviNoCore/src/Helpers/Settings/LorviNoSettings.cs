@@ -25,7 +25,8 @@ namespace LorviNo.Core.Helpers.Settings
         public static bool IsWorker => CurrentAuthorization?.User?.ClientId != null;
 
         /// <summary>
-        /// Read back as the same object as its entry among the signed users, when it has one.
+        /// Read back as the same object as its entry among the signed users, when it has one; a
+        /// new value of that user (a refreshed token) takes the entry's place and its flag.
         /// </summary>
         public static AuthorizationData CurrentAuthorization
         {
@@ -34,7 +35,18 @@ namespace LorviNo.Core.Helpers.Settings
                 var current = Read<AuthorizationData>(nameof(CurrentAuthorization));
                 return SignedUsers.FirstOrDefault(u => u.User?.Id == current?.User?.Id) ?? current;
             }
-            set => Write(nameof(CurrentAuthorization), value);
+            set
+            {
+                var index = value == null ? -1 : SignedUsers.FindIndex(u => u.User?.Id == value.User?.Id);
+                if (index >= 0 && SignedUsers[index] != value)
+                {
+                    value.IsCurrent = SignedUsers[index].IsCurrent;
+                    SignedUsers[index] = value;
+                    SaveUsers();
+                }
+
+                Write(nameof(CurrentAuthorization), value);
+            }
         }
 
         public static AuthorizationData Authorization => CurrentAuthorization;
