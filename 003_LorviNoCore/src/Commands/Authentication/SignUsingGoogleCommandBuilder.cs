@@ -77,6 +77,10 @@ namespace LorviNo.Core.Commands.Authentication
             {
                 _signViewModel.IsLoadingInProgress = false;
             }
+            finally
+            {
+                _signViewModel.IsLoadingInProgress = false;
+            }
         }
     }
 
