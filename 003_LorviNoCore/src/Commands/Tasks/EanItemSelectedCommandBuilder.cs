@@ -47,11 +47,10 @@ namespace LorviNo.Core.Commands.Tasks
                 try
                 {
                     string scannedEan;
-                    // When the scanner is skipped, the scanned value is empty and is compared with
-                    // the item's EAN as it stands.
+                    // When the scanner is skipped, the item's own EAN is taken as the scanned value.
                     if (_taskCommandEanList.ShouldSkipScanner)
                     {
-                        scannedEan = string.Empty;
+                        scannedEan = item.Ean;
                     }
                     else
                     {
@@ -168,17 +167,17 @@ namespace LorviNo.Core.Commands.Tasks
                     {
                         var completeAdditionalDataFinished = await _eanScannerService.CompleteAdditionalData(item, _taskCommandEanList.AdditionalParameters);
 
-                        // Clearing the text on an unfinished form has no lasting effect, because
-                        // the scanned EAN is assigned right after in every case.
+                        // An unfinished form leaves the item unscanned; the subtitle and
+                        // completion are recomputed below.
                         if (!completeAdditionalDataFinished)
-                            item.ScannedEanText = null;
+                            scannedEan = null;
                     }
                     else if (item.AdditionalTasks != null)
                     {
                         var completeAdditionalDataFinished = await _eanScannerService.CompleteAdditionalData(item, null);
 
                         if (!completeAdditionalDataFinished)
-                            item.ScannedEanText = null;
+                            scannedEan = null;
                     }
                     
                     item.ScannedEanText = scannedEan;
