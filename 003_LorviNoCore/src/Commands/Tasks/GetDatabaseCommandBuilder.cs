@@ -162,12 +162,13 @@ namespace LorviNo.Core.Commands.Tasks
             }
             catch (ApiException ex)
             {
-                // A 404 gets a specific message; other API errors fall through to the final
-                // return, which reports success with whatever was collected.
+                // A 404 gets a specific message; other API errors are reported with their own
+                // message.
                 if (ex.StatusCode == HttpStatusCode.NotFound)
                 {
                     return new Response<List<EanProductData>>(new List<EanProductData>()).AddErrorMessage("Wygląda na to że baza nie jest wrzucona na serwer. Skontaktuj się z administracją.");
                 }
+                return new Response<List<EanProductData>>(new List<EanProductData>()).AddErrorMessage(ex.Message);
             }
             catch (Exception ex)
             {
