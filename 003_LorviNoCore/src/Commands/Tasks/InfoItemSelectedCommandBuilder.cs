@@ -63,8 +63,8 @@ namespace LorviNo.Core.Commands.Tasks
             var command = item as TaskCommand;
 
             // Only ReadText and WatchVideo steps keep their expanded state when selected. A
-            // non-TaskCommand item makes command null and this line throws.
-            var subTaskShouldBeExpanded = command.IsExpanded
+            // non-TaskCommand item is selected without expanding.
+            var subTaskShouldBeExpanded = command != null && command.IsExpanded
                                           && (command.OptionType == OptionType.ReadText ||
                                               command.OptionType == OptionType.WatchVideo);
 
