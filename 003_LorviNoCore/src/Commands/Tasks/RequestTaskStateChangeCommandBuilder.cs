@@ -51,8 +51,9 @@ namespace LorviNo.Core.Commands.Tasks
                 case TaskState.CanResume:
                     if (!_taskCommandsTitle.CurrentTask.StartedLocationId.HasValue)
                     {
-                        // This return, like any state the switch does not list, happens after the
-                        // progress indicator is shown, and the reset at the end is skipped.
+                        // This return happens after the progress indicator is shown and skips the
+                        // reset at the end, so the indicator is hidden here first.
+                        ServicesLocation.Messenger.Publish(new ShowProgressMessage(this, false));
                         return;
                     }
 
