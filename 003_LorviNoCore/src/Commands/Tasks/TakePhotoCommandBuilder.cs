@@ -94,10 +94,11 @@ namespace LorviNo.Core.Commands.Tasks
                 {
                     PhotoPath = outputFileName
                 };
-                // The file is recorded here, but the TakenPhoto is only referenced by its delete
-                // command and is not added to TakenPhotosCollection.
+                // The file is recorded here; the step's Files handler adds its thumbnail to
+                // TakenPhotosCollection.
                 var file = new File(fileName, outputFileName, FileType.Photo, FileSource.Local);
                 _taskCommandPhoto.Files.Add(file);
+                _taskCommandPhoto.CheckIsCompleted();
 
                 var deletePhotoCommand = new MvxCommand(() => RemovePhoto(photo, file));
                 photo.DeletePhotoCommand = deletePhotoCommand;
