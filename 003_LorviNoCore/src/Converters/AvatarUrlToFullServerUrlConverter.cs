@@ -23,9 +23,8 @@ namespace LorviNo.Core.Converters
             {
                 return value;
             }
-            // A leading '/' is removed, so relative paths are resolved against whatever base the
-            // consumer uses.
-            return value.TrimStart('/');
+            // A leading '/' is removed and the path is resolved against ApiUrl.
+            return ApiConfiguration.ApiUrl + "/" + value.TrimStart('/');
         }
     }
 
