@@ -243,6 +243,7 @@ namespace LorviNo.Core.Extensions.Tasks
                 Title = lightResponse.Name,
                 IsCyclical = lightResponse.IsCyclical,
                 IsTaskForToday = lightResponse.IsTaskForToday,
+                TaskState = lightResponse.TaskState,
                 CommandsCountTotal = lightResponse.CommandsCount + 1,
                 CashReward = (int)lightResponse.CashReward,
                 ExpReward = lightResponse.ExpReward,
@@ -357,7 +358,18 @@ namespace LorviNo.Core.Extensions.Tasks
                 Section = model.Section,
                 Description = model.Description,
                 LocationResponse = model.Geolocation
-                    .Select(l => new LocationResponse()).ToList()
+                    .Select(l => new LocationResponse
+                    {
+                        BackendId = l.Id,
+                        Name = l.Name,
+                        Address = l.Address,
+                        Latitude = (decimal)l.Latitude,
+                        Longitude = (decimal)l.Longitude,
+                        Radius = (decimal)l.Radius,
+                        AvatarUrl = l.AvatarUrl,
+                        LocationGroupName = l.LocationGroupName,
+                        TaskLocationState = l.TaskLocationState
+                    }).ToList()
             };
         }
     }
