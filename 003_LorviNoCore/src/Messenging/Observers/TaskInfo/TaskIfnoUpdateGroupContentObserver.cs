@@ -112,12 +112,12 @@ namespace LorviNo.Core.Messenging.Observers.TaskInfo
                             break;
                         }
                     }
-                    // Returns from the whole handler, so groups later in the list are skipped when
-                    // this one already matches and the sender is not a group.
+                    // Skips only this group when it already matches and the sender is not a group;
+                    // later groups in the list are still processed.
                     if (!(messageToHandle.Sender is TaskCommandGroup) && 
                         collectionsAreEqual && addedSubcommands.Count == expandedGroup.SubtasksCollection.Count)
                     {
-                        return;
+                        continue;
                     }
 
                     // Example: 5 shown, first mismatch at index 2, so 3 are removed from the end
