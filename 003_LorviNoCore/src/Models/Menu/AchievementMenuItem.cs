@@ -159,12 +159,16 @@ namespace LorviNo.Core.Models.Menu
 
         /// <summary>
         /// Progress between ProgressItems[0] and [1], capped at 100. With levels 3500 and 5000 and
-        /// 4000 points: 500 / 1500 * 100 = 33. Fewer than two items makes the indexer throw.
+        /// 4000 points: 500 / 1500 * 100 = 33. With fewer than two items the last level is reached
+        /// and the result is 100.
         /// </summary>
         public int ProgressPercentage
         {
             get
             {
+                if (ProgressItems.Count < 2)
+                    return 100;
+
                 var firstPoint = ProgressItems[0];
                 var secondPoint = ProgressItems[1];
 
