@@ -20,10 +20,14 @@ namespace LorviNo.Core.Models.Settings
         public MvxObservableCollection<TItemType> Items { get; }
 
         /// <summary>
-        /// The selection is stored as the item's Name, not the item itself.
+        /// The selection is stored as the item's Name and as the item itself.
         /// </summary>
         public IMvxCommand ItemSelectedCommand => new MvxCommand<TItemType>(
-            ci => Value = ci?.Name);
+            ci =>
+            {
+                Value = ci?.Name;
+                SelectedItem = ci;
+            });
 
         public IMvxCommand DropDownCommand => new MvxCommand(ShowSheet);
 
