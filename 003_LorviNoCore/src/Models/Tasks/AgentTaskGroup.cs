@@ -52,6 +52,7 @@ namespace LorviNo.Core.Models.Tasks
                 {
                     _isExpanded = value;
                     OnPropertyChanged(nameof(IsExpanded));
+                    OnPropertyChanged(nameof(ShowNoTasks));
                 }
             }
         }
