@@ -107,15 +107,23 @@ namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
                 return;
             }
 
-            // Values 0 and 1 are read as indexes, and larger values as backend ids. ElementAt
-            // throws if there are fewer options than the index.
-            var selectedOption = boolAnswer < 2
-                ? Options.ElementAt(boolAnswer)
-                : Options.FirstOrDefault(o => o.BackendId == boolAnswer);
+            if (!Options.Any())
+            {
+                YesSelected = boolAnswer == 0;
+                NoSelected = boolAnswer == 1;
+                return;
+            }
+
+            // The answer is the option's BackendId, or its index when the option has no id, as
+            // the getter writes it; an id is matched first.
+            var selectedOption = Options.FirstOrDefault(o => o.BackendId != 0 && o.BackendId == boolAnswer)
+                                 ?? Options.ElementAtOrDefault(boolAnswer);
 
             if (selectedOption != null)
             {
                 selectedOption.IsChecked = true;
+                YesSelected = selectedOption == Options.First();
+                NoSelected = !YesSelected && selectedOption == Options.Last();
             }
         }
     }
