@@ -22,9 +22,9 @@ namespace LorviNo.Core.Models.Tasks.Command
             OptionType = OptionType.Bool;
             base.InitBase(model);
 
-            // Indexes 0 and 1 assume the model carries at least two options; fewer throws here.
-            var firstOptionCommandId = Options[0]?.AssignedCommandId;
-            var secondOptionCommandId = Options[1]?.AssignedCommandId;
+            // A missing first or second option gives no assigned command id.
+            var firstOptionCommandId = Options.ElementAtOrDefault(0)?.AssignedCommandId;
+            var secondOptionCommandId = Options.ElementAtOrDefault(1)?.AssignedCommandId;
 
             // When both answers lead to the same next command, the choice cannot change the path,
             // so path handling can skip this question.
@@ -161,12 +161,15 @@ namespace LorviNo.Core.Models.Tasks.Command
             }
         }
 
+        private int _verifyVersion;
+
         /// <summary>
         /// async void: fire-and-forget, so exceptions after the delay are not observed by the
         /// caller.
         /// </summary>
         private async void VerifyIsCompleted()
         {
+            var version = ++_verifyVersion;
             IsCompleted = YesSelected || NoSelected;
 
             if (IsGroupCommand || IsSummaryCommand || IsCompleted == false)
@@ -178,7 +181,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             // may change during the wait.
             await Task.Delay(600);
 
-            if (IsSummaryCommand || HasAdditionalComment)
+            if (version != _verifyVersion || !IsCompleted || IsSummaryCommand || HasAdditionalComment)
             {
                 return;
             }
