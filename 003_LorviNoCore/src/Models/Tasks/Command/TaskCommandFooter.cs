@@ -163,6 +163,18 @@ namespace LorviNo.Core.Models.Tasks.Command
             return true;
         }
 
+        private static List<int> TryParseIds(string raw)
+        {
+            try
+            {
+                return JsonConvert.DeserializeObject<List<int>>(raw);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
+        }
+
         private readonly object _key = new object();
         /// <summary>
         /// async void, so any exception escapes to the synchronization context instead of the
@@ -285,12 +297,12 @@ namespace LorviNo.Core.Models.Tasks.Command
 
             if (!response1.IsSuccess)
             {
-                if (!string.IsNullOrEmpty(response1.RawErrorMessage))
+                // On failure the raw error body is read as a JSON list of command ids whose
+                // answers the server lacks, e.g. "[12,40]". Only top-level path steps are
+                // matched, so ids of group sub-steps find nothing here.
+                var ids = string.IsNullOrEmpty(response1.RawErrorMessage) ? null : TryParseIds(response1.RawErrorMessage);
+                if (ids != null)
                 {
-                    // On failure the raw error body is read as a JSON list of command ids whose
-                    // answers the server lacks, e.g. "[12,40]". Only top-level path steps are
-                    // matched, so ids of group sub-steps find nothing here.
-                    var ids = JsonConvert.DeserializeObject<List<int>>(response1.RawErrorMessage);
                     var toReupload = _currentPath.Where(i => ids.Contains(i.CommandId));
 
                     bool result = await ReUploadCommands(toReupload, commandsService);
@@ -307,7 +319,7 @@ namespace LorviNo.Core.Models.Tasks.Command
                     {
                         if (!string.IsNullOrEmpty(response1.RawErrorMessage))
                         {
-                            ids = JsonConvert.DeserializeObject<List<int>>(response1.RawErrorMessage);
+                            ids = TryParseIds(response1.RawErrorMessage) ?? new List<int>();
                             foreach (TaskCommand i in _currentPath.Where(i => ids.Contains(i.CommandId)))
                             {
                                 i.IsUploaded = false;
