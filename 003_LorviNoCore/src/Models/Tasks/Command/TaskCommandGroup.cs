@@ -238,9 +238,10 @@ namespace LorviNo.Core.Models.Tasks.Command
                 var existing = await taskCommandGroup.CloneOriginalDate();
                 existing.IsGroupCommand = true;
                 groupCommand.SubtasksCollection.Add(existing);
+                groupCommand.Subtasks.Add(existing);
             }
 
-            foreach (var baseTaskCommandGroup in Subtasks)
+            foreach (var baseTaskCommandGroup in Subtasks.Where(s => !SubtasksCollection.Contains(s)))
             {
                 var existing = await baseTaskCommandGroup.CloneOriginalDate();
                 existing.IsGroupCommand = true;
