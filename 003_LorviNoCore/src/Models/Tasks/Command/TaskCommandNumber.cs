@@ -107,7 +107,7 @@ namespace LorviNo.Core.Models.Tasks.Command
         [JsonIgnore]
         public override ICommand CheckValueCommand => new MvxExceptionGuardedCommand(() =>
         {
-            if (!InputDisabled)
+            if (!InputDisabled && !IsValueInRange)
             {
                 ShowOutOfBoundsError();
             }
