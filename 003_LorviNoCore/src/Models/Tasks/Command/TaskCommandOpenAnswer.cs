@@ -56,11 +56,11 @@ namespace LorviNo.Core.Models.Tasks.Command
 
         private bool Validate(string answer)
         {
-            // Regular relies on IsAnswerEmpty having been refreshed by the text subscription; an
+            // Regular checks the given answer itself for text; an
             // unknown validation type never validates.
             return Model.ValidationType switch
             {
-                ApiTaskCommandOpenAnswer.OpenAnswerValidationType.Regular => !IsAnswerEmpty,
+                ApiTaskCommandOpenAnswer.OpenAnswerValidationType.Regular => !string.IsNullOrEmpty(answer),
                 ApiTaskCommandOpenAnswer.OpenAnswerValidationType.OnlyFirstname => ValidateName(answer),
                 ApiTaskCommandOpenAnswer.OpenAnswerValidationType.Document => ValidateDocument(answer),
                 _ => false
