@@ -162,7 +162,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             foreach (File newFile in notifyCollectionChangedEventArgs.NewItems.OfType<File>())
             {
                 // The collection is replaced rather than appended to, so bindings see a new
-                // instance once the setter raises change notification.
+                // instance once change notification is raised.
                 var oldPhotos = TakenPhotosCollection.ToList();
                 TakenPhotosCollection = new MvxObservableCollection<TakenPhoto>();
 
@@ -176,6 +176,7 @@ namespace LorviNo.Core.Models.Tasks.Command
                 
                 oldPhotos.Add(photo);
                 TakenPhotosCollection.AddRange(oldPhotos);
+                OnPropertyChanged(nameof(TakenPhotosCollection));
                 
                 TakePhotoButtonText = UserInterface.TaskInfoButton_AnotherPhoto;
             }
@@ -243,30 +244,38 @@ namespace LorviNo.Core.Models.Tasks.Command
                     // Pictures are limited to 1600 px on the long side at JPEG quality 80.
                     _pictureChooserTask.TakePicture(MaxPixelSize, MaxQuality, async fileStream =>
                     {
-                        // A GUID name keeps successive captures from overwriting one another.
-                        string fileName = $"tt_image_{Guid.NewGuid()}.jpg";
-                
-                        await _fileStoreAsync.WriteFileAsync(fileName, async stream1 =>
+                        try
                         {
-                            await fileStream.CopyToAsync(stream1);
-                        });
+                            // A GUID name keeps successive captures from overwriting one another.
+                            string fileName = $"tt_image_{Guid.NewGuid()}.jpg";
                 
-                        var path = Path.Combine(PathHelper.FileFolderPath, fileName);
+                            await _fileStoreAsync.WriteFileAsync(fileName, async stream1 =>
+                            {
+                                await fileStream.CopyToAsync(stream1);
+                            });
                 
-                        TakenPhoto photo = new TakenPhoto{ PhotoPath = path };
+                            var path = Path.Combine(PathHelper.FileFolderPath, fileName);
                 
-                        File file = new File(fileName, path, FileType.Photo, FileSource.Local);
+                            TakenPhoto photo = new TakenPhoto{ PhotoPath = path };
+                
+                            File file = new File(fileName, path, FileType.Photo, FileSource.Local);
                         
-                        Files.Add(file);
+                            Files.Add(file);
 
-                        CheckIsCompleted();
+                            CheckIsCompleted();
                         
-                        // This thumbnail is not added to TakenPhotosCollection here; the Files
-                        // change handler builds its own entry.
-                        photo.DeletePhotoCommand = new MvxCommand(() => RemovePhoto(photo, file));
-                        TakePhotoButtonText = UserInterface.TaskInfoButton_AnotherPhoto;
-                        fileStream.Dispose();
-                        _doubleClickLock = false;
+                            // This thumbnail is not added to TakenPhotosCollection here; the Files
+                            // change handler builds its own entry.
+                            photo.DeletePhotoCommand = new MvxCommand(() => RemovePhoto(photo, file));
+                            TakePhotoButtonText = UserInterface.TaskInfoButton_AnotherPhoto;
+                            fileStream.Dispose();
+                            _doubleClickLock = false;
+                        }
+                        catch (Exception ex)
+                        {
+                            Crashes.TrackError(ex);
+                            _doubleClickLock = false;
+                        }
                     }, () =>
                     {
                         // cancel
