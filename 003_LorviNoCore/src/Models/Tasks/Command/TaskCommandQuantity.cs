@@ -35,9 +35,9 @@ namespace LorviNo.Core.Models.Tasks.Command
                 // The field shows input trimmed to the mask, but the quantity is formatted from
                 // the untrimmed value without the currency setting.
                 _input = value.TrimToMask(UserInterface.Price_Mask);
-                // This writes the backing field directly, so neither IsCompleted nor the Quantity
-                // notification is updated here.
-                _quantity = value.FormatAsPrice(false);
+                // This goes through the Quantity setter, so IsCompleted and the Quantity
+                // notification are updated here.
+                Quantity = value.FormatAsPrice(false);
                 OnPropertyChanged("Input");
             }
         }
