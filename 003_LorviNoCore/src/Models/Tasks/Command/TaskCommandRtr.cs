@@ -656,6 +656,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             // The rows are rebuilt only when their count does not match the location fuels.
             if (PetrolPrices.Count != Gasolines.Count)
             {
+                PetrolPrices.Clear();
                 FillWithDefault();
             }
             await Task.Delay(200);
