@@ -33,6 +33,7 @@ namespace LorviNo.Core.Models.Tasks
             BackendId = option.BackendId;
             MappingValue = option.MappingValue;
             AssignedCommandId = option.AssignedCommandId;
+            IsSummaryOption = option.IsSummaryOption;
             InputDisabled = option.InputDisabled;
             Text = string.IsNullOrEmpty(label) ? option.Text : label;
             IsChecked = option.IsChecked;
