@@ -59,7 +59,7 @@ namespace LorviNo.Core.Models.Tasks
                     return Description.TrimHTML().MapDynamicValues(CurrentDynamicValues, CurrentAgentDynamicValues);
                 }
 
-                return SelectedLocation.Address;
+                return SelectedLocation?.Address ?? String.Empty;
             }
         }
 
@@ -108,6 +108,7 @@ namespace LorviNo.Core.Models.Tasks
             set
             {
                 _geolocation = value;
+                _closestToCurrentLocation = null;
                 // The selected location is recomputed on a background thread without raising
                 // change notifications, so bindings only update on the next explicit
                 // SelectedLocation set.
@@ -411,14 +412,15 @@ namespace LorviNo.Core.Models.Tasks
         public TaskState SelectedLocationTaskState
         {
             // Training waits are reported at the task level. Otherwise the state comes from the
-            // selected location, which must not be null here.
+            // selected location, or from the task when no location is selected.
             get => TaskState == TaskState.WaitingForTraining
                 ? TaskState
-                : SelectedLocation.TaskLocationState;
+                : SelectedLocation?.TaskLocationState ?? _taskState;
 
             set
             {
-                SelectedLocation.TaskLocationState = value;
+                if (SelectedLocation != null)
+                    SelectedLocation.TaskLocationState = value;
                 OnPropertyChanged(nameof(SelectedLocationTaskState));
             }
         }
@@ -433,14 +435,14 @@ namespace LorviNo.Core.Models.Tasks
             if (_taskState > TaskState.Sent || IsHistoryTask)
                 return _taskState;
 
-            if (SelectedLocation.TaskLocationState == TaskState.InProgress
-                || SelectedLocation.TaskLocationState == TaskState.ApprovalReturned)
+            if (SelectedLocation?.TaskLocationState == TaskState.InProgress
+                || SelectedLocation?.TaskLocationState == TaskState.ApprovalReturned)
                 return SelectedLocation.TaskLocationState;
 
             if (Geolocation.Any(g => g.TaskLocationState == TaskState.Accepted))
                 return TaskState.Accepted;
 
-            return SelectedLocation.TaskLocationState;
+            return SelectedLocation?.TaskLocationState ?? _taskState;
         }
 
         private TaskState ToWorkerState(TaskState value)
@@ -525,11 +527,11 @@ namespace LorviNo.Core.Models.Tasks
             get => _startedLocationId;
             set
             {
-                // Clearing the cache and then assigning null, which the setter ignores, leaves the
-                // old selection in place. The next fresh lookup happens in the getter only if the
-                // field is already null.
+                // Clearing the cache and the selected field lets the getter perform a fresh
+                // lookup on the next read.
                 _startedLocationId = value;
                 _closestToCurrentLocation = null;
+                _selectedLocation = null;
                 SelectedLocation = null;
             }
         }
