@@ -173,15 +173,14 @@ namespace LorviNo.Core.Models.Wallet
         private double _sum;
         
         /// <summary>
-        /// Changes under 0.1 are dropped without a notification. For example, 10.00 set to 10.05
-        /// keeps 10.00.
+        /// Setting the same value again raises no notification.
         /// </summary>
         public double Sum
         {
             get => _sum;
             set
             {
-                if (Math.Abs(value - _sum) < 0.1)
+                if (value.Equals(_sum))
                 {
                     return;
                 }
