@@ -119,7 +119,7 @@ namespace LorviNo.Core.Repositories
                 {
                     MobileId = r.EnsureMobileDatabaseIdIsSet(),
                     NextCommandId = r.NextCommandId,
-                    OptionId = r.NextCommandId
+                    OptionId = r.OptionId
                 }).ToList(),
                 ExamplesPhotos = dto.ExamplesPhotos?.ToList(),
                 IsRequired = dto.IsRequired,
@@ -129,10 +129,9 @@ namespace LorviNo.Core.Repositories
                         : (CommandType)(byte) dto.Type,
                 MobileId = dto.EnsureMobileDatabaseIdIsSet()
             };
-            // entity.LastEditDate is read from the freshly built entity, not from the dto. The dto
-            // date is therefore copied only when the entity's default already differs from
+            // The dto date is copied only when it is set, that is when it differs from
             // DateTimeOffset.MinValue.
-            if (entity.LastEditDate != DateTimeOffset.MinValue)
+            if (dto.LastEditDate != DateTimeOffset.MinValue)
             {
                 entity.LastEditDate = dto.LastEditDate;
             }
@@ -583,7 +582,7 @@ namespace LorviNo.Core.Repositories
             {
                 MobileId = r.MobileId ?? Guid.NewGuid().ToString(),
                 NextCommandId = r.NextCommandId,
-                OptionId = r.NextCommandId
+                OptionId = r.OptionId
             }).ToList();
 
             // A missing edit date is replaced with one year before now, and the entity itself is
@@ -632,9 +631,11 @@ namespace LorviNo.Core.Repositories
                                 break;
                             case ApiTaskCommandPhoto o:
                                 // The photo branch replaces dto.Data with one built from the
-                                // example photos. The file list copied just above is dropped for
-                                // photos.
+                                // example photos. The file list copied just above is carried over.
+                                var files = dto.Data.Files;
                                 dto.Data = new TaskCommandDataDto(o.ExamplePhotos);
+                                foreach (var file in files)
+                                    dto.Data.Files.Add(file);
                                 dto.Data.PhotoContour = o.PhotoContour;
                                 dto.Data.PhotosCount = o.PhotosCount;
                                 dto.Data.ToBeRating = o.ToBeRating;
@@ -709,6 +710,7 @@ namespace LorviNo.Core.Repositories
                             ScanWithDataBase = c.ScanWithDataBase,
                             ReportEmailDomain = c.ReportEmailDomain,
                             IsList = c.IsList,
+                            DescriptionLabel = c.DescriptionLabel,
                             SourceDataUrl = c.SourceDataUrl,
                             SourceFileLastEditDate = c.SourceFileLastEditDate
                             };
@@ -723,18 +725,33 @@ namespace LorviNo.Core.Repositories
                     // A single form item is stored through AssignNewDetailsData, which marks as
                     // selected each option whose BackendId string equals the command's Answer.
                     case ApiTaskGroupItem c:
+                        dto.Answer = entity.Answer;
                         AssignNewDetailsData(dto, c);
 
                         dto.Data.FormFieldId = c.FormFieldId;
                         dto.Data.FormOptionType = (int)c.Type;
                         break;
                     case ApiTaskCommandGroup c:
-                        // Nested form fields are rebuilt as child data dtos. Only the option lists
-                        // of each detail are passed on, and the other detail properties are not
-                        // copied in this branch.
+                        // Nested form fields are rebuilt as child data dtos, each detail with its
+                        // options and other properties.
                         dto.Data = new TaskCommandDataDto(c.FormFields?.Select(ff => new TaskCommandDataDto(
                                 ff.Details?.Select(det => new FormGroupDetailDto(
-                                    det.Options?.Select(o => CreateOptionDto(o)).ToList())).ToList())
+                                    det.Options?.Select(o => CreateOptionDto(o)).ToList())
+                                {
+                                    CanAddOptions = det.CanAddOptions,
+                                    Description = det.Description,
+                                    HasOnlyOneProcessPath = det.HasOnlyOneProcessPath,
+                                    InputId = det.InputId,
+                                    InputName = det.InputName,
+                                    InputTemplateId = det.InputTemplateId,
+                                    InputType = det.InputType,
+                                    MaxLength = det.MaxLength,
+                                    MaxValue = det.MaxValue,
+                                    Name = det.Name,
+                                    Placeholder = det.Placeholder,
+                                    Required = det.Required,
+                                    Value = det.Value
+                                }).ToList())
                             {
                                 Name = ff.Name,
                                 FormFieldId = ff.FormFieldId,
@@ -850,18 +867,21 @@ namespace LorviNo.Core.Repositories
                 }
             }
 
-            // entity.Data is dereferenced without a null check from here on, even though the
-            // switch above allowed a null Data.
+            // entity.Data is read only when it is set, since the switch above allowed a null
+            // Data.
             dto.Data.IsRatingCommand = entity.IsRatingCommand;
-            dto.Data.OptionType = (int)entity.Data.CommandType;
-            dto.Data.Name = entity.Data.Name;
-            dto.Data.Description = entity.Data.Description;
-            dto.Data.CommentField = entity.Data.CommentField;
-            dto.Data.IsOptional = entity.Data.IsOptional;
-            dto.Data.IsCompleted = entity.Data.IsCompleted;
-            dto.Data.IsUploaded = entity.Data.IsUploaded;
-            dto.Data.MobileId = entity.Data.MobileId;
-            if (string.IsNullOrEmpty(entity.Data.MobileId))
+            if (entity.Data != null)
+            {
+                dto.Data.OptionType = (int)entity.Data.CommandType;
+                dto.Data.Name = entity.Data.Name;
+                dto.Data.Description = entity.Data.Description;
+                dto.Data.CommentField = entity.Data.CommentField;
+                dto.Data.IsOptional = entity.Data.IsOptional;
+                dto.Data.IsCompleted = entity.Data.IsCompleted;
+                dto.Data.IsUploaded = entity.Data.IsUploaded;
+                dto.Data.MobileId = entity.Data.MobileId;
+            }
+            if (string.IsNullOrEmpty(dto.Data.MobileId))
             {
                 dto.Data.MobileId = Guid.NewGuid().ToString();
             }
@@ -871,7 +891,7 @@ namespace LorviNo.Core.Repositories
             {
                 dto.LastEditDate = entity.LastEditDate;
             }
-            if (dto.Data.LastEditDate.DateTime != entity.Data.LastEditDate.DateTime)
+            if (entity.Data != null && dto.Data.LastEditDate.DateTime != entity.Data.LastEditDate.DateTime)
             {
                 dto.Data.LastEditDate = entity.Data.LastEditDate;
             }
