@@ -230,6 +230,10 @@ namespace LorviNo.Core.Repositories
             {
                 dto.MobileId = Guid.NewGuid().ToString();
             }
+            else
+            {
+                dto.MobileId = entity.MobileId;
+            }
 
             return dto;
         }
@@ -244,7 +248,8 @@ namespace LorviNo.Core.Repositories
                 Longitude = (double) location.Longitude,
                 Radius = (double) location.Radius,
                 Name = location.Name,
-                AvatarUrl = location.AvatarUrl
+                AvatarUrl = location.AvatarUrl,
+                MobileId = location.MobileId
             };
 
             // Locations get their own GUID the same way, but nothing in Store copies stored
