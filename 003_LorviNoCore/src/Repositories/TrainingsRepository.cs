@@ -102,11 +102,15 @@ namespace LorviNo.Core.Repositories
         {
             var dto = new TrainingModelLightDto();
 
-            // A new GUID is set only when the record has no MobileId. Otherwise the DTO's MobileId
-            // is left unset, and Store fills it from the stored row.
+            // A new GUID is set only when the record has no MobileId. Otherwise the record's MobileId
+            // is kept, and Store replaces it with the stored row's when one exists.
             if (string.IsNullOrEmpty(entity.MobileId))
             {
                 dto.MobileId = Guid.NewGuid().ToString();
+            }
+            else
+            {
+                dto.MobileId = entity.MobileId;
             }
 
             // MinValue means no expiry and is stored as null.
