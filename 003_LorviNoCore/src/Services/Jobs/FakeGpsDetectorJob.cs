@@ -57,7 +57,7 @@ namespace LorviNo.Core.Services.Jobs
             {
                 try
                 {
-                    await ReportOrCloseApp((appName, packageName));
+                    _ = ReportOrCloseApp((appName, packageName));
                 }
                 catch (TaskCanceledException)
                 {
