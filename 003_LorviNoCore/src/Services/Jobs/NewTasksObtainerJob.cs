@@ -67,7 +67,7 @@ private void SetCancelFailedForTasks()
             // platforms.
             var splittedVersions = requiredVersions.Trim().Split(',');
             var reqVersion = _utilitiesService.CurrentOS == "iOS" ? requirediOSVersions : requiredVersions;
-            var requiredVersion = System.Version.Parse(reqVersion == "notset" || splittedVersions.Count() > 1 ? "0.0.0.0" : reqVersion);
+            var requiredVersion = System.Version.Parse(reqVersion == "notset" || string.IsNullOrWhiteSpace(reqVersion) || splittedVersions.Count() > 1 ? "0.0.0.0" : reqVersion);
             var currentAppVersion = System.Version.Parse(reqVersion == "notset" || splittedVersions.Count() > 1 ? "0.0.0.0" : actualVersion);
 
             //if multiple 'required app versions' exists - do not (yet) notify the user about required versions, but check all of them
