@@ -300,7 +300,7 @@ namespace LorviNo.Core.Services.Settings
                 // A server reply whose body contains "taken" is mapped to the localized duplicate
                 // data message. String.Contains here is an ordinal, case-sensitive match, so
                 // "Taken" does not match.
-                if (ex.Content.Contains("taken"))
+                if (ex.Content?.Contains("taken") == true)
                     return new Response()
                         .AddErrorMessage(UserInterface.DataTaken_Error);
                 
@@ -346,12 +346,12 @@ namespace LorviNo.Core.Services.Settings
         public async Task<Response<UrlResponse>> AddPhoto(string filePath, string fileName, AppUserImageType type, CancellationToken token = default)
         {
             // Created up front so the catch blocks and the final return have a value even when the
-            // callback never runs; in that case this empty response is returned as is.
+            // callback never runs; in that case an error message is added to it.
             var response = new Response<UrlResponse>();
             
             try
             {
-                await _fileStoreAsync.TryReadBinaryFileAsync(filePath, async stream1 =>
+                var read = await _fileStoreAsync.TryReadBinaryFileAsync(filePath, async stream1 =>
                 {
                     using var stream = stream1;
                     var file = new StreamPart(stream, fileName, "");
@@ -361,6 +361,8 @@ namespace LorviNo.Core.Services.Settings
                     // The upload's success becomes the result of the file read callback.
                     return response.IsSuccess;
                 });
+                if (!read && response.IsSuccess)
+                    return response.AddErrorMessage("The photo file could not be read.");
                 return response;
             }
             catch (ApiException ex)
