@@ -47,6 +47,8 @@ namespace LorviNo.Core.Services.Tasks
         {
             var answersItems = new List<AnswerItem>();
 
+            var commandMobileId = ((TaskCommand)taskCommand).EnsureMobileDatabaseIdIsSet();
+
             // Only parts implementing ITrainingTask give answers; with none, the result holds an
             // empty list.
             foreach (var item in taskCommand.Parts.OfType<ITrainingTask>().ToList())
@@ -56,7 +58,7 @@ namespace LorviNo.Core.Services.Tasks
                     CommandId = taskCommand.CommandId,
                     TaskId = taskCommand.TaskId,
                     Answer = $"{item.QuestionId}:{item.Answer}",
-                    CommandMobileId = ((TaskCommand)taskCommand).EnsureMobileDatabaseIdIsSet(),
+                    CommandMobileId = commandMobileId,
                     Type = (int)taskCommand.GetCommandType(),
                     CommandGroupId = taskCommand.GroupId ?? 0,
                     DuplicateCommandId = taskCommand.DuplicateCommandId,
