@@ -44,11 +44,12 @@ namespace LorviNo.Core.Services.Tasks
                         .Select(r => r.ToTrainingLightModel())
                         .ToList());
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // Any failure, including cancellation, yields an empty list in a normal response.
-                // Callers cannot tell an error apart from having no trainings.
-                return new Response<List<TrainingLight>>(new List<TrainingLight>());
+                // Any failure, including cancellation, yields an empty list with the error message attached.
+                var response = new Response<List<TrainingLight>>(new List<TrainingLight>());
+                response.AddErrorMessage(e.Message);
+                return response;
             }
         }
 
@@ -56,11 +57,7 @@ namespace LorviNo.Core.Services.Tasks
         {
             try
             {
-                var commandsApiResponse = await _restService.Execute<ITrainingsApi, List<TaskCommandResponse>>(api => api.GetTrainingDetails(trainingId, token));
-
-                var commandsList = commandsApiResponse.Results.ToList();
-
-                return SortCommandsByNextCommandRelation(commandsList);
+                return await FetchTrainingCommands(trainingId, token);
             }
             catch (Exception)
             {
@@ -74,14 +71,45 @@ namespace LorviNo.Core.Services.Tasks
         /// Keeps only Content and Image commands, in the linked order from GetTrainingCommands.
         /// </summary>
         public async Task<Response<List<TrainingCommand>>> GetTrainingContent(int trainingId, CancellationToken token = default)
-            => new(CreateTrainingContentCollection(await GetTrainingCommands(trainingId, token)));
+        {
+            try
+            {
+                return new(CreateTrainingContentCollection(await FetchTrainingCommands(trainingId, token)));
+            }
+            catch (Exception e)
+            {
+                var response = new Response<List<TrainingCommand>>(new List<TrainingCommand>());
+                response.AddErrorMessage(e.Message);
+                return response;
+            }
+        }
 
         /// <summary>
         /// Keeps only TrainingChallenge commands. It fetches all commands again rather than sharing
         /// one call with GetTrainingContent.
         /// </summary>
         public async Task<Response<List<TrainingCommand>>> GetTrainingTest(int trainingId, CancellationToken token = default)
-            => new(CreateTrainingTestCollection(await GetTrainingCommands(trainingId, token)));
+        {
+            try
+            {
+                return new(CreateTrainingTestCollection(await FetchTrainingCommands(trainingId, token)));
+            }
+            catch (Exception e)
+            {
+                var response = new Response<List<TrainingCommand>>(new List<TrainingCommand>());
+                response.AddErrorMessage(e.Message);
+                return response;
+            }
+        }
+
+        private async Task<List<TaskCommandResponse>> FetchTrainingCommands(int trainingId, CancellationToken token)
+        {
+            var commandsApiResponse = await _restService.Execute<ITrainingsApi, List<TaskCommandResponse>>(api => api.GetTrainingDetails(trainingId, token));
+
+            var commandsList = commandsApiResponse.Results.ToList();
+
+            return SortCommandsByNextCommandRelation(commandsList);
+        }
 
         public async Task<Response> StartTraining(int trainingId, CancellationToken cancellationToken = default)
         {
