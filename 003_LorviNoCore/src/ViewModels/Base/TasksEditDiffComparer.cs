@@ -201,7 +201,7 @@ namespace LorviNo.Core.ViewModels.Base
                     // && binds tighter than ||. The item is re-added only when the reward that
                     // matters for its kind changed: the exp reward for exp-only tasks, the cash
                     // reward for all others.
-                    if (oldItem.IsExpOnly && isOtherExpReward || !oldItem.IsExpOnly && isOtherCashReward)
+                    else if (oldItem.IsExpOnly && isOtherExpReward || !oldItem.IsExpOnly && isOtherCashReward)
                     {
                         removeAction(oldItem);
                         addAction(oldItem);
