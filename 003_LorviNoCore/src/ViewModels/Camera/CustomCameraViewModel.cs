@@ -38,6 +38,7 @@ namespace LorviNo.Core.ViewModels.Camera {
             config.SetCancellable(false);
             // Closing runs from the dialog action, and the dialog cannot be dismissed otherwise.
             config.SetAction(async (obj) => {
+                _completionSource.TrySetResult(null);
                 await Close();
             });
 
