@@ -130,13 +130,20 @@ namespace LorviNo.Core.ViewModels.CommandCenter
         }
 
         /// <summary>
-        /// async void: base.Prepare runs only after the tasks reload completes, and exceptions from
-        /// the reload are not observed by the caller.
+        /// async void: base.Prepare runs before the tasks reload starts, and a failed reload leaves
+        /// the current tasks in place.
         /// </summary>
         public override async void Prepare(string parameter)
         {
-            await _commandCenterMyTasksItem.ReloadTasks();
             base.Prepare(parameter);
+            try
+            {
+                await _commandCenterMyTasksItem.ReloadTasks();
+            }
+            catch
+            {
+                // A failed reload keeps the tasks already shown.
+            }
         }
     }
 }
