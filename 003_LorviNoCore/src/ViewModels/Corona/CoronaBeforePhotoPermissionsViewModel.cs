@@ -209,6 +209,9 @@ namespace LorviNo.Core.ViewModels.Corona
 
                 // Set before navigating so the background poll stops and does not navigate a
                 // second time.
+                if (_break)
+                    return;
+
                 _break = true;
 
                 if (Settings.Authorization != null && Settings.Authorization.TokenDate.AddSeconds(Settings.Authorization.AccessTokenExpiresIn) > DateTime.Now)
