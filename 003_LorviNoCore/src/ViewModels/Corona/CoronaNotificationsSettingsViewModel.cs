@@ -137,6 +137,8 @@ namespace LorviNo.Core.ViewModels.Corona
 
             // If registration for pushes fails, no request is sent and no error is shown. The flag
             // is still reset below.
+            try
+            {
             if (await _pushRegistrator.RegisterToPushAsync())
             {
                 try
@@ -160,8 +162,12 @@ namespace LorviNo.Core.ViewModels.Corona
                 }
             }
 
-            // Reached on every path of the try/catch, so the guard is always released.
-            _executing = false;
+            }
+            finally
+            {
+                // Reached on every path of the try/catch, so the guard is always released.
+                _executing = false;
+            }
         });
 
         public ICommand SetSmsCommand => new MvxExceptionGuardedCommand(async () =>
