@@ -82,7 +82,7 @@ namespace LorviNo.Core.ViewModels.Login
 		{
 			Regex regex =
 				new Regex(
-					@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+					@"^([\w\.\-\+]+)@([\w\-]+)((\.(\w){2,})+)$");
 			Match match = regex.Match(email);
 			return match.Success;
 		}
