@@ -216,7 +216,7 @@ namespace LorviNo.Core.ViewModels.Main
                 // writes the setting and broadcasts.
                 if (_doNotNotify == false)
                 {
-                    LorviNoSettings.IsMapVisible = false;
+                    LorviNoSettings.IsMapVisible = value;
                     Messenger.Publish(new SwitchViewMessage(this));
                 }
             }
@@ -761,12 +761,8 @@ namespace LorviNo.Core.ViewModels.Main
                 }
             }
 
-            // Items is cleaned of Ids missing from the new result as well, since it is a separate
-            // collection from ItemsSource.
-            foreach (var item in Items.Where(i => !items.Any(ii => ii.Id == i.Id)))
-            {
-                ListEx.Remove(Items, new[] { item });
-            }
+            // Items is bound to ItemsSource and follows the removals above on the UI context; it is
+            // read-only, so it is not edited here.
 
             foreach (var item in duplets)
             {
