@@ -172,6 +172,8 @@ namespace LorviNo.Core.ViewModels.Rate
         {
             base.Resumed();
             ShouldHideEmptyScreen = true;
+            _lastRatePhoto = null;
+            await this.RaisePropertyChanged(nameof(CanUndo));
             await Reload();
         }
 
@@ -261,11 +263,25 @@ namespace LorviNo.Core.ViewModels.Rate
             {
                 _ = Task.Run(async () =>
                 {
-                    using (var stream = photo.NewImage.Encode().AsStream())
+                    try
                     {
-                        // Ticks keep the file name distinct when the same photo is uploaded again.
-                        var streamPart = new StreamPart(stream, $"drawn_photo_{photo.TaskID}_{photo.PhotoID}_{DateTime.Now.Ticks}.jpg", "image/jpeg");
-                        await _tasksService.AddDrawing(photo.PhotoID, streamPart);
+                        using (var stream = photo.NewImage.Encode().AsStream())
+                        {
+                            // Ticks keep the file name distinct when the same photo is uploaded again.
+                            var streamPart = new StreamPart(stream, $"drawn_photo_{photo.TaskID}_{photo.PhotoID}_{DateTime.Now.Ticks}.jpg", "image/jpeg");
+                            await _tasksService.AddDrawing(photo.PhotoID, streamPart);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        var sidebarData = new SidebarPresentationData
+                        {
+                            Title = UserInterface.ErrorOccured,
+                            Message = ex.Message,
+                            Duration = 4000,
+                            SidebarType = SidebarType.Error
+                        };
+                        ServicesLocation.Messenger.Publish(new ShowSidebarMvxMessage(this, sidebarData));
                     }
                 });
             }
