@@ -160,14 +160,13 @@ namespace LorviNo.Core.ViewModels.Scanner
 
             await _commandsService.VerifyRtr(model);
 
-            // Passes only the first image, or null when the list is empty, as the result file.
-            SetFuelResult(results, images.FirstOrDefault());
-
             EnableControls = true;
 
             _command.IsSentToAnalyze = true;
 
-            await Close();
+            // Passes only the first image, or null when the list is empty, as the result file.
+            // SetFuelResult publishes the result and then closes this screen.
+            await SetFuelResult(results, images.FirstOrDefault());
         }
 
         public override void Prepare(RtrViewModelNavigation navigation)
