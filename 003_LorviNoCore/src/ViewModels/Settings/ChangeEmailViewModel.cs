@@ -102,7 +102,7 @@ namespace LorviNo.Core.ViewModels.Settings
             {
                 return false;
             }
-            var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+            var regex = new Regex(@"^([\w\.\-\+]+)@([\w\-]+)((\.(\w){2,})+)$");
             var match = regex.Match(email);
             return match.Success;
         }
