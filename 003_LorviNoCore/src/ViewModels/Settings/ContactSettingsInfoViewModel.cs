@@ -105,9 +105,8 @@ namespace LorviNo.Core.ViewModels.Settings
             }
 
             var RegisteredAddress = await SettingsService.GetRegisteredAddress(taskCancellationSource.Token);
-            // Only a failure whose message contains "404" stops here. For any other failure, the
-            // code below still reads Results.
-            if (!RegisteredAddress.IsSuccess && RegisteredAddress.FormattedErrorMessages.Contains("404"))
+            // Any failure stops here, so the code below reads Results only after a success.
+            if (!RegisteredAddress.IsSuccess)
             {
                 return;
             }
@@ -238,8 +237,8 @@ namespace LorviNo.Core.ViewModels.Settings
 
         /// <summary>
         /// Handler for a lookup row changing validity. A valid row enables only the next row. An
-        /// invalid row clears every later row in the whole list, not only in its own address, and
-        /// disables the later lookup rows.
+        /// invalid row clears every later row of its own address and disables the later lookup
+        /// rows of that address.
         /// </summary>
         private void EnableDisableField(object e, string title)
         {
@@ -249,7 +248,7 @@ namespace LorviNo.Core.ViewModels.Settings
             }
 
             // If the sender is not in the list, such as a hidden address row, the index is -1, so
-            // the work starts at row 0.
+            // a valid sender enables row 0.
             var itemIndex = SettingsInformations.IndexOf(item);
             if (item.ValueIsValid)
             {
@@ -265,14 +264,21 @@ namespace LorviNo.Core.ViewModels.Settings
                     return;
                 }
 
-                for (var i = itemIndex + 1; i < SettingsInformations.Count; i++)
+                var address = new[] { _registeredAddress, _residenceAddress, _correspondenceAddress }
+                    .FirstOrDefault(x => x != null && x.Contains(item));
+                if (address == null)
                 {
-                    if (SettingsInformations[i] is AddressPresentationModel)
+                    return;
+                }
+
+                for (var i = address.IndexOf(item) + 1; i < address.Count; i++)
+                {
+                    if (address[i] is AddressPresentationModel)
                     {
-                        SettingsInformations[i].Enabled = false;
+                        address[i].Enabled = false;
                     }
 
-                    SettingsInformations[i].ClearValue();
+                    address[i].ClearValue();
                 }
             }
         }
