@@ -37,6 +37,7 @@ namespace LorviNo.Core.ViewModels.Settings
         private readonly InsuranceSettingInfo _insuranceOfficeSetting;
         private readonly RadioSettingInfo _contractRadioButtonSetting;
         private readonly RadioSettingInfo _invoiceRadioButtonSetting;
+        private string _savedCitizenship;
 
         public TaxSettingsInfoViewModel(IUserDialogs userDialogs, ISettingsService settingsService) : base(settingsService)
         {
@@ -99,8 +100,8 @@ namespace LorviNo.Core.ViewModels.Settings
 
         /// <summary>
         /// This is async void, so the constructor does not wait for it. Countries arrive later, and
-        /// a GetDataFromApi that finishes first finds no matching citizenship and leaves
-        /// nationality unselected. On failure the list stays as it was.
+        /// a GetDataFromApi that finishes first finds no matching citizenship, so the saved
+        /// citizenship is selected here once the countries arrive. On failure the list stays as it was.
         /// </summary>
         private async void LoadCountryList()
         {
@@ -113,7 +114,8 @@ namespace LorviNo.Core.ViewModels.Settings
                     .ToList());
                 // The first country is preselected, so a user who never opens the picker still
                 // submits a citizenship.
-                _nationalitySettings.SelectedItem = _nationalitySettings.Items.FirstOrDefault();
+                _nationalitySettings.SelectedItem = _nationalitySettings.Items.FirstOrDefault(c => c.Name == _savedCitizenship)
+                                                    ?? _nationalitySettings.Items.FirstOrDefault();
             }
         }
 
@@ -217,7 +219,11 @@ namespace LorviNo.Core.ViewModels.Settings
                 // The disability level is sent as the index of the selected item in Items, cast to
                 // HandicapType. Loading instead matches the item's Id against the enum value, so
                 // both paths agree only while Id equals the index.
-                taxOfficeApiModel.HandicapLevel = (HandicapType) _disabledSettingInfo.Items.GetPosition(_disabledSettingInfo.SelectedItem);
+                var handicapPosition = _disabledSettingInfo.Items.GetPosition(_disabledSettingInfo.SelectedItem);
+                if (handicapPosition >= 0)
+                {
+                    taxOfficeApiModel.HandicapLevel = (HandicapType) handicapPosition;
+                }
             }
 
             return taxOfficeApiModel;
@@ -257,6 +263,7 @@ namespace LorviNo.Core.ViewModels.Settings
             _secondNameSetting.Value = data.SecondName;
             _lastNameSetting.Value = data.LastName;
 
+            _savedCitizenship = data.Citizenship;
             var countryInformation = _nationalitySettings.Items.FirstOrDefault(n => n.Name == data.Citizenship);
             _nationalitySettings.SelectedItem = countryInformation;
             _residenceSetting.Value = data.IsPolishResident;
