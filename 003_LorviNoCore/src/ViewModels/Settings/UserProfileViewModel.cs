@@ -99,7 +99,7 @@ namespace LorviNo.Core.ViewModels.Settings
         /// <summary>
         /// Both parts empty gives " ", which FullName maps to an empty string.
         /// </summary>
-        private string _fullName => UserInfo.Name + " " + UserInfo.Surname;
+        private string _fullName => UserInfo?.Name + " " + UserInfo?.Surname;
 
         public string FullName
         {
@@ -108,7 +108,7 @@ namespace LorviNo.Core.ViewModels.Settings
 
         public bool IsPasswordAlreadyChanged => LorviNoSettings.IsPasswordSet;
 
-        public bool SetPeselEnabled => string.IsNullOrEmpty(UserInfo.Pesel);
+        public bool SetPeselEnabled => UserInfo != null && string.IsNullOrEmpty(UserInfo.Pesel);
 
         public bool DeleteAccountEnabled => InstanceConfig.Current.DeleteAccountEnabled;
 
