@@ -772,7 +772,7 @@ namespace LorviNo.Core.ViewModels.Tasks
                 response = await CommandsService.GetAgentTaskCommands(CurrentTask.Id, CurrentTask.SelectedLocation.Id, CurrentLocation, taskCancellationSource.Token).ConfigureAwait(false);
                 CancellationTokenSources.Remove(taskCancellationSource);
 
-                foreach (var command in response.Results)
+                foreach (var command in response?.Results ?? Enumerable.Empty<TaskCommand>())
                 {
                     // A weak reference, so the steps do not keep the task alive.
                     command.ContainingTask = new WeakReference<TaskModelLight>(CurrentTask);
