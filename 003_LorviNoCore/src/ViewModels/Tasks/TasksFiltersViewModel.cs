@@ -25,10 +25,10 @@ namespace LorviNo.Core.ViewModels.Tasks
             {
                 _filters = value;
 
-                OrderNewest = Filters.Order == TaskOrder.Newest;
-                OrderShortTime = Filters.Order == TaskOrder.ShortestTime;
-                OrderLongTime = Filters.Order == TaskOrder.LongestTime;
-                OrderAlphabetical = Filters.Order == TaskOrder.Alphabetical;
+                _orderNewest = Filters.Order == TaskOrder.Newest;
+                _orderShortTime = Filters.Order == TaskOrder.ShortestTime;
+                _orderLongTime = Filters.Order == TaskOrder.LongestTime;
+                _orderAlphabetical = Filters.Order == TaskOrder.Alphabetical;
 
                 IsDirty = Filters.IsDirty;
                 UserChanged = false;
