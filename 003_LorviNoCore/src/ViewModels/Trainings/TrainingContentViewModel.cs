@@ -76,9 +76,11 @@ namespace LorviNo.Core.ViewModels.Trainings
 
 				if (!response.IsSuccess)
 				{
-					// Starting failed: the error is shown in a sidebar while the loading flag
-					// stays set.
+					// Starting failed: the error is shown in a sidebar and the load is marked
+					// as failed.
 					ShowErrorSidebar(response.FormattedErrorMessages);
+					DataLoadingFailed = true;
+					DataLoadingInProgress = false;
 					return;
 				}
 			}
