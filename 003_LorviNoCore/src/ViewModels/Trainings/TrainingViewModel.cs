@@ -131,6 +131,7 @@ namespace LorviNo.Core.ViewModels.Trainings
         private async void LoadTasksCollection(int trainingId)
         {
             DataLoadingInProgress = true;
+            DataLoadingFailed = false;
             
             var response = await GetTrainingParts(trainingId);
             if (response.IsSuccess)
