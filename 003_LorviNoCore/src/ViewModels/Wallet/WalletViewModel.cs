@@ -99,11 +99,12 @@ namespace LorviNo.Core.ViewModels.Wallet
         }
 
         /// <summary>
-        /// Async void, so callers cannot await it and two quick selection changes can finish in
-        /// either order and mix their results.
+        /// Async void, so callers cannot await it; a load that finishes after the selection has
+        /// changed is discarded.
         /// </summary>
         private async void ReloadTransactions()
         {
+            var wallet = SelectedWallet;
             switch (SelectedWallet.WalletType)
             {
                 case WalletItem.Type.Account:
@@ -124,6 +125,8 @@ namespace LorviNo.Core.ViewModels.Wallet
                     await LoadTaxTransactions();
                     break;
             }
+
+            if (wallet != SelectedWallet) return;
 
             // Runs after the list is filled, because LoadData clears it; the payout entry and
             // separator are then inserted at the top.
@@ -167,25 +170,30 @@ namespace LorviNo.Core.ViewModels.Wallet
 
         private async Task LoadPrizeTransactions()
         {
+            var wallet = SelectedWallet;
             await LoadTransactionsData();
+            if (wallet != SelectedWallet) return;
 
             // A failed request leaves _transactions from the last success; if none ever succeeded,
-            // LoadData gets null and the list is not updated.
+            // LoadData gets null and the list is emptied.
             LoadData(_transactions?.Where(t => t.Type == TransactionType.Prize).ToList());
         }
 
         private async Task LoadOutgoingTransactions()
         {
+            var wallet = SelectedWallet;
             await LoadTransactionsData();
+            if (wallet != SelectedWallet) return;
 
             LoadData(_transactions?.Where(t => t.Type == TransactionType.OutgoingBalance).ToList());
         }
 
         private void LoadData(IList<WalletTransaction> transactions)
         {
-            // On null the sum, currency and list keep their previous values.
+            // On null the sum and currency keep their previous values and the list is emptied.
             if (transactions == null)
             {
+                WalletTransactions.Clear();
                 return;
             }
 
@@ -203,7 +211,9 @@ namespace LorviNo.Core.ViewModels.Wallet
 
         private async Task LoadAccountTransactions()
         {
+            var wallet = SelectedWallet;
             await LoadTransactionsData();
+            if (wallet != SelectedWallet) return;
 
             LoadData(_transactions);
         }
