@@ -165,9 +165,9 @@ namespace LorviNo.Droid.Activities.CustomCamera
 
             options.InJustDecodeBounds = false;
 
-            // Frees the previous result before replacing it, because a picture can be taken again
-            // on the same screen.
-            _resultBitmap?.Recycle();
+            // Keeps the previous result so it can be freed once the view shows the new one,
+            // because a picture can be taken again on the same screen.
+            var previousBitmap = _resultBitmap;
             _resultBitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length, options);
 
             // Rotates only when the photo was taken at 90 degrees and still decoded as landscape,
@@ -181,7 +181,11 @@ namespace LorviNo.Droid.Activities.CustomCamera
 
             // The ImageView may only be touched on the UI thread, and this callback runs on the
             // camera background thread.
-            await Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(() => _preview.SetImageBitmap(_resultBitmap));
+            await Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(() =>
+            {
+                _preview.SetImageBitmap(_resultBitmap);
+                previousBitmap?.Recycle();
+            });
             using (var jstream = new MemoryStream())
             {
                 // Re-encodes at JPEG quality 80 so the view model gets a smaller payload than the
@@ -247,9 +251,16 @@ namespace LorviNo.Droid.Activities.CustomCamera
             CloseCamera();
             StopBackgroundThread();
 
-            _resultBitmap?.Recycle();
-
             base.OnPause();
+        }
+
+        protected override void OnDestroy()
+        {
+            _preview?.SetImageBitmap(null);
+            _resultBitmap?.Recycle();
+            _resultBitmap = null;
+
+            base.OnDestroy();
         }
 
         private void SetupMargins()
@@ -332,6 +343,7 @@ namespace LorviNo.Droid.Activities.CustomCamera
             SetupCameraOutputs(width, height);
             ConfigureTransform(width, height);
 
+            var locked = false;
             try
             {
                 // If the lock is still held, for example by an earlier open that never called
@@ -341,11 +353,16 @@ namespace LorviNo.Droid.Activities.CustomCamera
                     throw new RuntimeException("Time out waiting to lock camera opening");
                 }
 
+                locked = true;
                 _cameraManager.OpenCamera(_cameraId, new CameraStateCallback(this), _backgroundHandler);
             }
             catch (System.Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                if (locked)
+                {
+                    _openCloseLock.Release();
+                }
             }
         }
 
@@ -726,7 +743,7 @@ namespace LorviNo.Droid.Activities.CustomCamera
                 // The open/close lock was taken in OpenCamera; every device outcome has to release
                 // it, or later opens will time out.
                 _activity._openCloseLock.Release();
-                _activity._cameraDevice.Close();
+                camera.Close();
                 _activity._cameraDevice = null;
             }
 
