@@ -26,11 +26,11 @@ namespace LorviNo.Droid.Activities.Main
                 try
                 {
                     var fragment = _mainActivity.SupportFragmentManager.Fragments.LastOrDefault();
-                    // A non-MvxFragment on top, or an exception, leaves the back stack count
-                    // unchanged, so the loop only ends once something pops an entry.
+                    // A non-MvxFragment on top, or a view model that cannot close itself, ends the
+                    // loop, as nothing would pop an entry.
                     if (!(fragment is MvxFragment mvvmFragment))
                     {
-                        continue;
+                        break;
                     }
 
                     if (mvvmFragment is AgentTaskInfoFragment || mvvmFragment is AgentWorkerTaskInfoFragment ||
@@ -42,6 +42,10 @@ namespace LorviNo.Droid.Activities.Main
                     if (mvvmFragment.ViewModel is LorviNo.Core.ViewModels.Base.INavigatingObject navigationObject)
                     {
                         navigationObject.Close();
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
                 catch (Exception e)

@@ -200,10 +200,16 @@ namespace LorviNo.Droid.Activities.Main
                         await Task.Delay(50);
                         _bottomSheetStateChanger.HideBottomPanel(null);
                     }
+                    else
+                    {
+                        break;
+                    }
 
-                    // The recursive call is not awaited and returns early once the back stack is
-                    // empty.
-                    ClearBackStack();
+                    // The loop ends once the back stack is empty.
+                    if (SupportFragmentManager.BackStackEntryCount <= 0)
+                    {
+                        break;
+                    }
                 }
                 catch (Exception e)
                 {
