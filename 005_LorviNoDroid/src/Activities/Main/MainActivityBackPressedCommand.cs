@@ -93,9 +93,7 @@ namespace LorviNo.Droid.Activities.Main
                 }
             }
 
-            await lastBack.OnBackPressed();
-
-            return true;
+            return await lastBack.OnBackPressed();
         }
     }
 }
