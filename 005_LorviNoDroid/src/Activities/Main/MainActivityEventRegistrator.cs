@@ -23,17 +23,34 @@ namespace LorviNo.Droid.Activities.Main
 
             if (_instance._mainActivity == null || _instance._mainActivity != mainActivity)
             {
+                if (_instance._mainActivity != null)
+                {
+                    _instance._mainActivity.ViewModel.HideBlurRequested -= _instance.ViewModelOnHideBlurRequested;
+                    _instance._mainActivity.ViewModel.TaskSelected -= _instance.ViewModelOnTaskSelected;
+                }
+
                 _instance._mainActivity = mainActivity;
             }
 
-            // Every Register call adds new handlers for these two events, and Deregister never
-            // removes them, so repeated resumes add more.
-            _instance._mainActivity.ViewModel.HideBlurRequested += (o, args) => { _instance._mainActivity.OnHideBlurRequested(); };
+            // Handlers for these two events are removed before being added, so each view model
+            // holds at most one of each; Deregister removes them.
+            _instance._mainActivity.ViewModel.HideBlurRequested -= _instance.ViewModelOnHideBlurRequested;
+            _instance._mainActivity.ViewModel.HideBlurRequested += _instance.ViewModelOnHideBlurRequested;
 
-            _instance._mainActivity.ViewModel.TaskSelected +=
-                (o, task) => _instance.MainActivityOnTaskSelected(task);
+            _instance._mainActivity.ViewModel.TaskSelected -= _instance.ViewModelOnTaskSelected;
+            _instance._mainActivity.ViewModel.TaskSelected += _instance.ViewModelOnTaskSelected;
 
             _instance._mainActivity.ViewModel.GoogleMapHandler.MapClicked += _instance.GoogleMapHandlerOnMapClicked;
+        }
+
+        void ViewModelOnHideBlurRequested(object o, EventArgs args)
+        {
+            _instance._mainActivity.OnHideBlurRequested();
+        }
+
+        void ViewModelOnTaskSelected(object o, TaskModelLight task)
+        {
+            _instance.MainActivityOnTaskSelected(task);
         }
 
         void GoogleMapHandlerOnMapClicked(object o, EventArgs eventArgs)
@@ -70,6 +87,8 @@ namespace LorviNo.Droid.Activities.Main
             }
 
             _instance._mainActivity.ViewModel.GoogleMapHandler.MapClicked -= _instance.GoogleMapHandlerOnMapClicked;
+            _instance._mainActivity.ViewModel.HideBlurRequested -= _instance.ViewModelOnHideBlurRequested;
+            _instance._mainActivity.ViewModel.TaskSelected -= _instance.ViewModelOnTaskSelected;
         }
     }
 }
