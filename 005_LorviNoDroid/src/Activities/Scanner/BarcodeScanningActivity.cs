@@ -33,6 +33,7 @@ namespace LorviNo.Droid.Activities.Scanner
 		private CameraSource _cameraSource;
 		private bool _requestedLayoutSizeChange;
 		private string _lastScanned;
+		private bool _singleScanDone;
 		private Android.Media.MediaPlayer _player;
 
 		#endregion Fields
@@ -178,6 +179,13 @@ namespace LorviNo.Droid.Activities.Scanner
 		/// </summary>
 		public void ReceiveDetections(Detector.Detections detections)
 		{
+			// Frames delivered before the posted release runs are ignored, so a single scan is
+			// reported and released once.
+			if (_singleScanDone)
+			{
+				return;
+			}
+
 			if (!_barcodeDetector.IsOperational)
 			{
 				ViewModel.BarcodeScanFailed();
@@ -221,12 +229,17 @@ namespace LorviNo.Droid.Activities.Scanner
 	            }
 			}
 
-			// In single-scan mode the detector is released after the first frame it handles, so no
-			// further results arrive.
+			// In single-scan mode the camera source is stopped and the detector released after the
+			// first frame it handles, so no further results arrive.
 			if (!ViewModel.ContinousScan)
 			{
-				_barcodeDetector.Release();
-				_barcodeDetector.Dispose();
+				_singleScanDone = true;
+				MainThread.BeginInvokeOnMainThread(() =>
+				{
+					_cameraSource.Stop();
+					_barcodeDetector.Release();
+					_barcodeDetector.Dispose();
+				});
 			}
 		}
 
@@ -240,6 +253,9 @@ namespace LorviNo.Droid.Activities.Scanner
 			// An empty result is sent on every destroy, so a waiting caller always gets an answer,
 			// even when nothing was scanned.
 			ViewModel.BarcodeScanned(string.Empty);
+			_player?.Release();
+			_cameraSource?.Release();
+			_barcodeDetector?.Dispose();
 		}
 		
 		protected override IEnumerable<Activities.Base.IBackPressedCommand> GetBackPressedCommands()
