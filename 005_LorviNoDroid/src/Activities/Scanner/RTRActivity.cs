@@ -105,6 +105,7 @@ namespace LorviNo.Droid.Activities.Scanner
         /// </summary>
         private FixedSizedQueue<byte[]> _lastFrames = new FixedSizedQueue<byte[]>(5);
         private int _failureCount = 0;
+        private bool cameraPermissionRequested;
 
         protected override void OnCreateView(Bundle bundle)
         {
@@ -159,9 +160,12 @@ namespace LorviNo.Droid.Activities.Scanner
             base.OnResume();
 
             // Ask for camera permission
-            if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) != Android.Content.PM.Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) != Android.Content.PM.Permission.Granted
+                && !cameraPermissionRequested)
             {
+                cameraPermissionRequested = true;
                 ActivityCompat.RequestPermissions(this, new[] { Android.Manifest.Permission.Camera }, 50);
+                return;
             }
 
             ClearRecognitionResults();
@@ -1088,7 +1092,7 @@ namespace LorviNo.Droid.Activities.Scanner
                 // is skipped.
                 var lastData = _lastFrames.ToList().TakeLast(1).FirstOrDefault();
                 var file = await DataToFile(lastData);
-                ViewModel.SetFuelResult(results, file);
+                await ViewModel.SetFuelResult(results, file);
             }
             catch (Exception e)
             {
