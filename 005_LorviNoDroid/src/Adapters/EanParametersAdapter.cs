@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -27,6 +28,7 @@ namespace LorviNo.Droid.Adapters
         private LorviNoMultilineEditText _openAnswerEditText;
         private NotSelectableEditText _priceEditText;
         private EditText _headerEditText;
+        private readonly Dictionary<TaskCommandCount, HorizontalScrollView> _countScrollViews = new Dictionary<TaskCommandCount, HorizontalScrollView>();
 
         public EanParametersAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
         {
@@ -109,15 +111,19 @@ namespace LorviNo.Droid.Adapters
             {
                 var scrollView = holder.ItemView.FindViewById<HorizontalScrollView>(Resource.Id.itemTaskEanParameterCountHorzontalScrollView);
 
-                // This handler is added on every bind, and the handler from the previous bind is
-                // never removed. Rebinding the same item stacks handlers.
-                taskCommandCount.AddClicked += async (object o, System.EventArgs args) =>
+                // One handler is added per step; it scrolls the view that currently shows the step.
+                if (!_countScrollViews.ContainsKey(taskCommandCount))
                 {
-                    // The delay lets the newly added entry lay out before scrolling, so FullScroll
-                    // reaches the real right edge.
-                    await Task.Delay(200);
-                    scrollView?.FullScroll(FocusSearchDirection.Right);
-                };
+                    taskCommandCount.AddClicked += async (object o, System.EventArgs args) =>
+                    {
+                        // The delay lets the newly added entry lay out before scrolling, so FullScroll
+                        // reaches the real right edge.
+                        await Task.Delay(200);
+                        _countScrollViews[taskCommandCount]?.FullScroll(FocusSearchDirection.Right);
+                    };
+                }
+
+                _countScrollViews[taskCommandCount] = scrollView;
             }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -40,6 +41,10 @@ namespace LorviNo.Droid.Adapters
         private const int ExtraElevation = 3;
 
         private readonly ICommandsLayoutFinder commandsLayoutFinder = Mvx.IoCProvider.Resolve<ICommandsLayoutFinder>();
+
+        private readonly HashSet<TaskCommandCount> subscribedCountCommands = new HashSet<TaskCommandCount>();
+
+        private readonly Dictionary<TaskCommandCount, HorizontalScrollView> countScrollViews = new Dictionary<TaskCommandCount, HorizontalScrollView>();
 
         public MvxTaskInfoItemAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
         {
@@ -96,16 +101,27 @@ namespace LorviNo.Droid.Adapters
             if (itemToShow is TaskCommandCount countCommand && countCommand.IsExpanded)
             {
                 var scrollView = holder.ItemView.FindViewById<HorizontalScrollView>(Resource.Id.CountingCommand_horizontalScrollView);
-                // A new handler is added on every bind and is never removed, so a step that is
-                // bound repeatedly runs FullScroll once for each bind.
-                countCommand.AddClicked += async (o, args) =>
+                // One handler is added per step; it scrolls the view that currently shows the step.
+                foreach (var staleCommand in this.countScrollViews.Where(p => p.Value == scrollView).Select(p => p.Key).ToList())
                 {
-                    // The short delay lets the new counter view be laid out before scrolling, so
-                    // the scroll reaches the real right edge.
-                    await Task.Delay(200);
+                    this.countScrollViews.Remove(staleCommand);
+                }
 
-                    scrollView?.FullScroll(FocusSearchDirection.Right);
-                };
+                this.countScrollViews[countCommand] = scrollView;
+                if (this.subscribedCountCommands.Add(countCommand))
+                {
+                    countCommand.AddClicked += async (o, args) =>
+                    {
+                        // The short delay lets the new counter view be laid out before scrolling, so
+                        // the scroll reaches the real right edge.
+                        await Task.Delay(200);
+
+                        if (this.countScrollViews.TryGetValue(countCommand, out var currentScrollView))
+                        {
+                            currentScrollView?.FullScroll(FocusSearchDirection.Right);
+                        }
+                    };
+                }
             }
 
             if (itemToShow is TaskCommandOpenAnswer openAnswerCommand && openAnswerCommand.IsExpanded)
