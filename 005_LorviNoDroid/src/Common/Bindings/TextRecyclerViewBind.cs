@@ -82,6 +82,23 @@ namespace LorviNo.Droid.Common.Bindings
             base.SetValueImpl(target, toSet);
         }
 
+        protected override void Dispose(bool isDisposing)
+        {
+            if (isDisposing)
+            {
+                if (_target.TryGetTarget(out TextView textView))
+                {
+                    textView.ViewAttachedToWindow -= OnViewAttachedToWindow;
+                    textView.ViewDetachedFromWindow -= OnViewDetachedFromWindow;
+                }
+
+                _tokenHiddeCommand?.Dispose();
+                _tokenHiddeCommand = null;
+            }
+
+            base.Dispose(isDisposing);
+        }
+
         public static void Register(IMvxTargetBindingFactoryRegistry factory)
         {
             factory.RegisterFactory(new MvxCustomBindingFactory<TextView>("TextInputInRecyclerView", view => new TextRecyclerViewBind(view)));
