@@ -21,7 +21,7 @@ namespace LorviNo.Droid.Common.Bindings
         
         public override MvxBindingMode DefaultMode => MvxBindingMode.TwoWay;
 
-        public override Type TargetType => typeof(int);
+        public override Type TargetType => typeof(string);
 
         /// <summary>
         /// Only string values reach the view. Any other type, null included, is dropped and the
@@ -40,9 +40,17 @@ namespace LorviNo.Droid.Common.Bindings
         public override void SubscribeToEvents()
         {
             base.SubscribeToEvents();
-            // This handler is never removed, so the binding stays attached to the view for as long
-            // as the view lives.
             _view.Prepared += VideoViewOnPrepared;
+        }
+
+        protected override void Dispose(bool isDisposing)
+        {
+            if (isDisposing)
+            {
+                _view.Prepared -= VideoViewOnPrepared;
+            }
+
+            base.Dispose(isDisposing);
         }
 
         private void VideoViewOnPrepared(object sender, EventArgs e)
