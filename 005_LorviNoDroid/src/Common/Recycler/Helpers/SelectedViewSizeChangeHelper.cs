@@ -76,7 +76,7 @@ namespace LorviNo.Droid.Common.Recycler.Helpers
             _snapHelper.SnapViewFound += SnapViewFound;
 
             _recyclerView.ScrollChange += RecyclerOnScrollChange;
-            _recyclerView.AddItemDecoration(_spaceDecorator ?? (_spaceDecorator = AttachFirstLastItemDecorator()));
+            AttachFirstLastItemDecorator();
 
             _smoothScroller = new LinearSmoothScroller(Context);
         }
