@@ -33,16 +33,15 @@ namespace LorviNo.Droid.Common.Utilities
                 var visibility = (int)activity.Window.DecorView.SystemUiVisibility;
                 if (state == StatusBarState.Auto)
                 {
-                    visibility = ~(int)SystemUiFlags.LightStatusBar;
+                    visibility &= ~(int)SystemUiFlags.LightStatusBar;
                 }
                 else if (state == StatusBarState.Dark)
                 {
-                    visibility = (int)SystemUiFlags.LightStatusBar;
+                    visibility |= (int)SystemUiFlags.LightStatusBar;
                 }
 
-                // At most the LayoutFullscreen bit of the computed value survives. Every other
-                // system UI flag is cleared.
-                activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(visibility & (int)SystemUiFlags.LayoutFullscreen);
+                // Only the LightStatusBar bit changes. Every other system UI flag is kept.
+                activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)visibility;
             }
         }
     }
