@@ -258,9 +258,9 @@ namespace LorviNo.Droid.Common.Views
 				var centerY = _circleCenters[i].Item2;
 				var posDelta = Math.Abs(centerY - position);
 
-				// A tap counts for the first circle whose centre lies within one item height
+				// A tap counts for the first circle whose centre lies within half an item height
 				// vertically.
-				if (!(posDelta < ItemHeight)) continue;
+				if (!(posDelta < ItemHeight / 2)) continue;
 				circleCenterIndex = i;
 				break;
 			}
@@ -470,6 +470,7 @@ namespace LorviNo.Droid.Common.Views
 			var resouceName = GetItemImageName(i);
 			var resourceId = Context.Resources.GetIdentifier(resouceName, "drawable", Context.PackageName);
 			var bitmap = BitmapFactory.DecodeResource(Resources, resourceId);
+			if (bitmap == null) return;
 			
 			canvas.DrawBitmap(bitmap, _circleRadiusPx - bitmap.Width / 2, circleCenterY - bitmap.Height / 2, new Paint());
 		}
