@@ -258,7 +258,8 @@ namespace LorviNo.Droid.Common.Views
 				switch (attr)
 				{
 					case Resource.Styleable.LorviNoButton_ItemTitle:
-						_corneredButton.Text = a.GetString(attr);
+						_itemTitle = a.GetString(attr);
+						_corneredButton.Text = _itemTitle;
 						break;
 					case Resource.Styleable.LorviNoButton_Selectable:
 						// Goes through the property so the click animation is configured too.
