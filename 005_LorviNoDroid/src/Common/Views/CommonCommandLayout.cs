@@ -84,7 +84,10 @@ namespace LorviNo.Droid.Common.Views
             // Inflates the inner part and attaches it to this layout; Inject then binds
             // _container, which OnFinishInflate needs.
             var _inflater = (LayoutInflater)(Context?.GetSystemService(Context.LayoutInflaterService));
-            _inflater.Inflate(Resource.Layout.part_common_command, this, true);
+            if (ChildCount == 0)
+            {
+                _inflater.Inflate(Resource.Layout.part_common_command, this, true);
+            }
 
             Cheeseknife.Inject(this, this);
         }

@@ -35,7 +35,7 @@ namespace LorviNo.Droid.Common.Views
 
         public LorviNoReminder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-            // The handle constructor inflates too, so a wrapper created from Java still has its
+            // The handle constructor initializes too, so a wrapper created from Java still has its
             // children and animators.
             Initialize();
         }
@@ -92,9 +92,18 @@ namespace LorviNo.Droid.Common.Views
             _shapeObjectAnimator.Start();
         }
 
+        protected override void OnDetachedFromWindow()
+        {
+            _shapeObjectAnimator?.Cancel();
+            base.OnDetachedFromWindow();
+        }
+
         private void Initialize()
         {
-            Inflate(Context, Resource.Layout.view_reminder, this);
+            if (ChildCount == 0)
+            {
+                Inflate(Context, Resource.Layout.view_reminder, this);
+            }
             Cheeseknife.Inject(this, this);
             // Moves between -10 and 10 px and back; with infinite repeat this forms a continuous
             // shake.

@@ -60,7 +60,10 @@ namespace LorviNo.Droid.Common.Views
 
         private void Initialize()
         {
-            Inflate(Context, _layoutId, this);
+            if (ChildCount == 0)
+            {
+                Inflate(Context, _layoutId, this);
+            }
 
             _editTextInput = FindViewById<NotSelectableEditText>(Resource.Id.inputEditText);
             _editTextDisplay = FindViewById<EditText>(Resource.Id.outputEditText);
