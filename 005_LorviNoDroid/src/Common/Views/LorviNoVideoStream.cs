@@ -174,9 +174,9 @@ namespace LorviNo.Droid.Common.Views
             // "ua" is passed as the HTTP user agent for stream requests.
             var mediaSource = new ExtractorMediaSource(uri, new DefaultHttpDataSourceFactory("ua"),
                 new DefaultExtractorsFactory(), null, null);
-            // The two false arguments are resetPosition and resetState, so the current position
-            // and state are kept.
-            Player.Prepare(mediaSource, false, false);
+            // The two true arguments are resetPosition and resetState, so each new source starts
+            // from the beginning with fresh state.
+            Player.Prepare(mediaSource, true, true);
         }
 
         public void SetErrorVisible(bool isShown)
