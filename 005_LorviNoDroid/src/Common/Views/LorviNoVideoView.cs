@@ -26,7 +26,9 @@ namespace LorviNo.Droid.Common.Views
 		#endregion
 
 		public LorviNoVideoView(Context context) : base(context)
-        { }
+        {
+            Initialize();
+        }
 
         public LorviNoVideoView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -49,6 +51,7 @@ namespace LorviNo.Droid.Common.Views
 			Touch += (sender, args) =>
 			{ 
 				IsPlaying = false;
+				args.Handled = false;
 			};
 		}
 
