@@ -72,10 +72,19 @@ namespace LorviNo.Droid.Common.Views
 			}
 		}
 		
+		protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
+		{
+			base.OnSizeChanged(w, h, oldw, oldh);
+			if (w != oldw)
+			{
+				Post(UpdatePercentageProgress);
+			}
+		}
+
 		private void UpdatePercentageProgress()
 		{
-			// Before layout Width is 0, so a value from XML hides the bar until PercentageProgress
-			// is set again after layout.
+			// Before layout Width is 0, so a value from XML hides the bar until OnSizeChanged
+			// applies it again after layout.
 			if (_percentageProgress < 0 || Width == 0)
 			{
 				_progressBar.Visibility = ViewStates.Gone;
