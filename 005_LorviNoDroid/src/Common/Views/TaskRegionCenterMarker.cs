@@ -151,14 +151,12 @@ namespace LorviNo.Droid.Common.Views
             // _region must be set before RegionPhoto, because loading calls InvokeViewLoaded,
             // which looks the view up by _region.
             result._region = region;
-            // this order is important, because region photo url assignment triggers 'LoadUrl' method
-            result.RegionPhoto = region.RegionPhoto;
+            result._onLoadUrl = urlLoadedCallback;
             result.RegionName = regionName;
             result.RegionPrize = region.TotalPrize;
             result.MarkerColor = markerColor;
-            // The callback is assigned last, so the load that starts above may find it still null
-            // or still holding the previous caller's callback.
-            result._onLoadUrl = urlLoadedCallback;
+            // this order is important, because region photo url assignment triggers 'LoadUrl' method
+            result.RegionPhoto = region.RegionPhoto;
             return result;
         }
 
