@@ -9,8 +9,8 @@ namespace LorviNo.Droid.Converters.Corona
     {
         protected override Color Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Short form "#000" is black; false gives the same gray as BoolToBlackOrGrayConverter.
-            return Color.ParseColor(value ? "#000" : "#a5a6a8");
+            // "#000000" is black; false gives the same gray as BoolToBlackOrGrayConverter.
+            return Color.ParseColor(value ? "#000000" : "#a5a6a8");
         }
     }
 }
