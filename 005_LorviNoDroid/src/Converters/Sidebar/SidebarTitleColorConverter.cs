@@ -13,8 +13,8 @@ namespace LorviNo.Droid.Converters.Sidebar
         /// </summary>
         protected override Color Convert(SidebarType value, Type targetType, object parameter, CultureInfo culture)
         {
-            // "#000" is the short black form that None, Empty and unknown types keep.
-            var color = "#000";
+            // "#000000" is the black that None, Empty and unknown types keep.
+            var color = "#000000";
             switch (value)
             {
                 case SidebarType.Message:
