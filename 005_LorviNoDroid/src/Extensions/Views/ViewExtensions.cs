@@ -25,7 +25,7 @@ namespace LorviNo.Droid.Extensions.Views
             var c = new Canvas(b);
 
             // Layout must run before Draw so the view has bounds matching the bitmap.
-            v.Layout(v.Left, v.Top, v.MeasuredWidth, v.MeasuredHeight);
+            v.Layout(v.Left, v.Top, v.Left + v.MeasuredWidth, v.Top + v.MeasuredHeight);
             v.Draw(c);
             
             return b;
