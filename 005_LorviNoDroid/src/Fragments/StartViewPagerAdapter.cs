@@ -58,15 +58,16 @@ namespace LorviNo.Droid.Fragments
         {
             var fragmentInfo = this.Fragments.ElementAt(position);
             MvxFragment fragment = null;
-            // Add appends, so a new fragment lands at index "position" only when position equals
-            // CreatedFragments.Count. For example, a first request for position 2 on an empty list
-            // stores page 3 at index 0.
-            if (position >= CreatedFragments.Count)
+            // The list is padded with nulls up to "position", so a new fragment always lands at
+            // index "position" whatever order the pager asks in.
+            if (position >= CreatedFragments.Count || CreatedFragments[position] == null)
             {
                 // The fragment is created from its Java class name. If it is not an MvxFragment,
-                // the cast gives null, and that null is cached and returned unbound.
+                // the cast gives null; it is returned unbound and its slot stays null, so the
+                // next request instantiates it again.
                 fragment = Fragment.Instantiate(_pager.Context, Java.Lang.Class.FromType(fragmentInfo.FragmentType).Name) as MvxFragment;
-                CreatedFragments.Add(fragment);
+                while (CreatedFragments.Count <= position) CreatedFragments.Add(null);
+                CreatedFragments[position] = fragment;
             }
             else
             {
