@@ -54,7 +54,7 @@ namespace LorviNo.Droid.Fragments.Base
 
             set.Apply();
 
-            // The handler is added on every view inflation and is not removed in this class.
+            // The handler is added on every view inflation and removed in OnDestroyView.
             ViewModel.SelectedCurrencySet += ViewModelOnSelectedCurrencySet;
 
             // Tapping the surrounding layout closes the picker.
@@ -70,6 +70,16 @@ namespace LorviNo.Droid.Fragments.Base
         /// Scrolls the list to a country the view model reports as selected; a country not in Items
         /// (index -1) is ignored rather than scrolling to an invalid position.
         /// </summary>
+        public override void OnDestroyView()
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.SelectedCurrencySet -= ViewModelOnSelectedCurrencySet;
+            }
+
+            base.OnDestroyView();
+        }
+
         private void ViewModelOnSelectedCurrencySet(object sender, TCountry country)
         {
             var index = ViewModel.Items.IndexOf(country);

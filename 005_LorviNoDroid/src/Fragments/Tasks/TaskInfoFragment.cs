@@ -62,6 +62,18 @@ namespace LorviNo.Droid.Fragments.Tasks
             );
         }
 
+        public override void OnDestroyView()
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.TaskItemExpandStart -= TaskItemExpandStart;
+                ViewModel.TaskItemCollapseStart -= TaskItemCollapseStart;
+                ViewModel.ScrollToFooterRequested -= ScrollToFooterRequested;
+            }
+
+            base.OnDestroyView();
+        }
+
         /// <summary>
         /// This is async void, so the lifecycle continues before the view model is confirmed.
         /// Everything after the await runs later, on the UI thread.

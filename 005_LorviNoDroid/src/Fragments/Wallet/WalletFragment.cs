@@ -135,6 +135,16 @@ namespace LorviNo.Droid.Fragments.Wallet
             ViewModel.WalletItemClicked += WalletItemClicked;
         }
 
+        public override void OnDestroyView()
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.WalletItemClicked -= WalletItemClicked;
+            }
+
+            base.OnDestroyView();
+        }
+
         private void WalletItemClicked(object sender, WalletItem walletItem)
         {
             var walletItemIndex = ViewModel.WalletItems.IndexOf(walletItem);
