@@ -193,7 +193,7 @@ namespace LorviNo.Droid.Services.Map.Clusters
             var position = wrapperItem.Decorator.Position.ToLatLng();
             // Subtracting the offset moves the marker south; an offset of 0 keeps the exact task
             // position.
-            position.Latitude -= latitudeMoveMarkerOffset;
+            position = new LatLng(position.Latitude - latitudeMoveMarkerOffset, position.Longitude);
             
             var markerOption = new MarkerOptions();
             markerOption.SetPosition(position);
