@@ -111,7 +111,7 @@ namespace LorviNo.Droid.Services.Map.Clusters
             if (_addedTasksDecorators.ContainsKey(task))
             {
                 //this task was added previously so we have to remove its decorators first
-                RemoveDecoratorsForTask(task);
+                RemoveMarker(task);
             }
 
             _addedTasksDecorators.Add(task, newTaskDecorators);
