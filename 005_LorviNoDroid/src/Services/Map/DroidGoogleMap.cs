@@ -66,9 +66,8 @@ namespace LorviNo.Droid.Services.Map
 
             CircleOptions circleOptions = new CircleOptions();
             circleOptions.InvokeCenter(location.ToLatLng());
-            // Unlike the update path, this radius is not clamped, so a negative precision goes
-            // straight to the map.
-            circleOptions.InvokeRadius(location.PrecisionInMeters);
+            // As in the update path, a negative precision is clamped to 0.
+            circleOptions.InvokeRadius(location.PrecisionInMeters >= 0 ? location.PrecisionInMeters : 0);
             circleOptions.InvokeStrokeWidth(0);
             circleOptions.InvokeFillColor(419471854);
 
