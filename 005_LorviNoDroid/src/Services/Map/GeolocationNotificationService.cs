@@ -89,8 +89,8 @@ namespace LorviNo.Droid.Services.Map
     {
         private readonly Context _context;
         /// <summary>
-        /// This field is never set to true, so every message goes to the else branch and only Start
-        /// is reachable.
+        /// This field holds the last reported fetching state, so repeated fetching messages prolong
+        /// the running service instead of starting it again.
         /// </summary>
         private bool _isFetching;
 
@@ -114,6 +114,8 @@ namespace LorviNo.Droid.Services.Map
                 if (message.Fetching)
                     Start();
             }
+
+            _isFetching = message.Fetching;
         }
 
         private void Start()
