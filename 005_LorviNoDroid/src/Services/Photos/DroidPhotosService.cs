@@ -28,8 +28,8 @@ namespace LorviNo.Droid.Services.Photos
                     if (file.AbsolutePath.Contains("Pictures"))
                     {
                         // ListFilesAsync can return null for a file or for an unreadable
-                        // directory. Only the top-level list is checked for null.
-                        var photos = await file.ListFilesAsync();
+                        // directory. A null list is treated as empty.
+                        var photos = await file.ListFilesAsync() ?? new File[0];
 
                         foreach (var photo in photos)
                         {
@@ -44,13 +44,13 @@ namespace LorviNo.Droid.Services.Photos
 
                     if (file.AbsolutePath.Contains("DCIM"))
                     {
-                        var directories = await file.ListFilesAsync();
+                        var directories = await file.ListFilesAsync() ?? new File[0];
 
                         foreach (var directory in directories)
                         {
                             if (directory.AbsolutePath.Contains("Screenshots"))
                             {
-                                var photos = await directory.ListFilesAsync();
+                                var photos = await directory.ListFilesAsync() ?? new File[0];
 
                                 foreach (var photo in photos)
                                 {
@@ -65,7 +65,7 @@ namespace LorviNo.Droid.Services.Photos
                             // files are added twice.
                             if (directory.AbsolutePath.Contains("Camera"))
                             {
-                                var photos = await directory.ListFilesAsync();
+                                var photos = await directory.ListFilesAsync() ?? new File[0];
 
                                 foreach (var photo in photos)
                                 {
