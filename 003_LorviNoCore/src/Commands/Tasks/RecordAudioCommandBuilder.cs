@@ -145,7 +145,7 @@ namespace LorviNo.Core.Commands.Tasks
 		{
 			var audioFile = _audioService.StopRecorder();
 
-			if (!dropAudio)
+			if (!dropAudio && audioFile != null)
 			{
 				_taskCommandAudio.AudioFile.FileName = audioFile.FileName;
 				_taskCommandAudio.AudioFile.FileLocalPath = audioFile.FileLocalPath;

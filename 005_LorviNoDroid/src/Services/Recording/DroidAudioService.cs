@@ -70,7 +70,7 @@ namespace LorviNo.Droid.Services.Recording
             try
             {
                 // The file descriptor is built before recording starts; if anything below throws,
-                // the exception is only logged and IsRecording stays false.
+                // the exception is logged, the recorder released, and IsRecording stays false.
                 _audioFile = new TaskCommandFile();
                 _audioFile.Type = Core.Models.Tasks.Command.FileType.Audio;
 
@@ -111,6 +111,9 @@ namespace LorviNo.Droid.Services.Recording
             catch (Exception ex)
             {
                 System.Console.Out.WriteLine(ex.StackTrace);
+
+                _recorder?.Release();
+                _recorder = null;
             }
         }
 
@@ -124,8 +127,8 @@ namespace LorviNo.Droid.Services.Recording
                 return null;
             }
 
-            // Stop throws if the recorder was never started successfully, for instance when
-            // StartRecorder caught an exception.
+            // Stop throws if the recorder was never started successfully; StartRecorder releases
+            // the recorder when it catches an exception.
             _recorder.Stop();
             _recorder.Release();
             _recorder = null;
@@ -163,8 +166,8 @@ namespace LorviNo.Droid.Services.Recording
                 var audioFile = new File(filePath);
                 var fileInputStream = new FileInputStream(audioFile);
 
-                // Handlers are added on every play and removed by UnsubscribeFromEvents only on
-                // completion, error or cancel.
+                // Handlers are added on every play and removed by UnsubscribeFromEvents on
+                // completion, error, cancel or StopPlayer.
                 _progressDialog.CancelEvent += ProgressDialogOnCancelEvent;
 
                 _player.Completion += PlayerOnCompletion;
@@ -280,6 +283,8 @@ namespace LorviNo.Droid.Services.Recording
             {
                 return;
             }
+
+            UnsubscribeFromEvents();
 
             if (_player.IsPlaying)
             {
