@@ -65,13 +65,13 @@ namespace LorviNo.Droid.Services.Scanner
         /// <inheritdoc />
         public async void Scan(Func<string, Task<bool>> onItemScanned)
         {
-            // As an async void method, the PermissionNeededException here cannot be awaited by the
-            // caller.
+            // As an async void method, the caller cannot await an exception from here, so a denied
+            // camera permission ends the scan without navigating.
             var permissions = await CrossPermissions.Current.RequestPermissionsAsync(Permission.Camera, Permission.Storage);
 
             if (permissions[Permission.Camera] != PermissionStatus.Granted)
             {
-                throw new PermissionNeededException();
+                return;
             }
 
             // Each scanned item goes to the callback; no result is returned from here.
