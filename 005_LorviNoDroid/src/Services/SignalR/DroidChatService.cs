@@ -56,6 +56,7 @@ namespace LorviNo.Droid.Services.SignalR
 
         public override async void Dispose()
         {
+            _connection.Closed -= ConnectionOnClosed;
             await _connection.DisposeAsync();
         }
 

@@ -46,6 +46,7 @@ namespace LorviNo.Droid.Services.SignalR
                 // Dispose may run before ConnectAsync ever created a connection.
                 if (_connection != null)
                 {
+                    _connection.Closed -= ConnectionOnClosed;
                     await _connection.DisposeAsync();
                 }
             }
