@@ -72,8 +72,8 @@ namespace LorviNo.Networking.Configuration.JsonConverters
                 {
                     JToken rawDetails = field["details"];
 
-                    // All backslashes are removed before the embedded string is parsed.
-                    JToken description = JToken.FromObject(JsonConvert.DeserializeObject<List<FormGroupDetail>>(rawDetails.Value<string>().Replace("\\", "")));
+                    // The embedded string is parsed as it arrives.
+                    JToken description = JToken.FromObject(JsonConvert.DeserializeObject<List<FormGroupDetail>>(rawDetails.Value<string>()));
                     rawDetails.Replace(description);
                 }
             }
