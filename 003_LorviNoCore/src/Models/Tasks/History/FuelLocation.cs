@@ -22,11 +22,11 @@ namespace LorviNo.Core.Models.Tasks.History
         public string Address { get; set; }
         
         /// <summary>
-        /// Coordinates and radius are integers here, unlike the task Geolocation type.
+        /// The radius is an integer here, unlike the task Geolocation type.
         /// </summary>
-        public long Lng { get; set; }
+        public decimal Lng { get; set; }
         
-        public long Lat { get; set; }
+        public decimal Lat { get; set; }
         
         public long Radius { get; set; }
         

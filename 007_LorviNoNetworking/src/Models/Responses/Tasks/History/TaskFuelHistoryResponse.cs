@@ -62,13 +62,13 @@ namespace LorviNo.Networking.Models.Responses.Tasks.History
         public string Address { get; set; }
 
         /// <summary>
-        /// Coordinates and radius are long here, while LocationResponse reads them as decimal.
+        /// Radius is long here, while LocationResponse reads coordinates and radius as decimal.
         /// </summary>
         [JsonProperty("lng")]
-        public long Lng { get; set; }
+        public decimal Lng { get; set; }
 
         [JsonProperty("lat")]
-        public long Lat { get; set; }
+        public decimal Lat { get; set; }
 
         [JsonProperty("radius")]
         public long Radius { get; set; }
