@@ -105,7 +105,7 @@ namespace LorviNo.Services.Map
                 AnimateToGeolocation(task.SelectedLocation);
             }
             
-            if (GetClosestMarkerForTask(task, geolocation, out var marker))
+            if (geolocation != null && GetClosestMarkerForTask(task, geolocation, out var marker))
             {
                 _mapClusterManager.ShowMarkerInfo(marker);
                 _selectedDecorator = marker;
@@ -206,7 +206,7 @@ namespace LorviNo.Services.Map
 
             if (IsSelfTrackingEnabled)
             {
-                AnimateToGeolocation(location, _googleMap.CurrentZoom);
+                AnimateToGeolocation(location, _googleMap.CurrentZoom, true);
             }
         }
 
@@ -349,7 +349,6 @@ namespace LorviNo.Services.Map
           
             if (ExpandIfClusterMarkerClicked(marker, ref markerDecorator))
             {
-                _googleMap.AnimateToGeolocation(marker.Position);
                 return;
             }
 
