@@ -87,7 +87,6 @@ namespace LorviNo.Services.Repositories
                           .Fields(
                               o => o.Value
                           ))
-                          .ExcludeAll()
                   )
                   .Sort(s => s
                                 .Descending(x => x.Timestamp)
