@@ -297,15 +297,18 @@ namespace Com.Abbyy.Mobile.Rtr
 			// Creates a Java copy of p1. The Java method works on this copy, not on the managed
 			// array.
 			IntPtr native_p1 = JNIEnv.NewArray(p1);
-			JValue* __args = stackalloc JValue[2];
-			__args[0] = new JValue(p0);
-			__args[1] = new JValue(native_p1);
-			JNIEnv.CallVoidMethod(((global::Java.Lang.Object) this).Handle, id_submitRequestedFrame_IarrayB, __args);
-			// Copies any changes the Java side made to the frame bytes back into p1, then frees
-			// the local array reference.
-			if (p1 != null) {
-				JNIEnv.CopyArray(native_p1, p1);
-				JNIEnv.DeleteLocalRef(native_p1);
+			try {
+				JValue* __args = stackalloc JValue[2];
+				__args[0] = new JValue(p0);
+				__args[1] = new JValue(native_p1);
+				JNIEnv.CallVoidMethod(((global::Java.Lang.Object) this).Handle, id_submitRequestedFrame_IarrayB, __args);
+			} finally {
+				// Copies any changes the Java side made to the frame bytes back into p1, then frees
+				// the local array reference.
+				if (p1 != null) {
+					JNIEnv.CopyArray(native_p1, p1);
+					JNIEnv.DeleteLocalRef(native_p1);
+				}
 			}
 		}
 	}
