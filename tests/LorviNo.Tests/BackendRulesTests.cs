@@ -7,6 +7,8 @@ using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Authentication;
 using LorviNo.Core.Services.Tasks;
+using LorviNo.Core.ViewModels.Login;
+using LorviNo.Core.ViewModels.Settings;
 using LorviNo.Networking.Models.Requests.Authentication;
 using Xunit;
 
@@ -26,6 +28,26 @@ namespace LorviNo.Tests
         {
             _server = server;
             CoreApp.Start();
+        }
+
+        [Theory]
+        [InlineData("agent@lorvino.test")]
+        [InlineData("anna.nowak+field@lorvino.pl")]
+        public void AnAddressWithALongEndingOrAPlusIsValidForLogInSignUpAndTheChange(string address)
+        {
+            Assert.True(Mvx.IoCProvider.Resolve<LoginUsingEmailViewModel>().IsValid(address));
+            Assert.True(Mvx.IoCProvider.Resolve<SignUpUsingEmailViewModel>().IsValid(address));
+            Assert.True(Mvx.IoCProvider.Resolve<ChangeEmailViewModel>().IsValid(address));
+        }
+
+        [Fact]
+        public async Task ATrainingThatCannotBeLoadedIsAFailureAndNotAnEmptyTraining()
+        {
+            await LogIn("agent", "Agent123!");
+            var trainings = Mvx.IoCProvider.Resolve<ITrainingsService>();
+
+            Assert.False((await trainings.GetTrainingContent(999999)).IsSuccess);
+            Assert.False((await trainings.GetTrainingTest(999999)).IsSuccess);
         }
 
         [Fact]

@@ -106,6 +106,7 @@ namespace LorviNo.Tests
         [InlineData(120, 6, "Gładkoręki", 3)]
         [InlineData(3500, 6, "Gładkoręki", 100)]
         [InlineData(5200, 4, "Przyjaciel wesołego diabła", 20)]
+        [InlineData(12000, 1, "Stranger Things 2", 100)]
         public void PassedLevelsAreDroppedButTheHighestOfThemAndProgressRunsFromItToTheNext(int points, int levels, string first, int percentage)
         {
             var row = new AchievementMenuItem(string.Empty, string.Empty, default(MenuType), null, null);

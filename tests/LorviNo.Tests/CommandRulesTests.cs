@@ -283,6 +283,22 @@ namespace LorviNo.Tests
             Assert.Equal(completed, step.IsCompleted);
         }
 
+        [Theory]
+        [InlineData("1", true)]
+        [InlineData("2", false)]
+        public void AStoredYesOrNoAnswerIsRestoredAsItWasGiven(string answer, bool yes)
+        {
+            var model = new TaskCommandBoolPresentationModel { Answer = answer };
+            model.Options.Add(new SelectableOption("Tak") { BackendId = 1 });
+            model.Options.Add(new SelectableOption("Nie") { BackendId = 2 });
+
+            model.Initialized();
+
+            Assert.Equal(yes, model.YesSelected);
+            Assert.Equal(!yes, model.NoSelected);
+            Assert.Equal(answer, model.Answer);
+        }
+
         private static async Task<TStep> Step<TStep>(int taskId, int locationId, int commandId) where TStep : TaskCommand
         {
             await LogIn("agent", "Agent123!");

@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using LorviNo.Core.Data.Models;
+using LorviNo.Core.Repositories;
 using LorviNo.Database.DAL.Base;
 using LorviNo.Database.Models.Tasks;
+using LorviNo.Networking.ApiInterfaces;
+using LorviNo.Networking.Models.Responses.Tasks;
+using LorviNo.Networking.Models.Responses.Tasks.Command;
 using Xunit;
 
 namespace LorviNo.Tests
@@ -64,6 +70,23 @@ namespace LorviNo.Tests
             _storage.Insert(task);
 
             Assert.Equal("Shop", _storage.Get<TaskModelLightDto>(task.MobileId).Locations.Single().Name);
+        }
+
+        [Fact]
+        public void AStoredPhotoStepKeepsItsFilesAndTheOptionOfItsNextStep()
+        {
+            var step = new TaskCommandResponse
+            {
+                CommandId = 1,
+                CommandType = CommandType.Photo,
+                NextCommandRelation = new List<NextCommandRelation> { new NextCommandRelation { NextCommandId = 2, OptionId = 7 } },
+                Data = new ApiTaskCommandPhoto { Files = new List<ApiFile> { new ApiFile { FileName = "a.jpg" } }, ExamplePhotos = new List<string>() }
+            };
+
+            var stored = new CommandsRepository(_storage).Store(new List<TaskCommandResponse> { step }).Single();
+
+            Assert.Equal("a.jpg", ((ApiTaskCommandPhoto)stored.Data).Files.Single().FileName);
+            Assert.Equal(7, stored.NextCommandRelation.Single().OptionId);
         }
     }
 }

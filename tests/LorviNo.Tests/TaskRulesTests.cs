@@ -77,6 +77,16 @@ namespace LorviNo.Tests
             Assert.Equal(section ?? UserInterface.RejectedTaskSection, task.Section);
         }
 
+        [Fact]
+        public void ATaskWithNoLocationOfItsClosestIdIsListedWithItsOwnState()
+        {
+            var task = Listed(TaskState.New, TaskState.New, 99);
+
+            Assert.Null(task.SelectedLocation);
+            Assert.Equal(TaskState.New, task.TaskState);
+            Assert.Equal(TaskState.New, task.SelectedLocationTaskState);
+        }
+
         [Theory]
         [InlineData(null, new[] { 101, 105, 104, 102, 103 })]
         [InlineData(TaskOrder.Newest, new[] { 101, 105, 104, 102, 103 })]
@@ -192,7 +202,7 @@ namespace LorviNo.Tests
         /// <summary>
         /// A task as TasksService lists it: its first location is the selected one.
         /// </summary>
-        private static AgentTaskLight Listed(TaskState selected, TaskState other)
+        private static AgentTaskLight Listed(TaskState selected, TaskState other, int closest = 11)
         {
             var response = new TaskModelLightResponse
             {
@@ -200,7 +210,7 @@ namespace LorviNo.Tests
                 Name = "Task",
                 Section = "W pobliżu",
                 TaskTime = TimeSpan.FromMinutes(30),
-                ClosestLocationId = 11,
+                ClosestLocationId = closest,
                 Cycles = new List<TaskCycleResponse>(),
                 LocationResponse = new List<LocationResponse>
                 {
