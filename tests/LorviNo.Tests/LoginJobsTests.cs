@@ -105,6 +105,10 @@ namespace LorviNo.Tests
         {
             var app = LoginJobs.StartAt("StartScreenActivity");
             Assert.Contains("ViewPager #pager page 0", (string) app.Screen());
+            app.Pick("pager", 2);
+            app.Pick("pager", 1);
+            Assert.Contains("fragment: FragmentNumber2 (Fragment2ViewModel)", (string) app.Screen());
+            app.Pick("pager", 0);
             app.Tap("nextButton");
             app.Tap("nextButton");
             var screen = (string) app.Screen();
