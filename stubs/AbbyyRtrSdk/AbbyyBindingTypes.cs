@@ -1,6 +1,6 @@
-// Stand-in for the classes of the ABBYY Real-Time Recognition SDK binding that 009 names but does
+// Stand-in for the classes of the ABBYY Real-Time Recognition SDK binding that Com.Abbyy.Mobile names but does
 // not hold (layouts, images, contexts, text lines of the Rtr and Ocr4 packages), written from
-// 009's and 005's calls: binding peers whose members read the Java object's fields.
+// Com.Abbyy.Mobile's and LorviNo.Droid's calls: binding peers whose members read the Java object's fields.
 using System;
 using Android.Runtime;
 using Java.Interop;

@@ -1,6 +1,6 @@
 // Stand-in for the Java side of the ABBYY Real-Time Recognition SDK: its Engine class, whose
 // load() checks the licence named by the app. No licence is valid for this stand-in, so load()
-// always refuses with the SDK's Engine$LicenseException, which 009's binding hands on as its own
+// always refuses with the SDK's Engine$LicenseException, which Com.Abbyy.Mobile's binding hands on as its own
 // Engine.LicenseException. The SDK's other classes are not here, so using them fails as a device
 // without the SDK does.
 using Android.Runtime;

@@ -1,5 +1,5 @@
 // Stand-in for the PSAM device library's result class (android.psam.PSAMResult) that the
-// PSAMManager binding of 002 returns. Only its binding side is here: the device library's Java
+// PSAMManager binding of LorviNo.Android.Psam returns. Only its binding side is here: the device library's Java
 // classes are not, so PSAMManager's calls fail as on a device without that library.
 using System;
 using Android.Runtime;

@@ -1,5 +1,5 @@
 // Stand-in for the parts of AndroidX (and the Android Support names) that LorviNo's Android app
-// (005) calls and the other stand-in files lack: a behaviour's touch interception in a
+// (LorviNo.Droid) calls and the other stand-in files lack: a behaviour's touch interception in a
 // coordinator layout, the search view's close listener, the Support library's
 // LinearSmoothScroller, the peer constructors of listeners, behaviours and pager adapters,
 // the recycler view's single scroll listener and vertical scroll offset, the circular progress

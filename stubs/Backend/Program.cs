@@ -1,6 +1,6 @@
 // Stand-in for LorviNo's back-end server (and, on the same port, for the Elasticsearch index that
 // SensorsRepo writes to): an ASP.NET Core minimal API bound to the address of its settings
-// ("Urls" in appsettings.json, or --urls, or ASPNETCORE_URLS). It serves the routes of 007's Refit
+// ("Urls" in appsettings.json, or --urls, or ASPNETCORE_URLS). It serves the routes of LorviNo.Networking's Refit
 // interfaces, the SignalR hubs of the chat services and the Elasticsearch document routes, from the
 // in-memory state of Store seeded by seed.json. Bodies are read and written with Newtonsoft.Json,
 // as the app does. Every route but the authentication ones (and Elasticsearch's) demands

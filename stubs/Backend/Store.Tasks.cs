@@ -1,6 +1,6 @@
 // Stand-in for LorviNo's back-end server: tasks, their steps and answers, uploaded files, photo
 // ratings and trainings. A task is held by one user at a time: reserved, started, finished or
-// given back; its steps are sent in the shapes of 007's command models.
+// given back; its steps are sent in the shapes of LorviNo.Networking's command models.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Stand-in for the part of Cheeseknife that LorviNo's Android app (005) calls and Cheeseknife.cs
+// Stand-in for the part of Cheeseknife that LorviNo's Android app (LorviNo.Droid) calls and Cheeseknife.cs
 // lacks: injecting a custom view's own [InjectView] fields from its children.
 using Android.Views;
 

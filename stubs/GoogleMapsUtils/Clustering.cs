@@ -1,5 +1,5 @@
 // Stand-in for the parts of the Google Maps Android utility library (maps clustering) that the
-// binding in 001 lacks: the cluster manager (items, algorithm, re-clustering on camera idle), the
+// binding in LorviNo.Clustering lacks: the cluster manager (items, algorithm, re-clustering on camera idle), the
 // default renderer (one marker per cluster or item on the map, kept in both directions), the
 // marker manager, the point quadtree, the spherical Mercator projection and their geometry.
 using System;

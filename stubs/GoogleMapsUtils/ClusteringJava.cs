@@ -1,4 +1,4 @@
-// Stand-in for the Java side of the maps clustering library that 001 binds: the classes its
+// Stand-in for the Java side of the maps clustering library that LorviNo.Clustering binds: the classes its
 // generated peers create and call through JNI (StaticCluster; PreCachingAlgorithmDecorator,
 // which passes its calls on to the algorithm it wraps).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the parts of Mono.Android that LorviNo's Android app (005) calls and the other
+// Stand-in for the parts of Mono.Android that LorviNo's Android app (LorviNo.Droid) calls and the other
 // stand-in files lack: the views' attach/detach and scroll-change events with their arguments,
 // TextView's typed IME action label, the IME actions in Android.Views.InputMethods, HandlerThread
 // (a thread with its own looper), Html's image getter and tag handler, INoCopySpan,

@@ -1,5 +1,5 @@
 // Stand-in for Refit.Insane.PowerPack: the attributes that mark a Refit method's retry count and
-// cache lifetime. The service that runs the calls (RefitRestService in 007) reads them.
+// cache lifetime. The service that runs the calls (RefitRestService in LorviNo.Networking) reads them.
 using System;
 
 namespace Refit.Insane.PowerPack.Retry

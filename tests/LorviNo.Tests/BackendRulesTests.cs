@@ -15,7 +15,7 @@ using Xunit;
 namespace LorviNo.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on, through 003's own services and REST service, against the
+    /// The rules the jobs rest on, through LorviNo.Core's own services and REST service, against the
     /// back-end stand-in.
     /// </summary>
     public class BackendRulesTests : IClassFixture<BackendServer>

@@ -24,7 +24,7 @@ using Xamarin.Essentials;
 namespace LorviNo.Tests
 {
     /// <summary>
-    /// The app's container built from its own modules (008's ContainerDependencyModulesProvider),
+    /// The app's container built from its own modules (LorviNo's ContainerDependencyModulesProvider),
     /// with the MvvmCross services its setup adds; the Android part's platform module is left out,
     /// and of its services only the Wi-Fi list (empty), a location watcher that reports a fix in the
     /// centre of Warsaw, the picture chooser and the utilities of an Android phone, which the task

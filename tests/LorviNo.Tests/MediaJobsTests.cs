@@ -104,7 +104,7 @@ namespace LorviNo.Tests
     }
 
     /// <summary>
-    /// The rules that rating photos rests on, through 003's task service against the back-end
+    /// The rules that rating photos rests on, through LorviNo.Core's task service against the back-end
     /// stand-in: the agent is offered his worker's photo, a rejection needs a comment, and an undone
     /// rating offers the photo again.
     /// </summary>

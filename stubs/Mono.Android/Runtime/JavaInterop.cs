@@ -1,5 +1,5 @@
 // Stand-in for Java.Interop (part of Mono.Android): the peer members, references and argument
-// values that the generated bindings of 001, 002 and 009 call, over the stand-in Java VM.
+// values that the generated bindings of LorviNo.Clustering, LorviNo.Android.Psam and Com.Abbyy.Mobile call, over the stand-in Java VM.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
