@@ -1,24 +1,20 @@
+using System.Threading;
+using System.Threading.Tasks;
 using Refit;
-using LorviNo.Networking.Configuration;
+using LorviNo.Networking.Configuration.ApiAttributes;
 using LorviNo.Networking.Models;
-
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    public class TerytModel
-    {
-        public string Name { get; set; }
-
-        public string Id { get; set; }
-    }
-
-    public class TerytResponseModel
+    [AuthApiDefinition]
+    public interface IAddressApi
     {
         /// <summary>
-        /// A public field, not a property. Newtonsoft serializes public fields as well.
+        /// The request model has no [Body] attribute, so on this GET Refit flattens its public
+        /// properties into the query string.
         /// </summary>
-        public TeritorialUnitType DataType;
+        [Get("/api/addresses/getAddresses")]
+        Task<TerytResponseModel> GetAddress(TerytRequestModel address, CancellationToken cancellationToken = new CancellationToken());
 
-        public System.Collections.Generic.IList<TerytModel> Data { get; set; }
     }
 }

@@ -2,29 +2,27 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
-using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Configuration.ApiAttributes;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    /// <summary>
-    /// Calls return raw HttpContent. The caller reads the stream and disposes it.
-    /// </summary>
-    [HeadersAttribute("authorization-scheme: Bearer")]
-    [AuthenticatedApiDefinition]
+    [AuthApiDefinition]
     public interface IFilesApi
     {
-        [Get("/full/controller/products.ashx?commandId={commandId}")]
+        /// <summary>
+        /// Returns the raw HttpContent, not deserialized, so the caller reads and disposes it.
+        /// </summary>
+        [Get("/api/tasks/productsDatabase/{commandId}")]
         Task<HttpContent> GetProducts(int commandId, CancellationToken cancellationToken = default);
 
-        [Get("/products/?commandId={commandId}")]
+        [Get("/api/tasks/productsList/{commandId}")]
         Task<HttpContent> GetProductsList(int commandId, CancellationToken cancellationToken = default);
 
         /// <summary>
-        /// Refit URL-escapes a plain {path} placeholder, so slashes inside a nested path are
-        /// encoded.
+        /// {path} is a single route segment, and Refit escapes it. A value containing '/' is sent
+        /// encoded, not as nested segments.
         /// </summary>
-        [Get("/{path}")]
+        [Get("/api/{path}")]
         Task<HttpContent> GetFile(string path, CancellationToken cancellationToken = default);
     }
 }

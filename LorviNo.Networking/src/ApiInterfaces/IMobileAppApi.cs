@@ -3,25 +3,23 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
-using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Configuration.ApiAttributes;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    /// <summary>
-    /// The whitelist is a flat list of package-name strings for the signed-in user.
-    /// </summary>
-    [HeadersAttribute("authorization-scheme: Bearer")]
-    [AuthenticatedApiDefinition]
+    [AuthApiDefinition]
     public interface IMobileAppApi
     {
-        [Get("/user/apps/whitelist")]
+        /// <summary>
+        /// Returns bare package-name strings.
+        /// </summary>
+        [Get("/api/mobileApp")]
         Task<List<string>> GetAppsWhiteList(CancellationToken cancellationToken = default);
 
         /// <summary>
-        /// The package name goes into the URL path and is escaped by Refit.
+        /// The package name goes in the query string, not in a body.
         /// </summary>
-        [Post("/user/apps/whitelist/{packageName}")]
+        [Post("/api/mobileApp?app={packageName}")]
         Task AddAppToWhiteList(string packageName, CancellationToken cancellationToken = default);
     }
 }

@@ -1,30 +1,34 @@
 using System.Threading.Tasks;
 using Refit;
-using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Configuration.ApiAttributes;
 using LorviNo.Networking.Models.Responses;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-	/// <summary>
-	/// No API definition or auth header attribute here, and no call takes a CancellationToken.
-	/// </summary>
-	public interface IPushApi
-	{
-		[Post("/user/notifications/mobile/register")]
-		Task RegisterDevice(DeviceInfo device);
+    /// <summary>
+    /// No method here accepts a CancellationToken, so these calls cannot be cancelled by the
+    /// caller.
+    /// </summary>
+    [AuthApiDefinition]
+    public interface IPushApi
+    {
+        [Post("/api/registerdevice")]
+        Task RegisterDevice([Body] DeviceInfo device);
 
-		[Post("/user/notifications/mobile/unregister")]
-		Task DeregisterDevice(DeviceInfo device);
+        /// <summary>
+        /// Deregistration uses DELETE with the same DeviceInfo body that registration sends.
+        /// </summary>
+        [Delete("/api/registerdevice")]
+        Task DeregisterDevice([Body] DeviceInfo device);
 
-		[Get("/user/preferences/notifications")]
-		Task<NotificationsPreferencesResponse> GetNotificationsPreferences();
+        [Get("/api/notificationPreferences")]
+        Task<NotificationsPreferencesResponse> GetNotificationsPreferences();
 
-		/// <summary>
-		/// These booleans appear nowhere in the URL template, so Refit sends them as query
-		/// parameters.
-		/// </summary>
-		[Post("/user/preferences/notifications")]
-		Task<NotificationsPreferencesResponse> PostNotificationsPreferences(bool sms, bool push, bool voiceSms);
-	}
+        /// <summary>
+        /// All three flags are always sent together. Posting one change still needs the current
+        /// values of the other two.
+        /// </summary>
+        [Post("/api/notificationPreferences?smsNotificationPreferred={sms}&pushNotificationPreferred={push}&voiceSmsNotificationPreferred={voiceSms}")]
+        Task<NotificationsPreferencesResponse> PostNotificationsPreferences(bool sms, bool push, bool voiceSms);
+    }
 }

@@ -3,84 +3,84 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
+using LorviNo.Networking.Configuration.ApiAttributes;
 using LorviNo.Networking.Models.Requests.Settings;
 using LorviNo.Networking.Models.Responses;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    /// <summary>
-    /// Refit contract for profile, address, tax office, password, notification and photo settings
-    /// endpoints; every call takes a token so callers can abandon it.
-    /// </summary>
+    [AuthApiDefinition]
     public interface ISettingsApi
     {
-        [Get(ApiConstants.Localization.GetVoivodeships)]
-        Task<List<Voivodeship>> GetVoivodeships(int countryId, CancellationToken token);
+        /// <summary>
+        /// countryId should be an Id taken from GetCountries.
+        /// </summary>
+        [Get("/api/settings/voivodeships?countryId={countryId}")]
+        Task<List<Voivodeship>> GetVoivodeships(int countryId, CancellationToken token = default);
 
-        [Get(ApiConstants.Localization.GetCountries)]
-        Task<List<Country>> GetCountries(CancellationToken token);
+        [Get("/api/settings/countries")]
+        Task<List<Country>> GetCountries(CancellationToken token = default);
+
+        [Get("/api/settings/userInfo")]
+        Task<UserInfo> GetUserInfo(CancellationToken token = default);
+
+        [Get("/api/settings/notificationsSettings")]
+        Task<List<NotificationSettingsApiModel>> GetNotificationsSettings(CancellationToken token = default);
 
         /// <summary>
-        /// Pins the language header to en-US for this request only, so the profile comes back in
-        /// that locale whatever the device language is.
+        /// Returns the shared Response wrapper, unlike the plain Task posts below.
         /// </summary>
-        [Headers("Accept-Language: en-US")]
-        [Get(ApiConstants.Settings.Profile)]
-        Task<UserInfo> GetUserInfo(CancellationToken token);
+        [Post("/api/settings/notificationsSettings")]
+        Task<Response> PostNotificationsSetting([Body] NotificationSettingRequest request, CancellationToken token = default);
 
-        [Get(ApiConstants.Settings.Notification)]
-        Task<List<NotificationSettingsApiModel>> GetNotificationsSettings(CancellationToken token);
+        [Post("/api/settings/userInfo")]
+        Task<Response> PostUserInfo([Body] UserInfo userInfo, CancellationToken token = default);
 
-        [Post(ApiConstants.Settings.UserNotification)]
-        Task<Response> PostNotificationsSetting(NotificationSettingRequest request, CancellationToken token);
-
-        [Post(ApiConstants.Settings.Profile)]
-        Task<Response> PostUserInfo(UserInfo userInfo, CancellationToken token);
+        [Post("/api/settings/changePassword")]
+        Task ChangePassword([Body] PasswordData passwordData, CancellationToken token = default);
 
         /// <summary>
-        /// Returns no body; a failed change surfaces only as an exception from Refit.
+        /// The boundary string must only avoid appearing inside the file bytes. The form field name
+        /// "file" is set by AliasAs.
         /// </summary>
-        [Post(ApiConstants.Settings.ChangePassword)]
-        Task ChangePassword(PasswordData passwordData, CancellationToken token);
+        [Multipart("----MyGreatBoundary")]
+        [Post("/api/settings/addPhoto?photoType={type}")]
+        Task<UrlResponse> AddPhoto([AliasAs("file")] StreamPart stream, int type, CancellationToken token = default);
 
         /// <summary>
-        /// Photo type goes into the route as a number, so the server sees the int value rather than
-        /// any name.
+        /// path is passed as a query value, so Refit encodes any '/' or '?' it contains.
         /// </summary>
-        [Multipart()] // expects a StreamPart named "stream"
-        [Post(ApiConstants.Settings.Photo + "/{type}")]
-        Task<UrlResponse> AddPhoto(StreamPart stream, int type, CancellationToken token);
+        [Get("/api/settings/photoUrl?path={path}")]
+        Task<Stream> GetPhoto(string path, CancellationToken token = default);
 
         /// <summary>
-        /// Overrides the client's Authorization header for this request with the literal value
-        /// "none".
+        /// The registered address has its own RegisteredAddress type. Current and correspondence
+        /// addresses share Address.
         /// </summary>
-        [Headers("Authorization: none")]
-        [Get(ApiConstants.Settings.Photo + "/{path}")]
-        Task<Stream> GetPhoto(string path, CancellationToken token);
+        [Get("/api/settings/registeredAddress")]
+        Task<RegisteredAddress> GetRegisteredAddress(CancellationToken token = default);
 
-        [Get(ApiConstants.Settings.RegisteredAddress)]
-        Task<RegisteredAddress> GetRegisteredAddress(CancellationToken token);
+        [Get("/api/settings/currentAddress")]
+        Task<Address> GetCurrentAddress(CancellationToken token = default);
 
-        [Get(ApiConstants.Settings.CurrentAddress)]
-        Task<Address> GetCurrentAddress(CancellationToken token);
+        [Get("/api/settings/correspondenceAddress")]
+        Task<Address> GetCorrespondenceAddress(CancellationToken token = default);
 
-        [Get(ApiConstants.Settings.CorrespondenceAddress)]
-        Task<Address> GetCorrespondenceAddress(CancellationToken token);
+        [Post("/api/settings/registeredAddress")]
+        Task PostRegisteredAddress([Body] RegisteredAddress registeredAddress, CancellationToken token = default);
 
-        [Post(ApiConstants.Settings.RegisteredAddress)]
-        Task PostRegisteredAddress(RegisteredAddress registeredAddress, CancellationToken token);
+        [Post("/api/settings/currentAddress")]
+        Task PostCurrentAddress([Body] Address address, CancellationToken token = default);
 
-        [Post(ApiConstants.Settings.CurrentAddress)]
-        Task PostCurrentAddress(Address address, CancellationToken token);
+        [Post("/api/settings/correspondenceAddress")]
+        Task PostCorrespondenceAddress([Body] Address address, CancellationToken token = default);
 
-        [Post(ApiConstants.Settings.CorrespondenceAddress)]
-        Task PostCorrespondenceAddress(Address address, CancellationToken token);
+        [Get("/api/settings/taxOfficeSettings")]
+        Task<TaxOfficeApiModel> GetTaxOfficeSettings(CancellationToken token = default);
 
-        [Get(ApiConstants.Settings.TaxOffice)]
-        Task<TaxOfficeApiModel> GetTaxOfficeSettings(CancellationToken token);
-
-        [Post(ApiConstants.Settings.TaxOffice)]
-        Task PostTaxOfficeSettings(TaxOfficeApiModel request, CancellationToken token);
+        [Post("/api/settings/taxOfficeSettings")]
+        Task PostTaxOfficeSettings([Body] TaxOfficeApiModel request, CancellationToken token = default);
     }
+    
+
 }

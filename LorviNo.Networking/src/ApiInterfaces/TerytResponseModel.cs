@@ -1,21 +1,24 @@
+using Refit;
+using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Models;
+
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    public class Country
+    public class TerytModel
     {
-        public int Id { get; set; }
-        public string CountryCode { get; set; }
-        public string FullName { get; set; }
+        public string Name { get; set; }
+
+        public string Id { get; set; }
     }
 
-    /// <summary>
-    /// Belongs to the Country whose Id equals CountryId.
-    /// </summary>
-    public class Voivodeship
+    public class TerytResponseModel
     {
-        public int Id { get; set; }
-        public int CountryId { get; set; }
-        public string Name { get; set; }
+        /// <summary>
+        /// A public field, not a property. Newtonsoft serializes public fields as well.
+        /// </summary>
+        public TeritorialUnitType DataType;
+
+        public System.Collections.Generic.IList<TerytModel> Data { get; set; }
     }
 }

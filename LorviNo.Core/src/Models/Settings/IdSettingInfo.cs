@@ -1,63 +1,31 @@
 namespace LorviNo.Core.Models.Settings
 {
-    using System.Collections.Generic;
     using System.Linq;
-    using System.Text.RegularExpressions;
-    using MvvmCross;
-    using LorviNo.Core.Services.Files;
+    using LorviNo.Core.Resources;
 
-    public static class InsuranceService
+    public class IdInfo : IDropdownItem
     {
-        public static IEnumerable<OutpostInfo> MockOutposts()
+        public IdInfo( string name, string key)
         {
-            var services = new List<OutpostInfo>();
-            var loader = Mvx.IoCProvider.Resolve<ICoreAssetLoadService>();
-            // Each line is "id;name". The list is sorted with the comparer below.
-            var input = loader.LoadAssetFile("insurance_outposts.txt");
-            var outposts = input.Split('\n');
-            foreach (var item in outposts)
-            {
-                var values = item.Split(';');
-                services.Add(new OutpostInfo(values[0], values[1]));
-            }
-
-            services.Sort(new OutpostsComparer());
-            return services;
+            Name = name;
+            Key = key;
         }
 
-        private class OutpostsComparer : IComparer<OutpostInfo>
-        {
-            public int Compare(OutpostInfo x, OutpostInfo y)
-            {
-                // Ignores the "NFZ W " prefix when comparing. For example "NFZ W KRAKOWIE" sorts
-                // as "KRAKOWIE".
-                return string.Compare(Trim(x.Name.ToUpper()), Trim(y.Name.ToUpper()));
-            }
-
-            private string Trim(string name)
-            {
-                var match = _r.Match(name);
-                if (match.Success)
-                {
-                    return match.Groups[1].Value;
-                }
-
-                return name;
-            }
-
-            private Regex _r = new Regex("NFZ W (.*)");
-        }
+        public string Name { get; }
+        public string Key { get; }
     }
 
-    public class InsuranceSettingInfo : DropdownSettingInfo<OutpostInfo>
+    public class IdSettingInfo : DropdownSettingInfo<IdInfo>
     {
-        public InsuranceSettingInfo(string title)
+        public IdSettingInfo(string title)
         {
             Title = title;
 
-            Items.AddRange(InsuranceService.MockOutposts());
+            // The keys are fixed strings sent as-is. Only the names are localized. The first item
+            // is preselected.
+            Items.Add(new IdInfo(UserInterface.TaxData_Id_PersonalIdCard, "DOWÓD_OSOBISTY"));
+            Items.Add(new IdInfo(UserInterface.TaxData_Id_Passport, "PASZPORT"));
 
-            // The first outpost is preselected. This throws if the list is empty.
             SelectedItem = Items.First();
         }
     }

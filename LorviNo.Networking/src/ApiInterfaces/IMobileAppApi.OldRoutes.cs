@@ -3,23 +3,25 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
+using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Configuration.ApiAttributes;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    [AuthApiDefinition]
+    /// <summary>
+    /// The whitelist is a flat list of package-name strings for the signed-in user.
+    /// </summary>
+    [HeadersAttribute("authorization-scheme: Bearer")]
+    [AuthenticatedApiDefinition]
     public interface IMobileAppApi
     {
-        /// <summary>
-        /// Returns bare package-name strings.
-        /// </summary>
-        [Get("/api/mobileApp")]
+        [Get("/user/apps/whitelist")]
         Task<List<string>> GetAppsWhiteList(CancellationToken cancellationToken = default);
 
         /// <summary>
-        /// The package name goes in the query string, not in a body.
+        /// The package name goes into the URL path and is escaped by Refit.
         /// </summary>
-        [Post("/api/mobileApp?app={packageName}")]
+        [Post("/user/apps/whitelist/{packageName}")]
         Task AddAppToWhiteList(string packageName, CancellationToken cancellationToken = default);
     }
 }

@@ -2,27 +2,29 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
+using LorviNo.Networking.Configuration;
 using LorviNo.Networking.Configuration.ApiAttributes;
 
 namespace LorviNo.Networking.ApiInterfaces
 {
-    [AuthApiDefinition]
+    /// <summary>
+    /// Calls return raw HttpContent. The caller reads the stream and disposes it.
+    /// </summary>
+    [HeadersAttribute("authorization-scheme: Bearer")]
+    [AuthenticatedApiDefinition]
     public interface IFilesApi
     {
-        /// <summary>
-        /// Returns the raw HttpContent, not deserialized, so the caller reads and disposes it.
-        /// </summary>
-        [Get("/api/tasks/productsDatabase/{commandId}")]
+        [Get("/full/controller/products.ashx?commandId={commandId}")]
         Task<HttpContent> GetProducts(int commandId, CancellationToken cancellationToken = default);
 
-        [Get("/api/tasks/productsList/{commandId}")]
+        [Get("/products/?commandId={commandId}")]
         Task<HttpContent> GetProductsList(int commandId, CancellationToken cancellationToken = default);
 
         /// <summary>
-        /// {path} is a single route segment, and Refit escapes it. A value containing '/' is sent
-        /// encoded, not as nested segments.
+        /// Refit URL-escapes a plain {path} placeholder, so slashes inside a nested path are
+        /// encoded.
         /// </summary>
-        [Get("/api/{path}")]
+        [Get("/{path}")]
         Task<HttpContent> GetFile(string path, CancellationToken cancellationToken = default);
     }
 }
