@@ -107,7 +107,7 @@ namespace LorviNo.Core.Commands.Duplicate
         /// </summary>
         public static async Task<TaskCommand> CreateTaskCommandFromTemplate(TaskCommand template)
         {
-            var taskCommand = await template.CloneOriginalDate();
+            var taskCommand = await template.CloneOriginalData();
             taskCommand.CommandId = template.CommandId;
             taskCommand.GroupId = template.GroupId;
             taskCommand.TaskId = template.TaskId;

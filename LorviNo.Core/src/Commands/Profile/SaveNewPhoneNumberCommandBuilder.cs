@@ -29,7 +29,7 @@ namespace LorviNo.Core.Commands.Profile
             var phoneNumber = _changePhoneNumberViewModel.MobileNumber.Replace(" ", "");
 
             // A wrong length returns silently, with no error shown.
-            if (phoneNumber.Length != _changePhoneNumberViewModel.Lenght)
+            if (phoneNumber.Length != _changePhoneNumberViewModel.Length)
             {
                 return;
             }

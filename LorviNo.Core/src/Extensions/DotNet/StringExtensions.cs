@@ -14,14 +14,14 @@ namespace LorviNo.Core.Extensions.DotNet
         /// mask length and inserts the current culture's currency decimal separator where the mask
         /// has its comma. Null or empty input returns an empty string.
         /// </summary>
-        public static string FormatAsPrice(this string input, bool ignoreMaskLenght = false)
+        public static string FormatAsPrice(this string input, bool ignoreMaskLength = false)
         {
             if (string.IsNullOrEmpty(input))
                 return string.Empty;
 
-            // Unless ignoreMaskLenght is set, input is cut to the mask's full length, comma
+            // Unless ignoreMaskLength is set, input is cut to the mask's full length, comma
             // included. A one-character mask never cuts.
-            if (!ignoreMaskLenght && input.Length >= UserInterface.Price_Mask.Length && UserInterface.Price_Mask.Length > 1)
+            if (!ignoreMaskLength && input.Length >= UserInterface.Price_Mask.Length && UserInterface.Price_Mask.Length > 1)
                 input = input.Substring(0, UserInterface.Price_Mask.Length);
 
             string mask = UserInterface.Price_Mask;

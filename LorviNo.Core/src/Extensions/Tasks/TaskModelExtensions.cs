@@ -271,7 +271,7 @@ namespace LorviNo.Core.Extensions.Tasks
 
             // Must run after Geolocation is filled, because the closest location is chosen from
             // it.
-            model.SelectedLocation = model.ClosestToCurrentLocation();
+            model.SelectedLocation = model.StartedOrClosestLocation();
 
             if (model.TaskState == Data.Models.TaskState.Rejected)
             {

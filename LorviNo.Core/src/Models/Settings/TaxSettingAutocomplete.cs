@@ -14,7 +14,7 @@ namespace LorviNo.Core.Models.Settings
         private readonly IDisposable DisposableAnswer;
         private IMvxMainThreadAsyncDispatcher _dispatcher;
         private OutpostInfo _selectedObject;
-        private string _currentTextHing = "TextHint";
+        private string _currentTextHint = "TextHint";
         private string _value = string.Empty;
         public MvxObservableCollection<OutpostInfo> AutoCompleteList { get; } = new MvxObservableCollection<OutpostInfo>();
 
@@ -68,15 +68,15 @@ namespace LorviNo.Core.Models.Settings
 
         public string CurrentTextHint
         {
-            get => _currentTextHing;
+            get => _currentTextHint;
             set
             {
-                if (_currentTextHing == value)
+                if (_currentTextHint == value)
                 {
                     return;
                 }
 
-                _currentTextHing = value;
+                _currentTextHint = value;
             }
         }
 

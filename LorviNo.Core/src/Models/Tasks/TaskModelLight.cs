@@ -112,7 +112,7 @@ namespace LorviNo.Core.Models.Tasks
                 // The selected location is recomputed on a background thread without raising
                 // change notifications, so bindings only update on the next explicit
                 // SelectedLocation set.
-                Task.Run(() => _selectedLocation = ClosestToCurrentLocation());
+                Task.Run(() => _selectedLocation = StartedOrClosestLocation());
             }
         }
 
@@ -126,7 +126,7 @@ namespace LorviNo.Core.Models.Tasks
                 {
                     // Lazily falls back to the closest location. If none matches, the setter
                     // ignores the null and this returns null, so callers must handle that.
-                    SelectedLocation = ClosestToCurrentLocation();
+                    SelectedLocation = StartedOrClosestLocation();
                 }
                 return _selectedLocation;
             }
@@ -163,7 +163,7 @@ namespace LorviNo.Core.Models.Tasks
             set
             {
                 _closestLocationId = value;
-                // Drops the cached lookup so the next ClosestToCurrentLocation uses the new id.
+                // Drops the cached lookup so the next StartedOrClosestLocation uses the new id.
                 _closestToCurrentLocation = null;
             }
         }
@@ -171,11 +171,11 @@ namespace LorviNo.Core.Models.Tasks
         private Geolocation _closestToCurrentLocation;
 
         /// <summary>
-        /// Despite the name, no distance is computed here. It returns the location matching
+        /// No distance is computed here. It returns the location matching
         /// StartedLocationId, falling back to ClosestLocationId, and caches the result. With no
         /// location list it returns a new, uncached Geolocation.
         /// </summary>
-        public Geolocation ClosestToCurrentLocation()
+        public Geolocation StartedOrClosestLocation()
         {
             if (_closestToCurrentLocation is null)
             {

@@ -151,7 +151,7 @@ namespace LorviNo.Core.ViewModels.Help
 		/// </summary>
 		public override void Resumed()
 		{
-			ResetSerachResults();
+			ResetSearchResults();
 			base.Resumed();
 		}
 
@@ -179,7 +179,7 @@ namespace LorviNo.Core.ViewModels.Help
 			IsSubpageOpened = false;
 		}
 
-		public void ResetSerachResults()
+		public void ResetSearchResults()
 		{
 			HelpListForBinding.Clear();
 			HelpListForBinding.AddRange(OriginalHelp);

@@ -930,7 +930,7 @@ namespace LorviNo.Core.ViewModels.Main
             if (taskLight.TaskState == TaskState.Finishing || taskLight.TaskState == TaskState.Abandoned) return;
             if (taskLight.SelectedLocation == null)
             {
-                taskLight.SelectedLocation = taskLight.ClosestToCurrentLocation();
+                taskLight.SelectedLocation = taskLight.StartedOrClosestLocation();
             }
 
             if ((taskLight.IsTrainingInProgress) && taskLight.TrainingNeededId.HasValue)

@@ -40,9 +40,9 @@ namespace LorviNo.Core.ViewModels.Main
 
 		public ICommand NavigateCommand => new MvxExceptionGuardedCommand(() =>
 		{
-			// Uses the place that ClosestToCurrentLocation returns, so which place is chosen
+			// Uses the place that StartedOrClosestLocation returns, so which place is chosen
 			// depends on that method rather than on the Locations list.
-			Geolocation geolocation = SelectedTask.ClosestToCurrentLocation();
+			Geolocation geolocation = SelectedTask.StartedOrClosestLocation();
 			_navigationService.OpenNavigationApp(geolocation.Address,
 				geolocation.Latitude, geolocation.Longitude);
 		});

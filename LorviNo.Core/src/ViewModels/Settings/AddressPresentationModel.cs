@@ -33,7 +33,7 @@ namespace LorviNo.Core.ViewModels.Settings
         PresentationModelTeryt _selectedObject;
 
         readonly TeritorialUnitType _teritorialUnitType;
-        string _currentTextHing = "TextHint";
+        string _currentTextHint = "TextHint";
 
         public AddressPresentationModel(IAddressesRepository addressRepository,
              TerytRequestModel requestModel, TeritorialUnitType teritorialUnit, string _title, bool enabled = false)
@@ -57,13 +57,13 @@ namespace LorviNo.Core.ViewModels.Settings
 
         public string CurrentTextHint
         {
-            get => _currentTextHing;
+            get => _currentTextHint;
             set
             {
-                if (_currentTextHing == value)
+                if (_currentTextHint == value)
                     return;
 
-                _currentTextHing = value;
+                _currentTextHint = value;
             }
         }
 

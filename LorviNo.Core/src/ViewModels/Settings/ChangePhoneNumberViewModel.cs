@@ -15,7 +15,7 @@ namespace LorviNo.Core.ViewModels.Settings
         private readonly ISettingsService _settingsService;
 
         public string Prefix { get; private set; }
-        public int Lenght { get; private set; }
+        public int Length { get; private set; }
         
         public ChangePhoneNumberViewModel(ISettingsService settingsService)
         {
@@ -26,7 +26,7 @@ namespace LorviNo.Core.ViewModels.Settings
             // Every "x" in the mask is a digit slot. The remaining characters form the prefix, and
             // the number of x's gives the digit count.
             Prefix = mask.Replace("x", string.Empty);
-            Lenght = mask.Replace(Prefix, string.Empty).Length;
+            Length = mask.Replace(Prefix, string.Empty).Length;
         }
         
         public string MobileNumber

@@ -92,8 +92,8 @@ namespace LorviNo.Core.ViewModels.Tasks
             MessageObservers.AddObservers(new TaskInfoReloadCommandObserver<TTaskModelLight>(this));
             MessageObservers.AddObservers(new TaskInfoUpdateCurrentPathObserver<TTaskModelLight>(this));
             MessageObservers.AddObservers(new TaskInfoFinishTaskRequestObserver<TTaskModelLight>(this));
-            MessageObservers.AddObservers(new TaskIfnoUpdateGroupContentObserver<TTaskModelLight>(this));
-            MessageObservers.AddObservers(new TaskIfnoCheckGroupCompleteObserver<TTaskModelLight>(this));
+            MessageObservers.AddObservers(new TaskInfoUpdateGroupContentObserver<TTaskModelLight>(this));
+            MessageObservers.AddObservers(new TaskInfoCheckGroupCompleteObserver<TTaskModelLight>(this));
             MessageObservers.AddObservers(new RequestCurrentCommandsPathMessageObserver<TTaskModelLight>(this));
 
             ItemSource = new List<TaskCommand>();

@@ -40,7 +40,7 @@ namespace LorviNo.Droid.Activities.Corona
         {
             // Turns the notifications text to the accent colour when the view model asks for it;
             // placed before the base observers.
-            yield return new InvokeActionMessageObserver<HighlightNotofictionsTextCoronaMessage>(
+            yield return new InvokeActionMessageObserver<HighlightNotificationsTextCoronaMessage>(
                 msg =>
                 {
                     try

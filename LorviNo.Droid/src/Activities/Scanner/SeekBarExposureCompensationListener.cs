@@ -24,9 +24,9 @@ namespace LorviNo.Droid.Activities.Scanner
             Android.Hardware.Camera.Parameters parameters = _ac.camera.GetParameters();
             // For a range of -12 to 12, the length is 24. Progress 50 gives -12 + (int)(24 * 0.5)
             // = 0.
-            int spaceLenght = Math.Abs(parameters.MaxExposureCompensation - parameters.MinExposureCompensation);
+            int spaceLength = Math.Abs(parameters.MaxExposureCompensation - parameters.MinExposureCompensation);
             // The cast to int truncates, so the maximum is reached only at a step of exactly 1.
-            parameters.ExposureCompensation = parameters.MinExposureCompensation + (int)(spaceLenght * step);
+            parameters.ExposureCompensation = parameters.MinExposureCompensation + (int)(spaceLength * step);
 
             _ac.camera.SetParameters(parameters);
         }

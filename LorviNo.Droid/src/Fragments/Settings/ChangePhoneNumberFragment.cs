@@ -40,7 +40,7 @@ namespace LorviNo.Droid.Fragments.Settings
             _phoneTextInputEditText.AddTextChangedListener(
                 new LimitTextWatcher(
                     _remainingCountTextView,
-                    ViewModel.Lenght,
+                    ViewModel.Length,
                     3,
                     () =>
                     {
@@ -48,7 +48,7 @@ namespace LorviNo.Droid.Fragments.Settings
                     }));
             // Starts at zero before any typing, since the watcher only updates it when the text
             // changes.
-            _remainingCountTextView.Text = $"0 / {ViewModel.Lenght}";
+            _remainingCountTextView.Text = $"0 / {ViewModel.Length}";
         }
     }
 }

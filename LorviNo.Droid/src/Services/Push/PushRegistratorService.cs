@@ -36,7 +36,7 @@ namespace LorviNo.Droid.Services.Push
             if (enabled)
                 return true;
 
-            ServicesLocation.Messenger.Publish(new HighlightNotofictionsTextCoronaMessage(this));
+            ServicesLocation.Messenger.Publish(new HighlightNotificationsTextCoronaMessage(this));
 
             Mvx.IoCProvider.Resolve<IUserDialogs>().Confirm(new ConfirmConfig()
             {

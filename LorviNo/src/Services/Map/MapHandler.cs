@@ -298,12 +298,12 @@ namespace LorviNo.Services.Map
             // geolocations.
             if (task.SelectedLocation == null)
             {
-                task.SelectedLocation = task.ClosestToCurrentLocation();
+                task.SelectedLocation = task.StartedOrClosestLocation();
             }
 
             if (task.Geolocation.All(g => g.Id != task.SelectedLocation.Id))
             {
-                task.SelectedLocation = task.ClosestToCurrentLocation();
+                task.SelectedLocation = task.StartedOrClosestLocation();
             }
             AnimateToGeolocation(task.SelectedLocation);
         }

@@ -700,7 +700,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             return value;
         }
 
-        public virtual Task<TaskCommand> CloneOriginalDate()
+        public virtual Task<TaskCommand> CloneOriginalData()
         {
             throw new NotSupportedException();
         }

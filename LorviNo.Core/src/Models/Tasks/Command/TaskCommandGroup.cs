@@ -228,14 +228,14 @@ namespace LorviNo.Core.Models.Tasks.Command
         /// Subclasses override this so that a clone keeps the subclass type.
         /// </summary>
         protected virtual TaskCommandGroup NewGroupCommand => new TaskCommandGroup();
-        public override async Task<TaskCommand> CloneOriginalDate()
+        public override async Task<TaskCommand> CloneOriginalData()
         {
             var groupCommand = NewGroupCommand;
             
 
             foreach (var taskCommandGroup in SubtasksCollection)
             {
-                var existing = await taskCommandGroup.CloneOriginalDate();
+                var existing = await taskCommandGroup.CloneOriginalData();
                 existing.IsGroupCommand = true;
                 groupCommand.SubtasksCollection.Add(existing);
                 groupCommand.Subtasks.Add(existing);
@@ -243,7 +243,7 @@ namespace LorviNo.Core.Models.Tasks.Command
 
             foreach (var baseTaskCommandGroup in Subtasks.Where(s => !SubtasksCollection.Contains(s)))
             {
-                var existing = await baseTaskCommandGroup.CloneOriginalDate();
+                var existing = await baseTaskCommandGroup.CloneOriginalData();
                 existing.IsGroupCommand = true;
                 groupCommand.Subtasks.Add(existing);
             }

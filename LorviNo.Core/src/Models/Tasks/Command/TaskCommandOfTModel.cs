@@ -39,7 +39,7 @@ namespace LorviNo.Core.Models.Tasks.Command
         /// This waits for the copy made in InitBase, so InitBase must have run first, or awaiting a
         /// null task fails.
         /// </summary>
-        public override async Task<TaskCommand> CloneOriginalDate()
+        public override async Task<TaskCommand> CloneOriginalData()
         {
             var model=  await _originalDataAsync;
             return CommandsUtil.CopyCommand(model);

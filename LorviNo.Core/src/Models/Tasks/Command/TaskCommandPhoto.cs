@@ -31,7 +31,7 @@ using LorviNo.Core.Data.Models;
 namespace LorviNo.Core.Models.Tasks.Command
 {
     [BackendCommand(CommandType.PhotoCommand)]
-    public class TaskCommandPhoto : TaskFileCommand<TaskCommandPhotoPresentationModel>, IIxreNoPhoto
+    public class TaskCommandPhoto : TaskFileCommand<TaskCommandPhotoPresentationModel>, IPhotoCommandFiles
     {
         private const int MaxQuality = 80;
         private const int MaxPixelSize = 1600;

@@ -81,10 +81,10 @@ namespace LorviNo.Core.Models.Tasks.Command
             
             IsLoading = true;
 
-            // Despite its name, this is true when some command is completed but not yet uploaded;
-            // the agent must then confirm before finishing.
-            var notCompletedCommands = _currentPath.Any(t => t.IsCompleted && !t.IsUploaded);
-            if (notCompletedCommands)
+            // True when some command is completed but not yet uploaded; the agent must then
+            // confirm before finishing.
+            var hasCompletedNotUploaded = _currentPath.Any(t => t.IsCompleted && !t.IsUploaded);
+            if (hasCompletedNotUploaded)
             {
                 var confirmConfig = new ConfirmConfig
                 {

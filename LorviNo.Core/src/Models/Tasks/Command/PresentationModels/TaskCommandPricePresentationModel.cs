@@ -10,12 +10,12 @@ namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
     [TaskCommandPresentationModel(CommandType.Nummeric)]
     public class TaskCommandPricePresentationModel : BaseTaskCommandPresentationModel
     {
-        private string _anwser;
+        private string _answer;
         
         public override string Answer
         {
             get => Price;
-            set => base.Answer = _anwser = value;
+            set => base.Answer = _answer = value;
         }
         public string Input { get; internal set; }
         public string Price { get; internal set; }
@@ -27,12 +27,12 @@ namespace LorviNo.Core.Models.Tasks.Command.PresentationModels
             if (string.IsNullOrEmpty(Label))
                 Label = "PLN";
             
-            if (_anwser is null)
+            if (_answer is null)
                 return;
 
             // Only digits from the saved answer are kept. Example: "12,50 zł" becomes "1250" and
             // is then formatted as a price.
-            var input = new string((_anwser.ToCharArray().Where(char.IsDigit)).ToArray());
+            var input = new string((_answer.ToCharArray().Where(char.IsDigit)).ToArray());
 
             Input = input;
             Price = StringExtensions.FormatAsPrice(Input, true);

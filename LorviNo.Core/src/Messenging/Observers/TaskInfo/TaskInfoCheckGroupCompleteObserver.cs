@@ -7,11 +7,11 @@ using LorviNo.Core.ViewModels.Tasks;
 
 namespace LorviNo.Core.Messenging.Observers.TaskInfo
 {
-    public class TaskIfnoCheckGroupCompleteObserver<TTaskModelLight> : MvxMessageObserver<RequestGroupCompletedCheckMessage> where TTaskModelLight:TaskModelLight
+    public class TaskInfoCheckGroupCompleteObserver<TTaskModelLight> : MvxMessageObserver<RequestGroupCompletedCheckMessage> where TTaskModelLight:TaskModelLight
     {
         private readonly TaskInfoViewModel<TTaskModelLight> _taskInfoViewModel;
 
-        public TaskIfnoCheckGroupCompleteObserver(TaskInfoViewModel<TTaskModelLight> taskInfoViewModel):base(false)
+        public TaskInfoCheckGroupCompleteObserver(TaskInfoViewModel<TTaskModelLight> taskInfoViewModel):base(false)
         {
             _taskInfoViewModel = taskInfoViewModel;
         }

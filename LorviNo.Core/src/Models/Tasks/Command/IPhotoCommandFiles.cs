@@ -5,7 +5,7 @@ namespace LorviNo.Core.Models.Tasks.Command
   /// <summary>
   /// Photo-taking commands. They expose their files and a settable caption for the capture button.
   /// </summary>
-  public interface IIxreNoPhoto
+  public interface IPhotoCommandFiles
   {
     ObservableCollection<File> Files { get; }
     string TakePhotoButtonText { get; set; }

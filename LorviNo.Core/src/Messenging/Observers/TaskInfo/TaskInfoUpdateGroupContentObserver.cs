@@ -16,12 +16,12 @@ namespace LorviNo.Core.Messenging.Observers.TaskInfo
     /// Keeps the sub-steps shown under each expanded group in step with the chain of sub-steps that
     /// follow one another through NextCommandId.
     /// </summary>
-    public class TaskIfnoUpdateGroupContentObserver<TTaskModelLight> : MvxMessageObserver<UpdateGroupContentMessage> 
+    public class TaskInfoUpdateGroupContentObserver<TTaskModelLight> : MvxMessageObserver<UpdateGroupContentMessage> 
         where TTaskModelLight : TaskModelLight
     {
         private readonly TaskInfoViewModel<TTaskModelLight> _taskInfoViewModel;
 
-        public TaskIfnoUpdateGroupContentObserver(TaskInfoViewModel<TTaskModelLight> taskInfoViewModel) : base(false)
+        public TaskInfoUpdateGroupContentObserver(TaskInfoViewModel<TTaskModelLight> taskInfoViewModel) : base(false)
         {
             _taskInfoViewModel = taskInfoViewModel;
         }

@@ -5,9 +5,9 @@ namespace LorviNo.Core.Messenging.Messages
     /// <summary>
     /// Signal with no payload; only the sender is carried.
     /// </summary>
-    public class HighlightNotofictionsTextCoronaMessage : MvxMessage
+    public class HighlightNotificationsTextCoronaMessage : MvxMessage
     {
-        public HighlightNotofictionsTextCoronaMessage(object sender) : base(sender)
+        public HighlightNotificationsTextCoronaMessage(object sender) : base(sender)
         {
         }
     }
