@@ -13,7 +13,7 @@ namespace LorviNo.Droid.Adapters
         /// Layout id used when the view type is unknown, including the -1 returned for unmatched
         /// items.
         /// </summary>
-        private const int FallbackLayoutId = 2131493368;
+        private const int FallbackLayoutId = Resource.Layout.view_empty;
 
         private enum MvxTrainingDetailsAdapterViewType : byte
         {

@@ -11,7 +11,7 @@ namespace LorviNo.Droid.Adapters
         /// <summary>
         /// Layout id inflated for view types that are not recognized.
         /// </summary>
-        private const int FallbackLayoutId = 2131493368;
+        private const int FallbackLayoutId = Resource.Layout.view_empty;
 
         private enum TrainingsAdapterViewType : byte
         {

@@ -14,7 +14,7 @@ namespace LorviNo.Droid.Converters
             IMvxAndroidCurrentTopActivity innerActivity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>();
 
             // Both colours are read from the current top activity on every conversion.
-            Android.Graphics.Color activeColor = new Android.Graphics.Color(ContextCompat.GetColor(innerActivity.Activity, 2131034322));
+            Android.Graphics.Color activeColor = new Android.Graphics.Color(ContextCompat.GetColor(innerActivity.Activity, Resource.Color.colorActive));
             Android.Graphics.Color inactiveColor = new Android.Graphics.Color(ContextCompat.GetColor(innerActivity.Activity, Resource.Color.money_wallet_serspents_text_color));
 
             return value ? activeColor : inactiveColor;

@@ -9,7 +9,7 @@ namespace LorviNo.Droid.Converters
         protected override int Convert (bool value, Type targetType, object parameter, CultureInfo culture)
         {
             // Returns fixed resource ids for true and false.
-            return value ? 2131166131 : 2131166132;
+            return value ? Resource.Drawable.change_password_icon_background_active : Resource.Drawable.change_password_icon_background_inactive;
         }
     }
 }

@@ -4,13 +4,9 @@ using LorviNo.Core.ViewModels.Main;
 
 namespace LorviNo.Droid.Fragments
 {
-    /// <summary>
-    /// The container is given as a raw integer rather than a Resource.Id name, so the fragment is
-    /// placed in whatever view carries that exact id.
-    /// </summary>
     [MvxFragmentPresentation(
         typeof(MainViewModel),
-        2131296424,
+        Resource.Id.contentFrame,
         addToBackStack: true,
         enterAnimation: Resource.Animation.right_slide_in,
         exitAnimation: Resource.Animation.right_slide_out)]

@@ -10,13 +10,9 @@ using LorviNo.Core.ViewModels.Main;
 
 namespace LorviNo.Droid.Fragments
 {
-    /// <summary>
-    /// The container is a raw integer id, not a Resource.Id name, so it must match the view id in
-    /// the host layout.
-    /// </summary>
     [MvxFragmentPresentation(
         typeof(MainViewModel),
-        2131296427,
+        Resource.Id.content_frame_main,
         addToBackStack: true,
         enterAnimation: Resource.Animation.right_slide_in,
         exitAnimation: Resource.Animation.right_slide_out)]

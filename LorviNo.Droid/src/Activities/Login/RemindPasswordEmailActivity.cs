@@ -14,10 +14,7 @@ namespace LorviNo.Droid.Activities.Login
     {
         public override int LayoutId => Resource.Layout.activity_remind_password_email;
 
-        /// <summary>
-        /// Injected by a numeric id, which must match the generated resource id.
-        /// </summary>
-        [InjectView(2131296628)]
+        [InjectView(Resource.Id.editTextEmail)]
         private TextInputEditText _editText;
 
         private DoneActionListener _listener;

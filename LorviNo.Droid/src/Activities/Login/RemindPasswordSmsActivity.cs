@@ -17,11 +17,7 @@ namespace LorviNo.Droid.Activities.Login
     {
         public override int LayoutId => Resource.Layout.activity_remind_password_sms;
 
-        /// <summary>
-        /// The view is injected by a numeric id rather than a Resource.Id constant, so it must
-        /// match the id that the resource build generates.
-        /// </summary>
-        [InjectView(2131297253)]
+        [InjectView(Resource.Id.textInputPhoneNumber)]
         private TextInputEditText _phoneTextInputEditText;
 
         [InjectView(Resource.Id.remainingCountTextView)]

@@ -90,7 +90,7 @@ namespace LorviNo.Droid.Activities.Login
         {
             // One dialog style applied to every Acr.UserDialogs config type, so all dialogs look
             // the same. It is set in the constructor, before any dialog opens.
-            var style = 2131755303;
+            var style = Resource.Style.StandardConfirmDialog;
 
             AlertConfig.DefaultAndroidStyleId = style;
             PromptConfig.DefaultAndroidStyleId = style;

@@ -16,17 +16,17 @@ namespace LorviNo.Droid.Converters.Sidebar
             switch (value)
             {
                 case SidebarType.Message:
-                    return 2131165898;
+                    return Resource.Drawable.ic_sidebar_message;
                 case SidebarType.Task:
-                    return 2131165896;
+                    return Resource.Drawable.ic_sidebar_task;
                 case SidebarType.License:
-                    return 2131165899;
+                    return Resource.Drawable.ic_sidebar_license;
                 case SidebarType.Wallet:
-                    return 2131165897;
+                    return Resource.Drawable.ic_sidebar_wallet;
                 case SidebarType.Info:
-                    return 2131165900;
+                    return Resource.Drawable.ic_sidebar_info;
                 default:
-                    return 2131165676;
+                    return Resource.Drawable.ic_sidebar_default;
             }
         }
     }

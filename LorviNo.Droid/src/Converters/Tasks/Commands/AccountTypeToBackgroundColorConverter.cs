@@ -20,7 +20,7 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
 
         protected override void ActivityInitialized(Activity activity)
         {
-            _darkOverlayColor = new Color(ContextCompat.GetColor(activity, 2131034195));
+            _darkOverlayColor = new Color(ContextCompat.GetColor(activity, Resource.Color.darkOverlayColor));
         }
     }
 }

@@ -25,7 +25,7 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
         {
             // Resolved once per activity, so the resource colour follows the current activity's
             // theme and context.
-            _mainGreenColor = new Color(ContextCompat.GetColor(activity, 2131034502));
+            _mainGreenColor = new Color(ContextCompat.GetColor(activity, Resource.Color.mainGreen));
         }
     }
 }

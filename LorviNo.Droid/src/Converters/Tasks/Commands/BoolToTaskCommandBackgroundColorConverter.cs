@@ -35,8 +35,8 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
         protected override void ActivityInitialized(Activity activity)
         {
             // Both colours are read once per activity and reused for every conversion.
-            _mainGreenColor = new Color(ContextCompat.GetColor(activity, 2131034489));
-            _quarantineGreenColor = new Color(ContextCompat.GetColor(activity, 2131034495));
+            _mainGreenColor = new Color(ContextCompat.GetColor(activity, Resource.Color.mainGreenColor));
+            _quarantineGreenColor = new Color(ContextCompat.GetColor(activity, Resource.Color.quarantineGreenColor));
         }
     }
 }

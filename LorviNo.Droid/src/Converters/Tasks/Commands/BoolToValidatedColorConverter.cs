@@ -27,8 +27,8 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
         protected override void ActivityInitialized(Activity activity)
         {
             // Until this runs, both ints are zero, so Convert would build a colour from zero.
-            _wrongColor = ContextCompat.GetColor(activity, 2131034330);
-            _goodColor = ContextCompat.GetColor(activity, 2131034326);
+            _wrongColor = ContextCompat.GetColor(activity, Resource.Color.colorWrong);
+            _goodColor = ContextCompat.GetColor(activity, Resource.Color.colorGood);
         }
     }
 }

@@ -35,8 +35,8 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
 
         protected override void ActivityInitialized(Android.App.Activity activity)
         {
-            _gray = new Color(AndroidX.Core.Content.ContextCompat.GetColor(activity, 2131034318));
-            _red = new Color(AndroidX.Core.Content.ContextCompat.GetColor(activity, 2131034240));
+            _gray = new Color(AndroidX.Core.Content.ContextCompat.GetColor(activity, Resource.Color.deadlineGrayColor));
+            _red = new Color(AndroidX.Core.Content.ContextCompat.GetColor(activity, Resource.Color.deadlineRedColor));
         }
     }
 

@@ -27,8 +27,8 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
         {
             // Read once per activity; the enabled value is the same resource used by
             // SelectedToBackgroundColorConverter.
-            _enabledColor = ContextCompat.GetColor(activity, 2131034329);
-            _disabledColor = ContextCompat.GetColor(activity, 2131034324);
+            _enabledColor = ContextCompat.GetColor(activity, Resource.Color.colorEnabled);
+            _disabledColor = ContextCompat.GetColor(activity, Resource.Color.colorDisabled);
         }
     }
 }

@@ -28,15 +28,15 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
             switch (value.RateType)
             {
                 case RateType.None:
-                    return ContextCompat.GetDrawable(_topActivity.Activity, 2131165483);
+                    return ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_background);
                 case RateType.NetPromoter:
-                    return ContextCompat.GetDrawable(_topActivity.Activity, 2131165491);
+                    return ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_score_background);
                 case RateType.Customer:
-                    return ContextCompat.GetDrawable(_topActivity.Activity, 2131165493);
+                    return ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_star_background);
                 // Satisfaction items are scored against the middle position, MaxRating / 2 with
                 // integer division.
                 case RateType.Satisfation:
-                    var drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165486);
+                    var drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_neutral);
                     // Example: MaxRating 10 gives a middle of 5, so position 3 or lower is very
                     // bad, 4 bad, 5 neutral, 6 good and 7 or more very good.
                     var maxRating = value.MaxRating / 2;
@@ -44,27 +44,27 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
                     // result.
                     if (value.Position == maxRating)
                     {
-                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165486);
+                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_neutral);
                     }
                     if (value.Position == maxRating - 1)
                     {
-                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165487);
+                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_sad);
                     }
                     if (value.Position <= maxRating - 2)
                     {
-                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165489);
+                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_very_sad);
                     }
                     if (value.Position == maxRating + 1)
                     {
-                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165485);
+                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_happy);
                     }
                     if (value.Position >= maxRating + 2)
                     {
-                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, 2131165488);
+                        drawable = ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_satisfaction_very_happy);
                     }
                     return drawable;
                 default:
-                    return ContextCompat.GetDrawable(_topActivity.Activity, 2131165483);
+                    return ContextCompat.GetDrawable(_topActivity.Activity, Resource.Drawable.rate_background);
             }
         }
     }

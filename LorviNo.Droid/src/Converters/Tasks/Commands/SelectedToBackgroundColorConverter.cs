@@ -25,7 +25,7 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
 
         protected override void ActivityInitialized(Activity activity)
         {
-            _enabledColor = ContextCompat.GetColor(activity, 2131034329);
+            _enabledColor = ContextCompat.GetColor(activity, Resource.Color.colorEnabled);
         }
     }
 }
