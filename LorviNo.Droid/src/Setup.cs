@@ -169,8 +169,7 @@ namespace LorviNo.Droid
                 // same path, so both use one folder.
                 var fileFolderPath = ApplicationContext.FilesDir.Path;
                 PathHelper.FileFolderPath = fileFolderPath;
-                var fileConfig = new MvxFileConfiguration(fileFolderPath);
-                return fileConfig;
+                return new MvxFileConfiguration(fileFolderPath);
             }
             return base.GetPluginConfiguration(plugin);
         }

@@ -24,8 +24,7 @@ namespace LorviNo.Droid.Converters
         {
             var packageName = _contextProvider.Activity.PackageName;
             
-            int findedStructureId = (int)_contextProvider.Activity.Resources.GetIdentifier(value.ToLowerInvariant(), "drawable", packageName);
-            return findedStructureId;
+            return _contextProvider.Activity.Resources.GetIdentifier(value.ToLowerInvariant(), "drawable", packageName);
         }
         
     }

@@ -18,8 +18,7 @@ namespace LorviNo.Droid.Converters
         /// </summary>
         protected override string Convert (string value, Type targetType, object parameter, CultureInfo culture)
         {
-            var imagePath = System.IO.Path.Combine(_path, value);
-            return imagePath;
+            return System.IO.Path.Combine(_path, value);
         }
         protected override void ActivityInitialized(Activity activity)
         {

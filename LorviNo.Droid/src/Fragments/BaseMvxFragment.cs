@@ -126,8 +126,7 @@ namespace LorviNo.Droid.Fragments
 
         protected async Task<bool> EnsureViewModelSet()
         {
-            var viewModelSet = await _viewModelSet.Task;
-            return viewModelSet;
+            return await _viewModelSet.Task;
         }
     }
 }

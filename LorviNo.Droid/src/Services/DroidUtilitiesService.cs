@@ -81,7 +81,7 @@ namespace LorviNo.Droid.Services
         public Task<(string Name, string PackageName)> GetMockLocationApp()
         {
             var packageName = Settings.Secure.GetString(Context.ContentResolver, MockLocation);
-            return Task.FromResult(string.IsNullOrEmpty(packageName) ? ((string)null, (string)null) : (packageName, packageName));
+            return Task.FromResult(string.IsNullOrEmpty(packageName) ? (null, null) : (packageName, packageName));
         }
 
         /// <summary>

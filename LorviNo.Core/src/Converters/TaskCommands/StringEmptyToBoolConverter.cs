@@ -10,9 +10,7 @@ namespace LorviNo.Core.Converters.TaskCommands
         {
             // True only when the string has at least one character; null and empty both give
             // false.
-            var isSet = !string.IsNullOrEmpty(value);
-
-            return isSet;
+            return !string.IsNullOrEmpty(value);
         }
     }
 }

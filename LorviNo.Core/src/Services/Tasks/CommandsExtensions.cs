@@ -47,7 +47,7 @@ namespace LorviNo.Core.Services.Tasks
         {
             var answersItems = new List<AnswerItem>();
 
-            var commandMobileId = ((TaskCommand)taskCommand).EnsureMobileDatabaseIdIsSet();
+            var commandMobileId = taskCommand.EnsureMobileDatabaseIdIsSet();
 
             // Only parts implementing ITrainingTask give answers; with none, the result holds an
             // empty list.

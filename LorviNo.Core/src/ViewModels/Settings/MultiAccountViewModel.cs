@@ -41,7 +41,7 @@ namespace LorviNo.Core.ViewModels.Settings
                     if (LorviNoSettings.SignedUsers.Count > 1)
                     {
                         var currentUser = LorviNoSettings.SignedUsers.FirstOrDefault(u => u.IsCurrent);
-                        var selectedUser = LorviNoSettings.SignedUsers.FirstOrDefault(u => (object)u == (object)data);
+                        var selectedUser = LorviNoSettings.SignedUsers.FirstOrDefault(u => ReferenceEquals(u, data));
                         currentUser.IsCurrent = false;
                         selectedUser.IsCurrent = true;
                         LorviNoSettings.SaveUsers();

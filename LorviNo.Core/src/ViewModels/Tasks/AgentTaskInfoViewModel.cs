@@ -20,7 +20,7 @@ namespace LorviNo.Core.ViewModels.Tasks
             {
                 TaskId = taskModelLight.Id,
                 TaskText = taskModelLight.Title,
-                CashReward = (decimal) taskModelLight.CashReward,
+                CashReward = taskModelLight.CashReward,
                 ExpRewardTitle = taskModelLight.ExpRewardTitle,
                 TaskState = taskModelLight.SelectedLocationTaskState,
                 TrainingNeededId = taskModelLight.TrainingNeededId,

@@ -348,7 +348,7 @@ namespace LorviNo.Droid.Activities.CustomCamera
             {
                 // If the lock is still held, for example by an earlier open that never called
                 // back, this waits 2.5 s and then gives up.
-                if (!_openCloseLock.TryAcquire((long)2500, TimeUnit.Milliseconds))
+                if (!_openCloseLock.TryAcquire(2500, TimeUnit.Milliseconds))
                 {
                     throw new RuntimeException("Time out waiting to lock camera opening");
                 }

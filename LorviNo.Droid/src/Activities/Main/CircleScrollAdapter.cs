@@ -59,9 +59,7 @@ namespace LorviNo.Droid.Activities.Main
                 return -1;
             }
 
-            var result = itemsSourcePosition % ItemsSource.Count();
-
-            return result;
+            return itemsSourcePosition % ItemsSource.Count();
         }
 
         public sealed override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -87,9 +85,7 @@ namespace LorviNo.Droid.Activities.Main
 
         private int GetVisibleItemPosition()
         {
-            var itemPosition = ((LinearLayoutManager) _recyclerView.GetLayoutManager()).FindFirstCompletelyVisibleItemPosition();
-
-            return itemPosition;
+            return ((LinearLayoutManager) _recyclerView.GetLayoutManager()).FindFirstCompletelyVisibleItemPosition();
         }
 
         public void SmoothScrollToPosition(int index)

@@ -281,8 +281,7 @@ namespace LorviNo.Droid.Common.Views
 		{
 			// Centre sits one radius below the row top, e.g. index 2 with a 70 px radius gives
 			// 70*10 + 70 = 770.
-			var circleCenterY = _circleRadiusPx * circleIndex * 5 + _circleRadiusPx;
-			return circleCenterY;
+			return _circleRadiusPx * circleIndex * 5 + _circleRadiusPx;
 		}
 		private int GetDensity(Canvas canvas)
 		{

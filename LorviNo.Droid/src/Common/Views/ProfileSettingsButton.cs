@@ -142,8 +142,7 @@ namespace LorviNo.Droid.Common.Views
             get 
             {
                 // Wraps the text colour currently in effect on the view, not a stored value.
-                Android.Graphics.Color color = new Android.Graphics.Color(_actionTitleTextView.CurrentTextColor);
-                return color; 
+                return new Android.Graphics.Color(_actionTitleTextView.CurrentTextColor);
             }
             set { _actionTitleTextView.SetTextColor(value); }
         }

@@ -174,9 +174,7 @@ namespace LorviNo.Droid.Fragments.Chat {
         /// </summary>
         public override int GetItemViewType(int position) {
             var node = GetItemNode(position);
-            var viewType = GetViewFromNode(position, node);
-
-            return viewType;
+            return GetViewFromNode(position, node);
         }
 
         public override void NotifyDataSetChanged(NotifyCollectionChangedEventArgs e)

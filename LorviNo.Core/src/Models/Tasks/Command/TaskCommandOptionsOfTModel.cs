@@ -41,7 +41,7 @@ namespace LorviNo.Core.Models.Tasks.Command
 
         public bool ContainsOption(SelectableOption option) => Options.Contains(option);
 
-        public SelectableOption SelectedOption => (SelectableOption) Model.SelectedOption;
+        public SelectableOption SelectedOption => Model.SelectedOption;
 
         public virtual bool ShouldIgnorePath
         {

@@ -27,8 +27,7 @@ namespace LorviNo.Droid.Common.Recycler.Helpers
 		{
 			var screenMetrics = ScreenHelper.ScreenMetrics();
 			// Edge offset is 3 % of screen width, e.g. 32 px on a 1080 px screen.
-			var sizeMultiplier = (int) (screenMetrics.WidthPixels * 0.03);
-			return sizeMultiplier;
+			return (int) (screenMetrics.WidthPixels * 0.03);
 		}   
 
 		protected override void RecalculateSize(ViewGroup parent, View view, int position, double additionalScale = 1)

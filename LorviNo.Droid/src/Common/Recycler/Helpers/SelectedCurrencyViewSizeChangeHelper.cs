@@ -36,8 +36,7 @@ namespace LorviNo.Droid.Common.Recycler.Helpers
         protected override int SizeForNormalItem(ViewGroup parent, View view, int position)
         {
             // Unselected items take half the list width.
-            var size = parent.Width / 2;
-            return size;
+            return parent.Width / 2;
         }
 
         protected override int CalculateSizeOfOffsetForFirstAndLastItem()

@@ -48,8 +48,7 @@ namespace LorviNo.Droid.Converters.Tasks.Commands
             {
                 return ContextCompat.GetDrawable(_contextProvider.Activity, Resource.Drawable.ic_command_completed);
             }
-            // The cast reads OptionType through BaseTaskCommand.
-            switch (((LorviNo.Core.Models.Tasks.Command.BaseTaskCommand) value).OptionType)
+            switch (value.OptionType)
             {
                 case OptionType.CheckList:
                     // Every branch overwrites the cached field, so no icon from an earlier call

@@ -64,8 +64,7 @@ namespace LorviNo.Droid.Services.Map.Clusters
 
         public IMarker GetMarkerFromDecorator(IWrapperItem decorator)
         {
-            var droidMarker = new DroidMarker(_customClusterRenderer.GetMarker(decorator as DecoratorJavaWrapperItem));
-            return droidMarker;
+            return new DroidMarker(_customClusterRenderer.GetMarker(decorator as DecoratorJavaWrapperItem));
         }
         
         public void OnSelectedMarkerClickedMarker(IWrapperItem marker)
