@@ -10,7 +10,7 @@ namespace LorviNo.Core.Utils
 	/// </summary>
 	public class FixedSizedQueue<T>
     {
-        private ConcurrentQueue<T> q = new();
+        private ConcurrentQueue<T> _queue = new();
         private object lockObject = new();
         private int _limit;
 
@@ -18,21 +18,21 @@ namespace LorviNo.Core.Utils
 
         public void Enqueue(T obj)
         {
-            q.Enqueue(obj);
+            _queue.Enqueue(obj);
 
             // The lock serialises trimming, so concurrent calls cannot each dequeue. Enqueue
             // itself is outside it, so Count can briefly exceed the limit.
             lock (lockObject)
             {
-                while (q.Count > _limit && q.TryDequeue(out _));
+                while (_queue.Count > _limit && _queue.TryDequeue(out _));
             }
         }
 
         public IList<T> ToList()
         {
-            return q.ToList();
+            return _queue.ToList();
         }
 
-        public bool Any() => q.Any();
+        public bool Any() => _queue.Any();
     }
 }

@@ -16,15 +16,15 @@ namespace LorviNo.Core.Commands.Authentication
 {
   public class SignUpUsingSmsCommandBuilder : AsyncGuardedCommandBuilder
   {
-    private readonly INavigatingObject _no;
-    private readonly PhoneNumberViewModel _vm;
+    private readonly INavigatingObject _navigatingObject;
+    private readonly PhoneNumberViewModel _phoneNumberViewModel;
     private readonly IAuthenticationService _authenticationService;
     private readonly IUtilitiesService _utilitiesService;
 
     public SignUpUsingSmsCommandBuilder(PhoneNumberViewModel vm, INavigatingObject no, IAuthenticationService authenticationService, IUtilitiesService utilitiesService)
     {
-      _vm = vm;
-      _no = no;
+      _phoneNumberViewModel = vm;
+      _navigatingObject = no;
       _authenticationService = authenticationService;
       _utilitiesService = utilitiesService;
     }
@@ -33,7 +33,7 @@ namespace LorviNo.Core.Commands.Authentication
     {
       _utilitiesService.HideKeyboard();
       await CrossPermissions.Current.RequestPermissionsAsync(Permission.Sms);
-      var justNumber = _vm.PhoneNumber.Replace(" ", "");
+      var justNumber = _phoneNumberViewModel.PhoneNumber.Replace(" ", "");
       var numberFormatedWithCode = "48" + justNumber;
       if (justNumber.Length == 9)
       {
@@ -44,7 +44,7 @@ namespace LorviNo.Core.Commands.Authentication
 
         if (response.IsSuccess)
         {
-          await _no.NavigateTo<PassCodeViewModel, string>(numberFormatedWithCode);
+          await _navigatingObject.NavigateTo<PassCodeViewModel, string>(numberFormatedWithCode);
         }
         else
         {

@@ -13,12 +13,12 @@ namespace LorviNo.Core.Commands.Tasks
 	public class NavigateCommandBuilder : AsyncGuardedCommandBuilder
 	{
 		private WeakReference<TaskModelLight> _reference;
-		private INavigationService _nav;
+		private INavigationService _navigationService;
 
 		public NavigateCommandBuilder(WeakReference<TaskModelLight> reference)
 		{
 			_reference = reference;
-			_nav = Mvx.IoCProvider.Resolve<INavigationService>();
+			_navigationService = Mvx.IoCProvider.Resolve<INavigationService>();
 		}
 
 		protected override Task ExecuteCommandAction()
@@ -26,7 +26,7 @@ namespace LorviNo.Core.Commands.Tasks
 			if (_reference.TryGetTarget(out var task))
 			{
 				// Throws if SelectedLocation is null.
-				_nav.OpenNavigationApp(
+				_navigationService.OpenNavigationApp(
 					task.SelectedLocation.Name,
 					task.SelectedLocation.Latitude,
 					task.SelectedLocation.Longitude);

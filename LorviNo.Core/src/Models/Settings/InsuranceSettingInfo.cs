@@ -36,7 +36,7 @@ namespace LorviNo.Core.Models.Settings
 
             private string Trim(string name)
             {
-                var match = _r.Match(name);
+                var match = _officePattern.Match(name);
                 if (match.Success)
                 {
                     return match.Groups[1].Value;
@@ -45,7 +45,7 @@ namespace LorviNo.Core.Models.Settings
                 return name;
             }
 
-            private Regex _r = new Regex("NFZ W (.*)");
+            private Regex _officePattern = new Regex("NFZ W (.*)");
         }
     }
 

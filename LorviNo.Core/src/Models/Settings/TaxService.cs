@@ -36,7 +36,7 @@ namespace LorviNo.Core.Models.Settings
             /// Unanchored, so any text before the prefix is dropped along with it. Group 1 is
             /// everything after the prefix and its spacing.
             /// </summary>
-            private Regex _r = new Regex("URZĄD SKARBOWY\\s?W?\\s+(.*)");
+            private Regex _officePattern = new Regex("URZĄD SKARBOWY\\s?W?\\s+(.*)");
 
             public int Compare(OutpostInfo x, OutpostInfo y)
             {
@@ -50,7 +50,7 @@ namespace LorviNo.Core.Models.Settings
             /// </summary>
             private string Trim(string name)
             {
-                var m = _r.Match(name);
+                var m = _officePattern.Match(name);
                 if (m.Success)
                     return m.Groups[1].Value;
                 return name;

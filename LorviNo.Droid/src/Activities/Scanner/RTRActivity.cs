@@ -98,7 +98,7 @@ namespace LorviNo.Droid.Activities.Scanner
         /// FIFO of frame indices the engine has asked for. Each index is paired with the next
         /// preview frame in OnPreviewFrame.
         /// </summary>
-        public Queue<int> dicXamarinNative = new Queue<int>();
+        public Queue<int> requestedFrameIndices = new Queue<int>();
         /// <summary>
         /// Holds the five most recent preview buffers. The saved photo is always taken from the
         /// newest one.
@@ -803,7 +803,7 @@ namespace LorviNo.Droid.Activities.Scanner
         {
             try
             {
-                dicXamarinNative.Enqueue(p0);
+                requestedFrameIndices.Enqueue(p0);
                 camera.AddCallbackBuffer(p1);
             }
             catch (Exception e)
@@ -835,7 +835,7 @@ namespace LorviNo.Droid.Activities.Scanner
             int frameIndex = 0;
             // Frames are paired with requests in FIFO order. When no request is queued, frameIndex
             // stays 0.
-            var status = dicXamarinNative.TryDequeue(out frameIndex);
+            var status = requestedFrameIndices.TryDequeue(out frameIndex);
             _lastFrames.Enqueue(data);
             textCaptureService.SubmitRequestedFrame(frameIndex, data);
         }

@@ -129,7 +129,7 @@ namespace LorviNo.Services.Repositories
             // Hit sources are deserialized with Newtonsoft.Json into the nested Search, Hits and
             // Hit types, whose JsonProperty names must match the response's "hits.hits[]._source"
             // layout.
-            var hitContainers = JsonConvert.DeserializeObject<Search<T>>(esResponse.Body).Hits.Hits9;
+            var hitContainers = JsonConvert.DeserializeObject<Search<T>>(esResponse.Body).Hits.HitList;
             return hitContainers.Select(item => item.Source).ToList();
         }
 
@@ -146,7 +146,7 @@ namespace LorviNo.Services.Repositories
             [JsonProperty("total")]
             public int Total { get; set; }
             [JsonProperty("hits")]
-            public IList<Hit<T>> Hits9 { get; set; }
+            public IList<Hit<T>> HitList { get; set; }
         }
 
         /// <summary>
