@@ -316,7 +316,7 @@ namespace LorviNo.Core.ViewModels.Main
             var taskLight = Items[index];
             if (taskLight == null) return;
 
-            SelectedAgentTaskNewImplem(taskLight);
+            SelectAgentTaskWithoutOpening(taskLight);
             GoogleMapHandler?.SelectTaskMarker(taskLight);
         }
 
@@ -568,7 +568,7 @@ namespace LorviNo.Core.ViewModels.Main
                 found.SelectedLocation = message.TaskLight.SelectedLocation;
                 found.NavigatedFromList = message.TaskLight.NavigatedFromList;
                 found.NavigatedFromAgentList = message.TaskLight.NavigatedFromAgentList;
-                SelectedAgentTaskNewImplem(found);
+                SelectAgentTaskWithoutOpening(found);
                 await NavigateToTaskDetails(found);
             }
         }
@@ -696,13 +696,13 @@ namespace LorviNo.Core.ViewModels.Main
                 var scrollIndex = Items.IndexOf(agentTaskLight);
                 if (scrollIndex == -1) return;
 
-                SelectedAgentTaskNewImplem(agentTaskLight);
+                SelectAgentTaskWithoutOpening(agentTaskLight);
 
                 SmoothScroll.Invoke(this, scrollIndex);
             }
         }
 
-        private void SelectedAgentTaskNewImplem(TaskModelLight taskModelLight)
+        private void SelectAgentTaskWithoutOpening(TaskModelLight taskModelLight)
         {
             // This sets the selection without the marker update or details opening done by the
             // SelectedAgentTask setter. Callers that need the marker update call it themselves.

@@ -583,7 +583,7 @@ namespace LorviNo.Core.ViewModels.Tasks
 
             if (taskCommand is ITaskCommandOptions optionsCommand)
             {
-                optionsCommand.ShouldDisableInputForCommandSelectable();
+                optionsCommand.ApplyInputStateToOptions();
             }
 
             if (taskCommand is TaskCommandSummary taskCommandSummary)
@@ -873,7 +873,7 @@ namespace LorviNo.Core.ViewModels.Tasks
                 }
                 else if (groupCommand is ITaskCommandOptions optionsCommand)
                 {
-                    optionsCommand.ShouldDisableInputForCommandSelectable();
+                    optionsCommand.ApplyInputStateToOptions();
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace LorviNo.Core.Models.Tasks.Command
     {
         public bool ShouldIgnorePath { get; }
     
-        void ShouldDisableInputForCommandSelectable();
+        void ApplyInputStateToOptions();
         void SetIsSummaryOption(bool isSummary);
         /// <summary>
         /// Answers whether the given option belongs to this command's option set.

@@ -35,7 +35,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             set
             {
                 base.IsForbidden = value;
-                ShouldDisableInputForCommandSelectable();
+                ApplyInputStateToOptions();
             }
         }
 
@@ -50,7 +50,7 @@ namespace LorviNo.Core.Models.Tasks.Command
             get => this is TaskCommandCount || this is TaskCommandCheckbox || this is TaskCommandRate;
         }
  
-        public void ShouldDisableInputForCommandSelectable()
+        public void ApplyInputStateToOptions()
         {
             foreach (TSelectable option in Options)
             {

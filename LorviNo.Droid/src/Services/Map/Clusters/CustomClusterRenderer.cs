@@ -60,7 +60,7 @@ namespace LorviNo.Droid.Services.Map.Clusters
             var markerToDescriptorFunction = new Func<SkiaSharp.SKBitmap, BitmapDescriptor>(ToBitmapDescriptor);
             // The icon manager receives the SkiaSharp-to-BitmapDescriptor converter plus the
             // horizontal dpi, so the shared code never touches Android bitmaps.
-            _mapIconsManager = AutofacFix.Construct<IMapIconsManager<BitmapDescriptor>>(Mvx.IoCProvider as Autofac.Extras.MvvmCross.AutofacMvxIocProvider, markerToDescriptorFunction, (int) matrix.Xdpi);
+            _mapIconsManager = AutofacNamedParameters.Construct<IMapIconsManager<BitmapDescriptor>>(Mvx.IoCProvider as Autofac.Extras.MvvmCross.AutofacMvxIocProvider, markerToDescriptorFunction, (int) matrix.Xdpi);
         }
 
         protected override bool ShouldRenderAsCluster(ICluster cluster)

@@ -39,7 +39,7 @@ namespace LorviNo.Droid.Services.Map.Clusters
             _dispatcher = dispatcher;
             // This renderer is also kept as its concrete type, because selection and info-window
             // calls are not part of the base renderer.
-            Renderer = _customClusterRenderer = AutofacFix.Construct<CustomClusterRenderer>(Mvx.IoCProvider as Autofac.Extras.MvvmCross.AutofacMvxIocProvider, context, googleMap, this);
+            Renderer = _customClusterRenderer = AutofacNamedParameters.Construct<CustomClusterRenderer>(Mvx.IoCProvider as Autofac.Extras.MvvmCross.AutofacMvxIocProvider, context, googleMap, this);
 
             // Clustering uses FixedClusteringAlgorithm in place of the library default.
             Algorithm = new FixedClusteringAlgorithm();

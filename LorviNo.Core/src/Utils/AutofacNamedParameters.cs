@@ -7,7 +7,7 @@ using LorviNo.Core.Data.Models;
 
 namespace LorviNo.Core.Utils
 {
-	public static class AutofacFix
+	public static class AutofacNamedParameters
     {
         /// <summary>
         /// Passes the arguments as named parameters p0, p1, … in order. They bind only to
