@@ -11,11 +11,11 @@ namespace LorviNo.Core.Converters
     public class BoolToAlphaConverter : MvxValueConverter<bool, double>
     {
         private const double Faded = 0.35;
-        private const double Inactive = 1.0;
+        private const double Opaque = 1.0;
             
         protected override double Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == false ? Inactive : Faded;
+            return value == false ? Opaque : Faded;
         }
     }
 
@@ -25,11 +25,11 @@ namespace LorviNo.Core.Converters
     public class InvertedBoolToAlphaConverter : MvxValueConverter<bool, double>
     {
         private const double Faded = 0.35;
-        private const double Inactive = 1.0;
+        private const double Opaque = 1.0;
 
         protected override double Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == false ? Faded : Inactive;
+            return value == false ? Faded : Opaque;
         }
     }
 

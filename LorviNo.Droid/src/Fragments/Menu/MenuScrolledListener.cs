@@ -17,7 +17,7 @@ namespace LorviNo.Droid.Fragments.Menu
         private Rect _rect;
         private int _scrollY;
 
-        private int y;
+        private int _scrolledY;
 
         public MenuScrolledListener(AgentMenuFragment menuFragment)
         {
@@ -30,8 +30,8 @@ namespace LorviNo.Droid.Fragments.Menu
 
             // RecyclerView gives only per-event deltas, so the total offset is kept here; it
             // resets only when a new listener is made.
-            y += dy;
-            _scrollY = y;
+            _scrolledY += dy;
+            _scrollY = _scrolledY;
 
             // _rect is never assigned here, so while it stays null the avatar visibility is never
             // changed.
