@@ -47,9 +47,7 @@ namespace LorviNo.Core.Services.Tasks
             catch (Exception e)
             {
                 // Any failure, including cancellation, yields an empty list with the error message attached.
-                var response = new Response<List<TrainingLight>>(new List<TrainingLight>());
-                response.AddErrorMessage(e.Message);
-                return response;
+                return new Response<List<TrainingLight>>(new List<TrainingLight>()).AddErrorMessage(e.Message);
             }
         }
 
@@ -70,35 +68,29 @@ namespace LorviNo.Core.Services.Tasks
         /// <summary>
         /// Keeps only Content and Image commands, in the linked order from GetTrainingCommands.
         /// </summary>
-        public async Task<Response<List<TrainingCommand>>> GetTrainingContent(int trainingId, CancellationToken token = default)
-        {
-            try
-            {
-                return new(CreateTrainingContentCollection(await FetchTrainingCommands(trainingId, token)));
-            }
-            catch (Exception e)
-            {
-                var response = new Response<List<TrainingCommand>>(new List<TrainingCommand>());
-                response.AddErrorMessage(e.Message);
-                return response;
-            }
-        }
+        public Task<Response<List<TrainingCommand>>> GetTrainingContent(int trainingId, CancellationToken token = default)
+            => LoadTrainingCommands(trainingId, CreateTrainingContentCollection, token);
 
         /// <summary>
         /// Keeps only TrainingChallenge commands. It fetches all commands again rather than sharing
         /// one call with GetTrainingContent.
         /// </summary>
-        public async Task<Response<List<TrainingCommand>>> GetTrainingTest(int trainingId, CancellationToken token = default)
+        public Task<Response<List<TrainingCommand>>> GetTrainingTest(int trainingId, CancellationToken token = default)
+            => LoadTrainingCommands(trainingId, CreateTrainingTestCollection, token);
+
+        /// <summary>
+        /// A failed fetch gives an empty list with the error message attached.
+        /// </summary>
+        private async Task<Response<List<TrainingCommand>>> LoadTrainingCommands(int trainingId,
+            Func<IEnumerable<TaskCommandResponse>, List<TrainingCommand>> select, CancellationToken token)
         {
             try
             {
-                return new(CreateTrainingTestCollection(await FetchTrainingCommands(trainingId, token)));
+                return new(select(await FetchTrainingCommands(trainingId, token)));
             }
             catch (Exception e)
             {
-                var response = new Response<List<TrainingCommand>>(new List<TrainingCommand>());
-                response.AddErrorMessage(e.Message);
-                return response;
+                return new Response<List<TrainingCommand>>(new List<TrainingCommand>()).AddErrorMessage(e.Message);
             }
         }
 
