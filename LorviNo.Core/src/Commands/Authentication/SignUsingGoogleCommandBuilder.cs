@@ -65,17 +65,14 @@ namespace LorviNo.Core.Commands.Authentication
                     await Task.Delay(1500);
                     ServicesLocation.Messenger.Publish(new ToastMvxMessage(this, response.FormattedErrorMessages, ToastMvxMessage.ToastStyle.Error));
                 }
-
-                _signViewModel.IsLoadingInProgress = false;
             }
             catch (GoogleSignInException e)
             {
                 ServicesLocation.Messenger.Publish(new ToastMvxMessage(this, e.Message, ToastMvxMessage.ToastStyle.Error));
-                _signViewModel.IsLoadingInProgress = false;
             }
             catch (TaskCanceledException)
             {
-                _signViewModel.IsLoadingInProgress = false;
+                // A cancelled sign-in ends without a message.
             }
             finally
             {
