@@ -274,14 +274,7 @@ namespace LorviNo.Core.ViewModels.Rate
                     }
                     catch (Exception ex)
                     {
-                        var sidebarData = new SidebarPresentationData
-                        {
-                            Title = UserInterface.ErrorOccured,
-                            Message = ex.Message,
-                            Duration = 4000,
-                            SidebarType = SidebarType.Error
-                        };
-                        ServicesLocation.Messenger.Publish(new ShowSidebarMvxMessage(this, sidebarData));
+                        ShowSidebarMvxMessage.Publish(this, UserInterface.ErrorOccured, ex.Message, SidebarType.Error, 4000);
                     }
                 });
             }
