@@ -170,9 +170,7 @@ namespace LorviNo.Core.ViewModels.Wallet
 
         private async Task LoadPrizeTransactions()
         {
-            var wallet = SelectedWallet;
-            await LoadTransactionsData();
-            if (wallet != SelectedWallet) return;
+            if (!await LoadTransactionsData()) return;
 
             // A failed request leaves _transactions from the last success; if none ever succeeded,
             // LoadData gets null and the list is emptied.
@@ -181,9 +179,7 @@ namespace LorviNo.Core.ViewModels.Wallet
 
         private async Task LoadOutgoingTransactions()
         {
-            var wallet = SelectedWallet;
-            await LoadTransactionsData();
-            if (wallet != SelectedWallet) return;
+            if (!await LoadTransactionsData()) return;
 
             LoadData(_transactions?.Where(t => t.Type == TransactionType.OutgoingBalance).ToList());
         }
@@ -211,21 +207,26 @@ namespace LorviNo.Core.ViewModels.Wallet
 
         private async Task LoadAccountTransactions()
         {
-            var wallet = SelectedWallet;
-            await LoadTransactionsData();
-            if (wallet != SelectedWallet) return;
+            if (!await LoadTransactionsData()) return;
 
             LoadData(_transactions);
         }
 
-        private async Task LoadTransactionsData()
+        /// <summary>
+        /// False when the selected wallet changed while the request ran, so its result is not
+        /// shown.
+        /// </summary>
+        private async Task<bool> LoadTransactionsData()
         {
+            var wallet = SelectedWallet;
             var transactions = await _walletService.GetTransactions();
             if (transactions.IsSuccess)
             {
                 // A failed call keeps the earlier list rather than clearing it.
                 _transactions = transactions.Results.Transactions;
             }
+
+            return wallet == SelectedWallet;
         }
 
         public IMvxCommand WalletItemClickedCommand
