@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -28,7 +27,7 @@ namespace LorviNo.Droid.Adapters
         private LorviNoMultilineEditText _openAnswerEditText;
         private NotSelectableEditText _priceEditText;
         private EditText _headerEditText;
-        private readonly Dictionary<TaskCommandCount, HorizontalScrollView> _countScrollViews = new Dictionary<TaskCommandCount, HorizontalScrollView>();
+        private readonly CountStepScrollViews _countScrollViews = new CountStepScrollViews();
 
         public EanParametersAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
         {
@@ -111,19 +110,7 @@ namespace LorviNo.Droid.Adapters
             {
                 var scrollView = holder.ItemView.FindViewById<HorizontalScrollView>(Resource.Id.itemTaskEanParameterCountHorzontalScrollView);
 
-                // One handler is added per step; it scrolls the view that currently shows the step.
-                if (!_countScrollViews.ContainsKey(taskCommandCount))
-                {
-                    taskCommandCount.AddClicked += async (object o, System.EventArgs args) =>
-                    {
-                        // The delay lets the newly added entry lay out before scrolling, so FullScroll
-                        // reaches the real right edge.
-                        await Task.Delay(200);
-                        _countScrollViews[taskCommandCount]?.FullScroll(FocusSearchDirection.Right);
-                    };
-                }
-
-                _countScrollViews[taskCommandCount] = scrollView;
+                _countScrollViews.Bind(taskCommandCount, scrollView);
             }
 
 

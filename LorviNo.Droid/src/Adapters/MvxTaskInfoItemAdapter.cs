@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -42,9 +41,7 @@ namespace LorviNo.Droid.Adapters
 
         private readonly ICommandsLayoutFinder commandsLayoutFinder = Mvx.IoCProvider.Resolve<ICommandsLayoutFinder>();
 
-        private readonly HashSet<TaskCommandCount> subscribedCountCommands = new HashSet<TaskCommandCount>();
-
-        private readonly Dictionary<TaskCommandCount, HorizontalScrollView> countScrollViews = new Dictionary<TaskCommandCount, HorizontalScrollView>();
+        private readonly CountStepScrollViews countScrollViews = new CountStepScrollViews();
 
         public MvxTaskInfoItemAdapter(IMvxAndroidBindingContext bindingContext) : base(bindingContext)
         {
@@ -101,27 +98,7 @@ namespace LorviNo.Droid.Adapters
             if (itemToShow is TaskCommandCount countCommand && countCommand.IsExpanded)
             {
                 var scrollView = holder.ItemView.FindViewById<HorizontalScrollView>(Resource.Id.CountingCommand_horizontalScrollView);
-                // One handler is added per step; it scrolls the view that currently shows the step.
-                foreach (var staleCommand in this.countScrollViews.Where(p => p.Value == scrollView).Select(p => p.Key).ToList())
-                {
-                    this.countScrollViews.Remove(staleCommand);
-                }
-
-                this.countScrollViews[countCommand] = scrollView;
-                if (this.subscribedCountCommands.Add(countCommand))
-                {
-                    countCommand.AddClicked += async (o, args) =>
-                    {
-                        // The short delay lets the new counter view be laid out before scrolling, so
-                        // the scroll reaches the real right edge.
-                        await Task.Delay(200);
-
-                        if (this.countScrollViews.TryGetValue(countCommand, out var currentScrollView))
-                        {
-                            currentScrollView?.FullScroll(FocusSearchDirection.Right);
-                        }
-                    };
-                }
+                this.countScrollViews.Bind(countCommand, scrollView);
             }
 
             if (itemToShow is TaskCommandOpenAnswer openAnswerCommand && openAnswerCommand.IsExpanded)
