@@ -8,12 +8,15 @@ using LorviNo.Core.Commands.Tasks;
 using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Messenging.Messages.Tasks;
+using LorviNo.Core.Models.Rtr;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Resources;
 using LorviNo.Core.Services.Tasks;
+using LorviNo.Core.ViewModels.Achivements;
 using LorviNo.Core.ViewModels.Tasks;
+using LorviNo.Networking.Models.Responses.Tasks.Command;
 using Xunit;
 using static LorviNo.Networking.Models.Responses.Tasks.Command.ApiTaskCommandOpenAnswer;
 using static LorviNo.Tests.TestSupport;
@@ -27,7 +30,7 @@ namespace LorviNo.Tests
     /// </summary>
     public class CommandRulesTests : IClassFixture<BackendServer>
     {
-        private const int ShelfTask = 101, ShelfLocation = 1001, SurveyTask = 103, SurveyLocation = 1004, AuditTask = 120, AuditLocation = 1201;
+        private const int ShelfTask = 101, ShelfLocation = 1001, SurveyTask = 103, SurveyLocation = 1004, AuditTask = 120, AuditLocation = 1201, FuelTask = 140, FuelLocation = 1401;
         private static readonly Geolocation Warsaw = new Geolocation(52.2297, 21.0122);
 
         public CommandRulesTests(BackendServer server)
@@ -297,6 +300,33 @@ namespace LorviNo.Tests
             Assert.Equal(yes, model.YesSelected);
             Assert.Equal(!yes, model.NoSelected);
             Assert.Equal(answer, model.Answer);
+        }
+
+        [Theory]
+        [InlineData(5f, false)]
+        [InlineData(2f, true)]
+        public async Task AFuelPriceWithoutARangeOfItsOwnIsCheckedAgainstTheStepsRange(float price, bool error)
+        {
+            var step = await Step<TaskCommandRtr>(FuelTask, FuelLocation, 14002);
+            step.IsRTREditable = false;
+            var rows = step.Gasolines.Select(g => new PetrolPrice { Item = new FuelItem { FuelName = g.FuelName } }).ToList();
+            step.PetrolPrices.AddRange(rows);
+
+            rows.ForEach(row => row.Price = price);
+
+            Assert.All(rows, row => Assert.Equal(error, row.HasError));
+        }
+
+        [Fact]
+        public void AnEanItemsPriceWithoutACurrencyIsInPln()
+        {
+            var price = new TaskCommandPrice();
+            price.InitBase(new TaskCommandPricePresentationModel());
+            var screen = Mvx.IoCProvider.IoCConstruct<EanTasksViewModel>();
+
+            screen.Prepare(new EanListItem { ProductName = "Sok", AdditionalTasks = new MvvmCross.ViewModels.MvxObservableCollection<TaskCommand> { price } });
+
+            Assert.Equal("PLN", price.Currency);
         }
 
         private static async Task<TStep> Step<TStep>(int taskId, int locationId, int commandId) where TStep : TaskCommand

@@ -143,6 +143,15 @@ namespace LorviNo.Tests
         }
 
         [Theory]
+        [InlineData(TransactionType.In, "res:income_black.png")]
+        [InlineData(TransactionType.Out, "res:outcome_black.png")]
+        public void TransactionArrowPointsInForIncomeAndOutOtherwise(TransactionType type, string image)
+        {
+            IMvxValueConverter arrow = new LorviNo.Droid.Converters.Wallet.TransactionTypeToResourceArrowNameConverter();
+            Assert.Equal(image, arrow.Convert(type, typeof(string), null, CultureInfo.InvariantCulture));
+        }
+
+        [Theory]
         [InlineData("ItemsNumberToText", 1, "1{HelpMenu_Results_SingleEnding}")]
         [InlineData("ItemsNumberToText", 4, "4{HelpMenu_Results_234Ending}")]
         [InlineData("ItemsNumberToText", 12, "12{HelpMenu_Results_AllEnding}")]

@@ -31,7 +31,7 @@ namespace LorviNo.Tests
 
             app.Type("editText", "Wrong123!");
             app.Tap("loginButton");
-            LoginJobs.AssertSidebar(app, UserInterface.CheckInternetConnection);
+            LoginJobs.AssertSidebar(app, UserInterface.Response_BadLoginData);
 
             app.Type("editText", "Agent123!");
             app.Tap("loginButton");

@@ -13,7 +13,9 @@ using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Tasks;
 using LorviNo.Core.Models.Tasks.Command;
 using LorviNo.Core.Resources;
+using LorviNo.Core.Services.Jobs;
 using LorviNo.Core.Services.Tasks;
+using LorviNo.Core.ViewModels.Sidebar;
 using LorviNo.Core.ViewModels.Tasks;
 using LorviNo.Networking.Models.Responses.Tasks;
 using Xunit;
@@ -199,6 +201,31 @@ namespace LorviNo.Tests
             Assert.Empty(changes.Messages);
         }
 
+        [Fact]
+        public async Task AJobStoppedWhileItRunsDoesNotRunAgain()
+        {
+            var job = new StoppingJob { ExecutePeriod = TimeSpan.FromMilliseconds(50) };
+
+            await job.Start();
+            await Task.Delay(600);
+
+            Assert.Equal(1, job.Runs);
+            Assert.False(job.IsRunning);
+        }
+
+        [Fact]
+        public async Task ABannerStillShownIsClosedByCloseIfShown()
+        {
+            var banner = Mvx.IoCProvider.IoCConstruct<SidebarViewModel>();
+            var taps = new Published<SideBarTappedMessage>();
+            banner.Prepare(new SidebarPresentationData { Message = "Saved", Duration = 4000 });
+            await Task.Delay(300);
+
+            SidebarViewModel.CloseIfShown();
+
+            Assert.Single(taps.Messages, m => m.Sender == banner);
+        }
+
         /// <summary>
         /// A task as TasksService lists it: its first location is the selected one.
         /// </summary>
@@ -232,6 +259,19 @@ namespace LorviNo.Tests
             screen.Prepare(listed.Results.Tasks.Single(t => t.Id == taskId));
             screen.Resumed();
             return (TaskCommandAgentTitle)screen.Header;
+        }
+
+        /// <summary>A job whose run stops it, as a screen that pauses while the run is in progress.</summary>
+        private sealed class StoppingJob : Job
+        {
+            public int Runs;
+
+            protected override Task OnExecuted()
+            {
+                Runs++;
+                Stop();
+                return Task.CompletedTask;
+            }
         }
     }
 }

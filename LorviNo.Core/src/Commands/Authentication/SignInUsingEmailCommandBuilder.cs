@@ -44,8 +44,7 @@ namespace LorviNo.Core.Commands.Authentication
       {
         ServicesLocation.Messenger.Publish(new ShowSidebarMvxMessage(this, new SidebarPresentationData
         {
-          Title = UserInterface.InternetConnectionError,
-          Message = UserInterface.CheckInternetConnection,
+          Message = response.FormattedErrorMessages,
           Duration = 4000,
           SidebarType = SidebarType.Error
         }));

@@ -29,19 +29,24 @@ namespace LorviNo.Core.Commands.Tasks
 
 			_taskCommandCode.IsGenerating = true;
 
-			var response = await _commandService.GetPromoCode(
-				_taskCommandCode.TaskId, 
-				_taskCommandCode.CommandId, 
-				CancellationToken.None);
-
-			// A null response or empty result keeps the previous code.
-			if (!string.IsNullOrEmpty(response?.Results))
+			try
 			{
-				_taskCommandCode.Code = response.Results;
-			}
+				var response = await _commandService.GetPromoCode(
+					_taskCommandCode.TaskId, 
+					_taskCommandCode.CommandId, 
+					CancellationToken.None);
 
-			// If GetPromoCode throws, this line is skipped and IsGenerating stays true.
-			_taskCommandCode.IsGenerating = false;
+				// A null response or empty result keeps the previous code.
+				if (!string.IsNullOrEmpty(response?.Results))
+				{
+					_taskCommandCode.Code = response.Results;
+				}
+			}
+			finally
+			{
+				// Reset also when GetPromoCode throws, so the step leaves the generating state.
+				_taskCommandCode.IsGenerating = false;
+			}
 		}
 	}
 }

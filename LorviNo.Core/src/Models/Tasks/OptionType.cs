@@ -32,7 +32,7 @@ namespace LorviNo.Core.Models.Tasks
     Number = 0x1C,
     Drawing = 0x1D,
     ProductList = 0x1E,
-    Sensors = 0x10,
+    Sensors = 0x20,
     Summary = 0x1F,
     ItemsList = 0x24,
     ExternalLink = 0x26,

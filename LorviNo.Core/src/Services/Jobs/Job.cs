@@ -17,6 +17,7 @@ namespace LorviNo.Core.Services.Jobs
         public virtual bool ShouldTriggerOnStart => false;
 
         private readonly System.Timers.Timer _timer = new System.Timers.Timer();
+        private bool _stopRequested;
 
         protected Job() { }
 
@@ -28,6 +29,7 @@ namespace LorviNo.Core.Services.Jobs
             if (IsRunning)
                 return;
 
+            _stopRequested = false;
             IsRunning = true;
             _timer.Elapsed += _timer_Elapsed;
             _timer.Interval = ExecutePeriod.TotalMilliseconds;
@@ -44,11 +46,14 @@ namespace LorviNo.Core.Services.Jobs
             // Stop unsubscribes the handler first, so the Start after the run can subscribe again
             // without doubling it.
             Stop();
+            _stopRequested = false;
             Executed();
         }
 
         public void Stop()
         {
+            // Also marks a run in progress, so that it does not re-arm the job when it ends.
+            _stopRequested = true;
             if (!IsRunning)
                 return;
 
@@ -68,7 +73,8 @@ namespace LorviNo.Core.Services.Jobs
                 // Errors from one run go to the guard and do not end the schedule.
                 ServicesLocation.ExceptionGuard.OnException(e);
             }
-            await Start();
+            if (!_stopRequested)
+                await Start();
         }
     }
 }

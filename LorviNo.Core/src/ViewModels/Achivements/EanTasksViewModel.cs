@@ -68,9 +68,6 @@ namespace LorviNo.Core.ViewModels.Achivements
         public override void Prepare(EanListItem parameter)
         {
             _eanListItem = parameter;
-            // Runs before the collection is cleared and filled, so it sees whatever the collection
-            // held before this call. On the first Prepare the collection is empty.
-            SetupUnitPrice();
 
             _header.ProductId = parameter.ProductId;
             _header.Title = parameter.ProductName;
@@ -82,6 +79,8 @@ namespace LorviNo.Core.ViewModels.Achivements
             EanTasksCollection.AddRange(parameter.AdditionalTasks);
             EanTasksCollection.AddRange(parameter.AdditionalParameters);
             EanTasksCollection.Add(new TaskCommandEanFooter(CompleteTasksCommand));
+            // Runs once the collection holds this item's tasks.
+            SetupUnitPrice();
 
             base.Prepare(parameter);
         }

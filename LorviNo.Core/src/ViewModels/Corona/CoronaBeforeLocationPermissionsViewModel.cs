@@ -32,7 +32,7 @@ namespace LorviNo.Core.ViewModels.Corona
         /// </summary>
         private bool _break;
         private bool _checked;
-        private object _key;
+        private readonly object _key = new object();
         private bool _readAndAccepted;
 
         public CoronaBeforeLocationPermissionsViewModel(IUserDialogs userDialogs)
@@ -116,9 +116,17 @@ namespace LorviNo.Core.ViewModels.Corona
 
                 if (status == PermissionStatus.Granted)
                 {
-                    // Marked before navigating so a poller still running returns without
-                    // navigating a second time.
-                    _break = true;
+                    // Checked and marked under the lock before navigating, so only one of this
+                    // flow and a poller still running navigates.
+                    lock (_key)
+                    {
+                        if (_break)
+                        {
+                            return;
+                        }
+
+                        _break = true;
+                    }
 
                     // The token counts as valid while TokenDate plus AccessTokenExpiresIn seconds
                     // is later than local time; for example, issued 10:00 with 3600 s is valid
@@ -197,13 +205,16 @@ namespace LorviNo.Core.ViewModels.Corona
                     if (status == PermissionStatus.Granted)
                     {
                         // Checked again after the delay because the foreground flow may have
-                        // navigated in the meantime.
-                        if (_break)
+                        // navigated in the meantime; the lock keeps both from passing at once.
+                        lock (_key)
                         {
-                            return;
-                        }
+                            if (_break)
+                            {
+                                return;
+                            }
 
-                        _break = true;
+                            _break = true;
+                        }
 
                         if (Networking.Helpers.Settings.Authorization != null &&
                             Networking.Helpers.Settings.Authorization.TokenDate.Add(TimeSpan.FromSeconds(

@@ -70,10 +70,8 @@ namespace LorviNo.Core.ViewModels.Sidebar
 
         public override void Prepare(SidebarPresentationData parameter)
         {
-            // The difference is last time minus now, which is normally negative and so below 1.
-            // Close is therefore called on almost every Prepare, not only within a second of the
-            // previous banner.
-            if ((_lastMessageTime - DateTime.Now).TotalSeconds < 1)
+            // A banner prepared within a second of the previous one closes itself.
+            if ((DateTime.Now - _lastMessageTime).TotalSeconds < 1)
                 Close();
 
             _lastMessageTime = DateTime.Now;
@@ -92,16 +90,15 @@ namespace LorviNo.Core.ViewModels.Sidebar
             _current = this;
 
             // Auto-closes after Duration plus one second. For example, a Duration of 3000 closes
-            // after about 4000 ms. _current is cleared when this task starts, so CloseIfShown may
-            // no longer see this banner.
+            // after about 4000 ms. _current is cleared then, unless a newer banner took its place.
             Task.Run(async () =>
             {
                 if (_current == null)
                     return;
 
-                _current = null;
-
                 await Task.Delay(Duration + 1000);
+                if (_current == this)
+                    _current = null;
                 CloseCommand.Execute();
             });
         }

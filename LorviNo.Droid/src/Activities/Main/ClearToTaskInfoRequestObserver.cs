@@ -41,7 +41,13 @@ namespace LorviNo.Droid.Activities.Main
 
                     if (mvvmFragment.ViewModel is LorviNo.Core.ViewModels.Base.INavigatingObject navigationObject)
                     {
+                        var count = _mainActivity.SupportFragmentManager.BackStackEntryCount;
                         navigationObject.Close();
+                        // A close that pops nothing now (it failed or finishes later) ends the loop.
+                        if (_mainActivity.SupportFragmentManager.BackStackEntryCount == count)
+                        {
+                            break;
+                        }
                     }
                     else
                     {
@@ -51,6 +57,7 @@ namespace LorviNo.Droid.Activities.Main
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
+                    break;
                 }
             }
         }

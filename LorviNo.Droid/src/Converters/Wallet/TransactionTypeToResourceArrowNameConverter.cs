@@ -14,11 +14,11 @@ namespace LorviNo.Droid.Converters.Wallet
         {
             if (value == TransactionType.In)
             {
-                return "res:outcome_black.png";
+                return "res:income_black.png";
             }
 
             // Every type other than In gets this name, including the gift type.
-            return "res:income_black.png";
+            return "res:outcome_black.png";
         }
     }
 }

@@ -105,7 +105,7 @@ namespace LorviNo.Droid.Fragments.Settings
 				_emailView.ActionEnabled = InstanceConfig.Current.AdvancedProfileViewSettingsBag.EmailEditable;
 
 				_payPalView.Visibility = InstanceConfig.Current.AdvancedProfileViewSettingsBag.PayPalEmailVisible ? ViewStates.Visible : ViewStates.Gone;
-				_payPalView.ActionEnabled = InstanceConfig.Current.AdvancedProfileViewSettingsBag.PhoneEditable;
+				_payPalView.ActionEnabled = InstanceConfig.Current.AdvancedProfileViewSettingsBag.PayPalEmailEditable;
 
 				_phoneView.Visibility = InstanceConfig.Current.AdvancedProfileViewSettingsBag.PhoneVisible ? ViewStates.Visible : ViewStates.Gone;
 				_phoneView.ActionEnabled = InstanceConfig.Current.AdvancedProfileViewSettingsBag.PhoneEditable;

@@ -56,8 +56,14 @@ namespace LorviNo.Droid.Services.SignalR
 
         public override async void Dispose()
         {
-            _connection.Closed -= ConnectionOnClosed;
-            await _connection.DisposeAsync();
+            // Dispose may run before ConnectAsync ever created a connection.
+            if (_connection != null)
+            {
+                _connection.Closed -= ConnectionOnClosed;
+                await _connection.DisposeAsync();
+            }
+
+            base.Dispose();
         }
 
         public override void SubscribeTo<TMessage>(string methodName, Action<TMessage> handler)

@@ -125,11 +125,10 @@ namespace LorviNo.Core.Models.Tasks.Command
                 }
                 else if (await _userDialogs.ConfirmAsync(AddNewConfig))
                 {
-                    // Max throws on an empty collection, so adding an unknown code needs at least
-                    // one loaded item. With ids 3 and 7 the new item gets 8.
+                    // With ids 3 and 7 the new item gets 8; on an empty list it gets 1.
                     item = new ItemsListItem()
                     {
-                        Id = ItemsListCollection.Max(i => i.Id) + 1,
+                        Id = ItemsListCollection.Select(i => i.Id).DefaultIfEmpty().Max() + 1,
                         Value = code,
                         Name = code,
                         FoundInDatabase = false,

@@ -130,10 +130,8 @@ namespace LorviNo.Core.Models.Tasks.Command
 
                 var eanAdditionalParameter = new EanAdditionalParameter(item, true);
 
-                // The condition checks the whole AdditionalParameters list, not the current item,
-                // so when any Yes/No parameter exists every copied parameter gets IsYesNoQuestion
-                // = HasYesNo and starts completed.
-                if (AdditionalParameters.FirstOrDefault(x => x.Type == EanAdditionalParameterType.Yes_No) != null)
+                // Only a Yes/No parameter gets IsYesNoQuestion = HasYesNo and starts completed.
+                if (item.Type == EanAdditionalParameterType.Yes_No)
                 {
                     eanAdditionalParameter.IsYesNoQuestion = HasYesNo;
                     eanAdditionalParameter.IsCompleted = true;

@@ -67,7 +67,7 @@ namespace LorviNo.Core.Models.Tasks.Command
 
         public bool IsFuelRtr => RtrType == Data.Models.RTRType.Fuel;
         public double MaxPrice { get => Model.MaxFuelPrice; set => Model.MaxFuelPrice = value; }
-        public double MinPrice { get => Model.MaxFuelPrice; set => Model.MaxFuelPrice = value; }
+        public double MinPrice { get => Model.MinFuelPrice; set => Model.MinFuelPrice = value; }
         public bool IsRTREditable
         {
             get
