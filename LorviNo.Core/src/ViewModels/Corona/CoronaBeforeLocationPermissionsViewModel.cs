@@ -116,16 +116,11 @@ namespace LorviNo.Core.ViewModels.Corona
 
                 if (status == PermissionStatus.Granted)
                 {
-                    // Checked and marked under the lock before navigating, so only one of this
-                    // flow and a poller still running navigates.
-                    lock (_key)
+                    // Marked before navigating, so only one of this flow and a poller still
+                    // running navigates.
+                    if (!TryMarkNavigating())
                     {
-                        if (_break)
-                        {
-                            return;
-                        }
-
-                        _break = true;
+                        return;
                     }
 
                     // The token counts as valid while TokenDate plus AccessTokenExpiresIn seconds
@@ -186,6 +181,24 @@ namespace LorviNo.Core.ViewModels.Corona
             MoveNextIfGranted();
         }
 
+        /// <summary>
+        /// Checks and sets _break under one lock, so the foreground flow and the poller cannot
+        /// both pass; false when navigation has already started.
+        /// </summary>
+        private bool TryMarkNavigating()
+        {
+            lock (_key)
+            {
+                if (_break)
+                {
+                    return false;
+                }
+
+                _break = true;
+                return true;
+            }
+        }
+
         private void MoveNextIfGranted()
         {
             if (_break)
@@ -205,15 +218,10 @@ namespace LorviNo.Core.ViewModels.Corona
                     if (status == PermissionStatus.Granted)
                     {
                         // Checked again after the delay because the foreground flow may have
-                        // navigated in the meantime; the lock keeps both from passing at once.
-                        lock (_key)
+                        // navigated in the meantime.
+                        if (!TryMarkNavigating())
                         {
-                            if (_break)
-                            {
-                                return;
-                            }
-
-                            _break = true;
+                            return;
                         }
 
                         if (Networking.Helpers.Settings.Authorization != null &&
