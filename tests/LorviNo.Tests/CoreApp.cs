@@ -133,19 +133,21 @@ namespace LorviNo.Tests
         {
             var container = new Modules().RegisterModules().Build();
             var provider = new AutofacMvxIocProvider(container);
-            Mvx.IoCProvider = provider;
             provider.RegisterSingleton<IContainer>(provider.Container);
+
+            // The phone's fix, which the main screen starts on the phone: a started task's screen
+            // measures the way from it to the task's location. It is there before the container is
+            // handed out, so that a screen an earlier test left loading never finds the phone
+            // without one.
+            var location = provider.Resolve<IGeolocationService>();
+            location.Start();
+            location.WaitTillAnyLocationProvided().Wait();
+            Mvx.IoCProvider = provider;
 
             // CommandsUtil builds its mappers in the background once the container is built, and a
             // task's steps asked for before that fail; the app opens its first task long after.
             var commandsUtil = provider.Resolve<ICommandsUtil>();
             SpinWait.SpinUntil(() => MappersReady(commandsUtil), TimeSpan.FromSeconds(30));
-
-            // The phone's fix, which the main screen starts on the phone: a started task's screen
-            // measures the way from it to the task's location.
-            var location = provider.Resolve<IGeolocationService>();
-            location.Start();
-            location.WaitTillAnyLocationProvided().Wait();
         }
 
         private static bool MappersReady(ICommandsUtil commandsUtil)
