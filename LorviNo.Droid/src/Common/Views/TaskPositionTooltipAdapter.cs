@@ -23,6 +23,8 @@ namespace LorviNo.Droid.Common.Views
 
         private readonly IMapClusterManager _clusterManager;
 
+        private Marker _redrawnMarker;
+
         public TaskPositionTooltipAdapter(
             Activity activity,
             IMapClusterManager clusterManager)
@@ -59,6 +61,20 @@ namespace LorviNo.Droid.Common.Views
             markerView.MarkerName = string.IsNullOrEmpty(location.Name)
                 ? $"{UserInterface.Task_Number} {task.Id}"
                 : location.Name;
+            // The pop-up is drawn from the view as it is when returned, so it is drawn again once
+            // the logo has loaded; the view built for that redraw asks for none.
+            markerView.LogoLoadedCallback = _ =>
+            {
+                if (marker.Equals(_redrawnMarker))
+                {
+                    _redrawnMarker = null;
+                }
+                else if (marker.IsInfoWindowShown)
+                {
+                    _redrawnMarker = marker;
+                    marker.ShowInfoWindow();
+                }
+            };
             // Relative avatar paths are joined to the API base URL; without one, a bundled image
             // is used.
             markerView.LogoImagePath = !string.IsNullOrEmpty(location.AvatarUrl)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -27,8 +28,8 @@ namespace LorviNo.Droid.Common.Views
     public class TaskRegionCenterMarker : RelativeLayout
     {
         /// <summary>
-        /// Static and never cleared, so views and regions stay alive for the process lifetime;
-        /// Region needs stable equality and hashing to serve as a key.
+        /// Static, and cleared when another activity asks for a view, so it holds only the views
+        /// of the activity in use; Region needs stable equality and hashing to serve as a key.
         /// </summary>
         private static readonly Dictionary<Region, TaskRegionCenterMarker> _renderedRegions =
             new Dictionary<Region, TaskRegionCenterMarker>();
@@ -134,6 +135,13 @@ namespace LorviNo.Droid.Common.Views
             Action<TaskRegionCenterMarker> urlLoadedCallback)
         {
             TaskRegionCenterMarker result = null;
+            // A map activity closed and opened again brings a new context: the views built for the
+            // closed one are let go with it.
+            if (_renderedRegions.Values.Any(view => view.Context != context))
+            {
+                _renderedRegions.Clear();
+            }
+
             if (_renderedRegions.ContainsKey(region))
             {
                 result = _renderedRegions[region];

@@ -77,11 +77,13 @@ namespace LorviNo.Services.Repositories
         public async Task<List<Measurement>> LastMeasurement(IEnumerable<string> searchingTags, CancellationToken token = default(CancellationToken))
         {
             var measurements = new List<Measurement>();
-            // One hit, newest Timestamp first, with only the Value field kept in _source, so the
-            // first hit carries the latest stored readings.
+            // One hit among the sensors tagged with any of the searching tags, newest Timestamp
+            // first, with only the Value field kept in _source, so the first hit carries their
+            // latest stored readings.
             var searchRequest = new SearchDescriptor<SensorModel>()
                   .From(0)
                   .Size(1)
+                  .Query(q => q.Terms(t => t.Field(f => f.Tags).Terms(searchingTags)))
                   .Source(sf => sf
                       .Includes(f => f
                           .Fields(

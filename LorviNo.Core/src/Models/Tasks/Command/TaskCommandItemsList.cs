@@ -10,10 +10,12 @@ using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using Refit;
 using LorviNo.Core.Commands.Base;
+using LorviNo.Core.Data.DataStructures;
 using LorviNo.Core.Data.Models;
 using LorviNo.Core.Extensions.DotNet;
 using LorviNo.Core.Interfaces;
 using LorviNo.Core.Messenging.Messages;
+using LorviNo.Core.Messenging.Messages.Main;
 using LorviNo.Core.Models.Products;
 using LorviNo.Core.Models.Tasks.Command.PresentationModels;
 using LorviNo.Core.Models.Trainings;
@@ -414,7 +416,19 @@ namespace LorviNo.Core.Models.Tasks.Command
         {
             // The step stays incomplete from here until the answers below are stored.
             UploadingTasksCount++;
-            await Task.WhenAll(message.CompletedCommandsList.Where(c => c is ITaskFileCommand).Select(i => i.UploadMediaFiles()));
+            try
+            {
+                await Task.WhenAll(message.CompletedCommandsList.Where(c => c is ITaskFileCommand).Select(i => i.UploadMediaFiles()));
+            }
+            catch (Exception)
+            {
+                // As with a step's own media, a failed upload stores no answer, and the step no
+                // longer waits for it.
+                UploadingTasksCount--;
+                ShowSidebarMvxMessage.Publish(this, null, UserInterface.Response_FailedUploadingMedia, SidebarType.Error);
+                return;
+            }
+
             var completedCommands = message.CompletedCommandsList.SelectMany(c => c.ResponseAnswerItem()).ToList();
 
             // An earlier entry is matched by id when one is known, otherwise by scanned value.
@@ -439,8 +453,6 @@ namespace LorviNo.Core.Models.Tasks.Command
                 IsNew = isNew
             };
             _response.Add(response);
-            // This line is not reached if an upload throws, so the count stays above zero and the
-            // step stays incomplete.
             UploadingTasksCount--;
         }
 
