@@ -136,8 +136,9 @@ namespace LorviNo.Droid.Common.Views
         {
             TaskRegionCenterMarker result = null;
             // A map activity closed and opened again brings a new context: the views built for the
-            // closed one are let go with it.
-            if (_renderedRegions.Values.Any(view => view.Context != context))
+            // closed one are let go with it. The cached views all share one context, so the first
+            // one tells.
+            if (_renderedRegions.Values.FirstOrDefault()?.Context != context)
             {
                 _renderedRegions.Clear();
             }
